@@ -1,0 +1,34 @@
+namespace GameLogic
+{
+    using UnityEngine;
+    
+    public class GameConstData_Species
+    {
+
+        public byte m_dwHit; // 명중치.
+        public float m_ColorContraction; // 보색 대비
+
+        public eGameCostType m_Cost_type; // 합성 필요 자원.
+        public long m_Cost_value; // 합성 필요 값.
+        public float m_StaffSalary; // 합성 필요 자원 값.
+
+        public int m_JobValue; // 직업의 선호도 항목
+
+        public string GetLocalizationKey_Name(int _Number)
+        {
+            return string.Format("UI_WI_LAB_SPECIES_Item_{0:D2}_Title", _Number);
+        }
+        public string GetLocalizationKey_Desc(int _Number)
+        {
+            return string.Format("UI_WI_LAB_SPECIES_Item_{0:D2}_Desc", _Number);
+        }
+        public string GetLocalizationKey_Name_EN(int _Number)
+        {
+            return string.Format("UI_WI_LAB_SPECIES_Item_{0:D2}_en", _Number);
+        }
+        public string GetSpriteName(int _Number)
+        {
+            return string.Format("ITEM_Species_Item_{0:D2}", _Number);
+        }
+    }
+}

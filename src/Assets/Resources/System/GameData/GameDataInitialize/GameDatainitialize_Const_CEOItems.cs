@@ -1,0 +1,25 @@
+using UnityEngine;
+using GameLogic;
+
+namespace GameLogic
+{
+    public class GameConstData_CEOItem
+    {
+        public byte PocketPackRate;                                                             // 品目確率補正値.
+        public eGameCostType PriceType;                                                         // コスト種類.
+        public long Cost                            = 0;                                        // コスト単価.
+        public float Research_Success_Rate;                                                     // 研究の成功確率.
+        public eGameCEOItemCategory Category;                                                   // CEOアイテムの分類.
+        public byte Skill_Yield_Multiplication;                                                 // 収穫量増加倍率_スキル.
+        public byte Skill_Yield_Multiplication2     = 0;                                        // 収穫量増加倍率_スキル
+        public byte Yield_Rate_Multiplication;                                                  // 収量確率増加倍率.
+        public byte Yield_Rate_Skill_Multiplication;                                            // 収量確率増加倍率_スキル.
+        public byte Price_Multiplication;                                                       // 価格倍率.
+        public byte Price_Skill_Multiplication;                                                 // 価格増加倍率_スキル.
+        public byte Price_Skill_Multiplication2;
+        public int Ceo_Skill_Pts                    = 0;                                        // 必要スキルポイント.
+        public string GetSpriteName(int _Idx) { return string.Format("ITEM_CEOITEM_{0:D2}", _Idx); }
+        public string GetLocalizationKey_Title(int _Idx) { return string.Format("UI_WI_INVENTORY_CEOITEM_{0:D2}_Title", _Idx); }
+        public string GetLocalizationKey_Desc(int _Idx) { return string.Format("UI_WI_INVENTORY_CEOITEM_{0:D2}_Desc", _Idx); }
+    };
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace CodeStage.AdvanecedFPSCounter.Label
+{
+	[Serializable]
+	public enum LabelAnchor : byte
+	{
+		UpperLeft = 0,
+		UpperRight = 1,
+		LowerLeft = 2,
+		LowerRight = 3
+	}
+}

@@ -1,0 +1,4 @@
+public static class Scene_Common_Variables
+{
+	public static bool auj;
+}

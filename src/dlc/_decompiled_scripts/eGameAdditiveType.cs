@@ -1,0 +1,8 @@
+namespace GameLogic
+{
+	public enum eGameAdditiveType
+	{
+		Additive = 0,
+		Filter = 1
+	}
+}

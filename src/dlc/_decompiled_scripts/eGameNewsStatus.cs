@@ -1,0 +1,12 @@
+namespace GameLogic
+{
+	public enum eGameNewsStatus
+	{
+		None = 0,
+		Achievement = 101,
+		Good,
+		JobFinished,
+		Warning,
+		Critical
+	}
+}
