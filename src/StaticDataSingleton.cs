@@ -24,6 +24,28 @@ public class StaticDataSingleton : MonoBehaviour
 
 	public static bool _itsbRemoveBorderMask;
 
+	// 월드 카메라 스크롤/줌 한계 (orthographicSize 기준, 지도 높이 1240)
+	public const int MAXIMUM_SCROLL_Y = _RenderTextureHeight_MapLayer1;
+	public static float MAXIMUM_SCROLL_Y_TOP = MAXIMUM_SCROLL_Y / 2.0f;
+	public static float MAXIMUM_SCROLL_Y_BOTTOM = -MAXIMUM_SCROLL_Y / 2.0f;
+	public static float MAXIMUM_ZOOM_IN = 620.0f;
+	public static float MAXIMUM_ZOOM_OUT = 150.0f;
+	public static bool m_UseScrollSpeed = false;
+
+	// 게임 상태 / 옵션 플래그
+	public static bool g_GAMSTATUS_Game_Running = false;
+	public static bool g_GAMSTATUS_ShowMiniMap = false;
+	public static bool m_Contents_InGameLobby = false;
+	public static bool m_Contents_InGameWorld = false;
+	public static bool m_OptionGMModeOn = false;
+	public static bool IsSoundPlay = true;
+
+	// 디버그 플래그
+	public static bool isDefineConstDataCheck = true;
+	public static bool EnableDebugLog = false;
+	public static bool G_DEBUG = false;
+	public static bool atk { get { return G_DEBUG; } }
+
 	private int[] _itsRecordedAspectRatio = new int[32];
 
 	// 싱글톤 페턴으로 작동

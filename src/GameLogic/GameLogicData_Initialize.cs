@@ -118,7 +118,7 @@ namespace GameLogic
             for (int i = 0; i < 11; ++i)
             {
                 loadsave.m_vS_ExpertItems_DevAccCnt[i] = 0;
-                loadsave.m_vS_ExpertItems_Value[i] = eHaveStatus.NotHave_NotSee;
+                loadsave.m_vS_ExpertItems_Value[i] = (int)eHaveStatus.NotHave_NotSee;
                 loadsave.m_vS_ExpertItems_NewNotify[i] = eNewNotify.Not_Confirm;
             }
 

@@ -41,7 +41,7 @@ public class UIWidget : UIRect
 
 public class UILabel : UIWidget
 {
-	string m_Text = "";
+	[SerializeField] string m_Text = "";
 	public string text { get { return m_Text; } set { m_Text = value ?? ""; } }
 	public string Text { get { return text; } set { text = value; } }
 	public bool isIDChanged;
@@ -87,7 +87,7 @@ public class UIButton : UIButtonColor { public bool isEnabled = true; }
 
 public class UIProgressBar : MonoBehaviour
 {
-	float m_Value;
+	[SerializeField] float m_Value;
 	public float value { get { return m_Value; } set { m_Value = Mathf.Clamp01(value); } }
 	public float sliderValue { get { return value; } set { this.value = value; } }
 }
@@ -102,8 +102,8 @@ public class UIToggle : MonoBehaviour
 {
 	public bool startsActive;
 	public int group;
-	bool m_Value;
-	bool m_Set;
+	[SerializeField] bool m_Value;
+	[SerializeField] bool m_Set;
 	public bool value { get { return m_Set ? m_Value : startsActive; } set { m_Value = value; m_Set = true; } }
 	public bool isChecked { get { return value; } set { this.value = value; } }
 }
@@ -117,7 +117,7 @@ public class UIInput : MonoBehaviour
 	public int characterLimit;
 	public GameObject eventReceiver;
 	public string functionName = "OnSubmit";
-	string m_Value = "";
+	[SerializeField] string m_Value = "";
 	public string value
 	{
 		get { return m_Value; }

@@ -57,7 +57,7 @@ public class TweenAlpha : UITweener
 {
 	public float from = 1f;
 	public float to = 1f;
-	float m_Alpha = 1f;
+	[SerializeField] float m_Alpha = 1f;
 	public float alpha
 	{
 		get { return m_Alpha; }
@@ -76,7 +76,7 @@ public class TweenColor : UITweener
 {
 	public Color from = Color.white;
 	public Color to = Color.white;
-	Color m_Color = Color.white;
+	[SerializeField] Color m_Color = Color.white;
 	public Color color
 	{
 		get { return m_Color; }

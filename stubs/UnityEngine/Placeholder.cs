@@ -33,7 +33,8 @@ namespace UnityEngine
 
 		// Fills each unassigned inspector field (public or [SerializeField]) of the behaviour: a field whose
 		// name `lookup` knows points at that scene object; any other gets a placeholder under the owner
-		// (nested under the placeholder of the longest other field name it extends, e.g. m_Btn_Label under m_Btn).
+		// (nested under the placeholder of the longest other field name it extends, e.g. m_Btn_Label under m_Btn,
+		// and m_Title_Btn under m_Panel_Title).
 		public static void FillFields(MonoBehaviour owner, Func<string, Type, Object> lookup)
 		{
 			var fields = new List<FieldInfo>();
@@ -61,7 +62,8 @@ namespace UnityEngine
 					Transform parent = owner.transform;
 					string best = null;
 					foreach (string n in made.Keys)
-						if (f.Name.StartsWith(n + "_") && (best == null || n.Length > best.Length)) best = n;
+						if ((f.Name.StartsWith(n + "_") || (n.StartsWith("m_Panel_") && f.Name.StartsWith("m_" + n.Substring(8) + "_")))
+							&& (best == null || n.Length > best.Length)) best = n;
 					if (best != null) parent = made[best].transform;
 					value = Make(f.Name, f.FieldType, parent);
 				}

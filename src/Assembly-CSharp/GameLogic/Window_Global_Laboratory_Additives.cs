@@ -699,7 +699,7 @@ namespace GameLogic
                 if (GameData.m_vS_Additive_Value[row] != eHaveStatus.NotHave_NotSee)
                 {
                     Record_Max_z += 1;
-                    if (1 <= GameData.m_vS_Additive_Value[row])
+                    if (1 <= (int)GameData.m_vS_Additive_Value[row])
                     {
                         Record_Cnt_x += 1;
                     }

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using GameDefine_Enum;
 
 namespace GameLogic {
 public class GameConstData_Initialize_Achievement : MonoBehaviour {

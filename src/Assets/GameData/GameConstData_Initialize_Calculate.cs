@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GameDefine_Enum;
 
 namespace GameLogic {
 public class GameConstData_Initialize_Calculate : MonoBehaviour {

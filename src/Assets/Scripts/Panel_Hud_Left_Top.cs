@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Text;
-using GM_Log;
 
-using SRF;
 
 namespace GameLogic
 {

@@ -2,9 +2,6 @@ using UnityEngine;
 using System;
 using System.Text;
 
-using GameStruct;
-using GameConstStruct;
-using GameCommonStruct;
 
 namespace GameLogic
 {

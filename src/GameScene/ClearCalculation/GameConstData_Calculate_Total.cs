@@ -90,6 +90,28 @@ namespace GameLogic
         public int[] CEOItemStatisticsUid = new int[71];                    // 첫번째 항목은 우리회사, 나머지는 UID(70)
 
         public int SalseRanking = -1;                                       // 담배 판매 랭킹(1~71) = 전세계 약 70여개 회사의 담배 판매 랭킹순위를 보여줌.
+        public float bt5_7_Add_EspeciallyLobbyingRate;                      // lobbying bonus rate of the regions (0.1 = +10 %).
+
+        // Names GameLogicData.Check_Condition reads, over the values computed here.
+        public bool m_mNow { get { return _Base_Calculated; } }                                 // global values computed at least once.
+        public int m_Phase;                                                                     // world market review: -1 none, 0 before, 1 during, 2 after.
+        public ulong m_BranchNum { get { return m_Global_Total_Num_Local; } }
+        public float m_SmokingRate { get { return m_Global_SmokingRate; } }
+        public float m_MarketShare { get { return m_Local_SmokingRate; } }                      // my sales / world demand, in %.
+        public long m_Employee { get { return m_Local_Total_Demand; } }                         // sum of the staff of my branches.
+        public long m_AverageSales { get { return m_Local_Total_Sales_Day; } }
+        public long m_ProduceCigaretteNumAll { get { return m_Local_Total_Demand_Consumption; } }
+        public long m_Comp_Species { get { return (long)Boost_Rare_Plurality; } }
+        public long m_Comp_Additive { get { return (long)Boost_Delicate_Plurality; } }
+        public long m_ProduceLeaf { get { return Total_TobaccoLeaf_Consum_Value; } }            // farm output.
+        public long m_ProduceResearch { get { return Total_TobaccoLeaf_Consum_LabValue; } }     // laboratory output.
+        public long m_Ability_charisma { get { return Value_Leader_Brand; } }
+        public long m_Ability_farm_management { get { return Value_Leader_Control; } }
+        public long m_Ability_laboratory_management { get { return Value_Leader_RD; } }
+        public long m_Ability_asset_management { get { return Value_Leader_Pocket; } }
+        public long m_Ability_information_gathering { get { return Value_Leader_Hide; } }
+        public long m_Ability_lobbying_activity { get { return Value_Leader_Diplomacy; } }
+        public long m_Ability_luck { get { return Value_Leader_Sales_export; } }
         /// <summary>
         /// 게임에 저장파일을 불러올때 마다 한번만 호출.
         /// </summary>

@@ -50,6 +50,11 @@ namespace GameLogic
 		public void Check_Integrity()
 		{
 			GameLogicData_LoadSave loadSave = GetComponent<GameLogicData_LoadSave>();
+			if (null == loadSave) return;
+
+			// The rank runs from 1 to 50.
+			if (1u > loadSave.m_S_Rank) loadSave.m_S_Rank = 1u;
+			if (50u < loadSave.m_S_Rank) loadSave.m_S_Rank = 50u;
 		}
 
 		public void OnChangeRankUp()

@@ -1,6 +1,7 @@
 using UnityEngine;
 
 using System;
+using GameConstData_OtherComp = GameLogic.GameConstData_OtherCompany;
 
 namespace GameLogic
 {

@@ -3,6 +3,7 @@ namespace GameLogic
 	public enum eGameAdditiveType
 	{
 		Additive = 0,
-		Filter = 1
+		Filter = 1,
+		Null = -1
 	}
 }

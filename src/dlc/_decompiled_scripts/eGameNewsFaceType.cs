@@ -22,6 +22,7 @@ namespace GameLogic
 		CEO_17 = 19,
 		NewsAnchor_1 = 1,
 		NewsAnchor_2 = 2,
-		CEO_Player = 16
+		CEO_Player = 16,
+		Null = 0
 	}
 }

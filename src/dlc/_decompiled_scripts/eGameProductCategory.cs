@@ -24,6 +24,7 @@ namespace GameLogic
 		Art,
 		Special,
 		Character,
-		ProductCategory_END
+		ProductCategory_END,
+		End = ProductCategory_END
 	}
 }

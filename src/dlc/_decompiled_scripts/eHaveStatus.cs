@@ -12,6 +12,7 @@ namespace GameLogic
 		Have_Lv6 = 6,
 		Have_Lv7 = 7,
 		Have_Lv8 = 8,
-		Have_Lv9 = 9
+		Have_Lv9 = 9,
+		Level9 = 9
 	}
 }

@@ -16,6 +16,7 @@ namespace GameLogic
 		Reward_Open_Task = 11,
 		Reward_Click_Btn = 12,
 		Tutorial_MessageBox = 13,
-		END = 14
+		END = 14,
+		Tutorial_End = 14
 	}
 }

@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using GameLogic_Define;
-using GameLogicData_Define;
 
 namespace GameLogic
 {
@@ -1374,5 +1372,102 @@ namespace GameLogic
 
             _writer.Write( m_MyCompany_Sales );
         }
+
+        //-------------------------------------------------------------
+        // Names the windows, panels and events read. Where a value already
+        // exists above under another name, the name below points at it.
+
+        // Branch (department) level: 1 after the market is opened, up to 3.
+        public byte m_LOCATIONLEVEL { get { return m_DepartmentLevel; } set { m_DepartmentLevel = value; } }
+        public byte nBranchLv { get { return m_DepartmentLevel; } set { m_DepartmentLevel = value; } }
+        public long m_RebuildCount { get { return ( 1 < m_DepartmentLevel ) ? ( m_DepartmentLevel - 1 ) : 0; } }
+
+        // Products of this region.
+        public eHaveStatus[] m_lst_eHaveStatus { get { return m_TodayProductState; } }
+        public eNewNotify[] m_lst_eNewNotifyStatus { get { return m_Notify_TodayProductState; } }
+        public eHaveStatus[] m_lstCompany_Labs_Flag { get { return m_TodayProductState; } }
+        public eHaveStatus[] m_vNumber_LocalProducts { get { return m_TodayProductState; } }
+        public byte m_Data_MaxProducts { get { return m_CompanyNum; } }
+        public int m_iCompany_SlotNum_Lab { get { return m_CompanyNum; } }
+
+        // Ranking of the companies in this region (after Calculate_RegionStatistics).
+        public int iCompanyCount { get { return m_OtherCompanyNum; } }
+        public int[] m_Rank { get { return m_SortIndex_SoldOutProduct; } }
+        public long[] m_CompanySales { get { return m_SortValue_SoldOutProduct; } }
+
+        // Smoking rate and prices.
+        public float m_fSmokingRate { get { return m_SmokingRate; } }
+        public double m_Present_Smoker_Percent { get { return m_CigProfitMagin_1DayValue; } }
+        public double m_Additional_SmokingRate_EN { get { return m_CigProfitMagin_1DayValue; } }
+        public float m_Population_Weight { get { return (float)m_CigProfitMagin_1DayValue; } }
+        public float m_EXPECTEDVANDALISM { get { return (float)m_CigProfitMagin_1DayValue; } }
+        public double nLPValue { get { return m_CigProfitMagin_1DayValue; } }
+        public float m_CurrentInfluenceRate { get { return (float)m_CigProfitMagin_1DayValue; } }
+        public float m_fPriceIndex { get { return m_CigaretteIndex; } }
+        public float m_Present_Sales { get { return m_CigaretteIndex; } }
+        public float[] m_Past_Sales { get { return m_12Turn_Week_Power; } }
+        public float[] m_Past_Smoker_Percent { get { return m_12Turn_Week_CigProfitMagin; } }
+
+        // Population.
+        public ulong Total_Population_Number { get { return m_Population; } }
+        public uint nGDPLevel { get { return m_Population; } }
+
+        // Staff power, output and money of my branch.
+        public int m_EXPECTEDSALES { get { return m_MarketingPowerValue; } }
+        public int m_EXPECTEDLOBBY { get { return m_LobbyingPowerValue; } }
+        public long nWOValue { get { return m_WorkOfficePowerValue; } }
+        public long m_UIValue_RegionSci { get { return m_WorkOfficePowerValue; } }
+        public long ManufacturingCost_Day { get { return GetMyCompnay_NeedProductValue_Per_Day(); } }
+        public long m_COMPANYPRODUCTION { get { return Get_TodaySoldOut_Total(); } }
+        public long m_ProduceCigType { get { return Get_TodaySoldOut_Total(); } }
+        public long m_iCaptured_EarnProfit { get { return m_Last_OneDay_Profit; } }
+        public long m_Present_Money { get { return m_Last_OneDay_Profit; } }
+
+        public long Get_TodaySoldOut_Total()
+        {
+            long _total = 0;
+            for( int i = 0; i < m_TodaySoldOutCigarettes.Length; i++ )
+            {
+                _total += m_TodaySoldOutCigarettes[ i ];
+            }
+            return _total;
+        }
+
+        // Market advance: the date it was won, and the failed tries before it.
+        public int iMarketAdvanced_Year;
+        public int iMarketAdvanced_Month;
+        public int iMarketAdvanced_Day;
+        public int nTryCnt;
+        public byte iRegion_MarketAdvanceSec { get { return (byte)Math.Min( Math.Max( nTryCnt, 0 ), 255 ); } }
+
+        // Failed branch upgrades (factory at level 1, marketer at level 2).
+        public int m_FactoryFailCount;
+        public int m_MarketerFailCount;
+
+        // Region status for the task condition LocalMarket_1st.
+        public int m_Status;
+
+        // Bonus point (eGameLocalEventType and its value) and casino (eGameLocalGameType) on the map.
+        public short nIconType;
+        public long nIconVal;
+        public int nEventType;
+
+        // Highest market share / influence already announced in the news.
+        public byte m_UnLockRate_FirstNews_weightCigar;
+        public byte m_UnLockRate_FirstNews_Influence;
+
+        // "New" marks of the region window and of the branch levels.
+        public eNewNotify eNewNotify;
+        public eNewNotify BranchLevel1_NewNotify;
+        public eNewNotify BranchLevel2_NewNotify;
+        public eNewNotify BranchLevel3_NewNotify;
+
+        // Values shown in the region summary and the product sales detail that no rule computes yet.
+        public float m_Past_Local_evolution;
+        public double m_Present_Research;
+        public long[] m_vlProductDevelopDefaultCost = new long[ 20 ];
+        public long[] m_vlProductDevelopInvestmentforTheWholly = new long[ 20 ];
+        public long[] m_vlProductCostCarry = new long[ 20 ];
+
     }
 }

@@ -5,7 +5,7 @@ namespace GameLogic
 {
     public class GameConstData : MonoBehaviour
 	{
-		private static	GameConstData					m_Instance		= null;
+		public static	GameConstData					m_Instance		= null;
 	
 	public	GameObject								m_Achievement_ItemTable_Offset;
 	public	GameObject								m_Achievement_Item_InstantObject;
@@ -39,6 +39,15 @@ namespace GameLogic
 			return m_Instance;
 		}
 	}
+	
+	public	static GameConstData	Instance				{ get { return instance; } }
+	public	static GameConstData	baw						{ get { return instance; } }
+	public	static GameConstData	s_Instance				{ get { return instance; } }
+	public	static GameConstData	Instace					{ get { return instance; } }
+	public	static GameConstData	pTable					{ get { return instance; } }
+	public	static GameConstData	m_oConst_Data			{ get { return instance; } }
+	public	static GameConstData	I						{ get { return instance; } }
+	public	static GameConstData	g_pDataTable2Calc_Const	{ get { return instance; } }
 	
 	// 애플리케이션 종료
 	public	void	OnApplicationQuit()

@@ -217,7 +217,7 @@ namespace GameLogic
 																		return false;
 																	}
 																	
-																	if(1<=instance.m_vS_Product_Value[(int)data1])	return true;
+																	if(1<=(int)instance.m_vS_Product_Value[(int)data1])	return true;
 																	
 																	return false;
 																
@@ -226,7 +226,7 @@ namespace GameLogic
 																		return false;
 																	}
 																	
-																	if(1<=instance.m_vS_Species_Value[(int)data1])	return true;
+																	if(1<=(int)instance.m_vS_Species_Value[(int)data1])	return true;
 																	
 																	return false;
 															
@@ -235,7 +235,7 @@ namespace GameLogic
 																		return false;
 																	}
 																	
-																	if(1<=instance.m_vS_Additive_Value[(int)data1])	return true;
+																	if(1<=(int)instance.m_vS_Additive_Value[(int)data1])	return true;
 	
 																	return false;
 				
@@ -251,7 +251,7 @@ namespace GameLogic
 																	
 																	for(int i = 0; i < 231; ++i)
 																	{
-																		if(1<=instance.m_vS_Product_Value[i])	prdNum++;
+																		if(1<=(int)instance.m_vS_Product_Value[i])	prdNum++;
 																	}		
 			
 																	if(prdNum>= (Int32)data1)	return true;
@@ -468,12 +468,12 @@ namespace GameLogic
 																	return false;
 
 				// 재배 거점을 설치                      재배 거점을 보유하고 있음.
-				case eGameConditionCheckType.GlobalFarm_Build:		if(1 <= instance.m_vS_GlobalFarm_Value[(int)data2]) 										return true;
+				case eGameConditionCheckType.GlobalFarm_Build:		if(1 <= (int)instance.m_vS_GlobalFarm_Value[(int)data2]) 										return true;
 																	
 																	return false;
 
 				// 재배 거점을 증설
-				case eGameConditionCheckType.GlobalFarm_Upgrade:	if((int)data1 <= instance.m_vS_GlobalFarm_Value[(int)data2]) 									return true;
+				case eGameConditionCheckType.GlobalFarm_Upgrade:	if((int)data1 <= (int)instance.m_vS_GlobalFarm_Value[(int)data2]) 									return true;
 																	
 																	return false;
 
@@ -484,12 +484,12 @@ namespace GameLogic
 
 
 				// 연구 거점을 설치                      연구 거점을 보유하고 있음.
-				case eGameConditionCheckType.GlobalLab_Build:		if(1 <= instance.m_vS_GlobalLab_Value[(int)data2])											return true;
+				case eGameConditionCheckType.GlobalLab_Build:		if(1 <= (int)instance.m_vS_GlobalLab_Value[(int)data2])											return true;
 																	
 																	return false;
 
 				// 연구 거점 증설                        연구 개발 시설을 설치해서 쌓인 업데이트 수.
-				case eGameConditionCheckType.GlobalLab_Upgrade:		if((int)data1 <= instance.m_vS_GlobalLab_Value[(int)data2])										return true;
+				case eGameConditionCheckType.GlobalLab_Upgrade:		if((int)data1 <= (int)instance.m_vS_GlobalLab_Value[(int)data2])										return true;
 																	
 																	return false;
 
@@ -529,7 +529,7 @@ namespace GameLogic
 																	}
 																	
 																	
-																	if(1 <= instance.m_vS_CEOItems_Value[(int)data1])
+																	if(1 <= (int)instance.m_vS_CEOItems_Value[(int)data1])
 																	{
 																		return true;
 																	}

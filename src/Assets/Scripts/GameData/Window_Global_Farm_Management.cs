@@ -1,8 +1,4 @@
 using UnityEngine;
-using MyUI2;
-using GameEnum;
-using GameData;
-using GameStruct;
 using System;
 using System.Text;
 

@@ -410,6 +410,93 @@ namespace GameLogic
     public static UnityEngine.Color COLOR_INJM_STAR = new Color(237.0f / 255.0f, 171.0f / 255.0f, 197.0f / 255.0f);
     public static UnityEngine.Color COLOR_HAMI_STAR = new Color(155.0f / 255.0f, 109.0f / 255.0f, 223.0f / 255.0f);
 
+    // Button / tab colours
+    public static UnityEngine.Color StartButtonColor = new Color(1.0f, 1.0f, 1.0f, 1.0f);
+    public static UnityEngine.Color ActiveButtonColor = new Color(1.0f, 1.0f, 1.0f, 1.0f);
+    public static UnityEngine.Color DeactiveButtonColor = new Color(0.5f, 0.5f, 0.5f, 1.0f);
+    public static UnityEngine.Color color_0_255_255_255 = new Color(255.0f / 255.0f, 255.0f / 255.0f, 255.0f / 255.0f, 1.0f);
+    public static UnityEngine.Color color_0_127_127_127 = new Color(127.0f / 255.0f, 127.0f / 255.0f, 127.0f / 255.0f, 1.0f);
+    public static UnityEngine.Color Color_Selected = new Color(1.0f, 1.0f, 1.0f, 1.0f);
+    public static UnityEngine.Color Color_Unselected = new Color(0.5f, 0.5f, 0.5f, 1.0f);
+    public static UnityEngine.Color s_Color_Highlight_On = new Color(1.0f, 1.0f, 1.0f, 1.0f);
+    public static UnityEngine.Color s_Color_Highlight_Off = new Color(0.5f, 0.5f, 0.5f, 1.0f);
+    public static UnityEngine.Color s_teUI_Backup_Color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
+    public static UnityEngine.Color s_teUI_Backup_Color_2 = new Color(1.0f, 216.0f / 255.0f, 106.0f / 255.0f, 1.0f);
+    public static UnityEngine.Color s_teUI_Backup_Color_3 = new Color(0.5f, 0.5f, 0.5f, 0.5f);
+    public static UnityEngine.Color RGBA_color_1_1_1_30 = new Color(1.0f / 255.0f, 1.0f / 255.0f, 1.0f / 255.0f, 30.0f / 255.0f);
+    public static UnityEngine.Color RGBA_color_4_4_4_200 = new Color(4.0f / 255.0f, 4.0f / 255.0f, 4.0f / 255.0f, 200.0f / 255.0f);
+    public static UnityEngine.Color RGBA_color_185_217_235_255 = new Color(185.0f / 255.0f, 217.0f / 255.0f, 235.0f / 255.0f, 255.0f / 255.0f);
+    public static UnityEngine.Color RGBA_color_255_128_0_255 = new Color(255.0f / 255.0f, 128.0f / 255.0f, 0.0f / 255.0f, 255.0f / 255.0f);
+    public static float Opacity_FromHideToVisible = 1.0f;
+    public static float Opacity_FromVisibleToHide = 0.0f;
+
+    // Text / item colours
+    public static UnityEngine.Color CommonColor_White = new Color(1.0f, 1.0f, 1.0f, 1.0f);
+    public static UnityEngine.Color CommonColor_White_50p = new Color(1.0f, 1.0f, 1.0f, 0.5f);
+    public static UnityEngine.Color CommonColor_White_l = new Color(0.75f, 0.75f, 0.75f, 1.0f);
+    public static UnityEngine.Color CommonColor_Orange = new Color(1.0f, 128.0f / 255.0f, 0.0f, 1.0f);
+    public static UnityEngine.Color m_Color_White = new Color(1.0f, 1.0f, 1.0f, 1.0f);
+    public static UnityEngine.Color m_Color_Gray = new Color(0.5f, 0.5f, 0.5f, 1.0f);
+    public static UnityEngine.Color m_Color_Yellow = new Color(1.0f, 1.0f, 0.0f, 1.0f);
+    public static UnityEngine.Color m_Color_Highlight = new Color(1.0f, 216.0f / 255.0f, 106.0f / 255.0f, 1.0f);
+    public static UnityEngine.Color m_Color_Plus = new Color(0.0f, 1.0f, 0.0f, 1.0f);
+    public static UnityEngine.Color m_Color_Minus = new Color(1.0f, 0.0f, 0.0f, 1.0f);
+    public static UnityEngine.Color m_Color_Research = new Color(0.0f, 200.0f / 255.0f, 1.0f, 1.0f);
+    public static UnityEngine.Color m_Color_Diamond = new Color(1.0f, 100.0f / 255.0f, 200.0f / 255.0f, 1.0f);
+
+    // World map point colours
+    public static UnityEngine.Color m_RegionPointColor_Money = new Color(1.0f, 220.0f / 255.0f, 0.0f, 1.0f);
+    public static UnityEngine.Color m_RegionPointColor_Research = new Color(0.0f, 200.0f / 255.0f, 1.0f, 1.0f);
+    public static UnityEngine.Color m_RegionPointColor_Diamond = new Color(1.0f, 100.0f / 255.0f, 200.0f / 255.0f, 1.0f);
+    public static UnityEngine.Color m_GamePointColor_Casino_US = new Color(1.0f, 80.0f / 255.0f, 80.0f / 255.0f, 1.0f);
+    public static UnityEngine.Color m_GamePointColor_Casino_CH = new Color(1.0f, 200.0f / 255.0f, 0.0f, 1.0f);
+
+    // Species sprite colours
+    public static UnityEngine.Color SPRITE_COLOR_NORMAL = new Color(1.0f, 1.0f, 1.0f, 1.0f);
+    public static UnityEngine.Color SPRITE_COLOR_PURCHASED = new Color(0.5f, 1.0f, 0.5f, 1.0f);
+    public static UnityEngine.Color SPRITE_COLOR_LIGHT_GRAY = new Color(0.75f, 0.75f, 0.75f, 1.0f);
+    public static UnityEngine.Color SPRITE_COLOR_DEEP_GRAY = new Color(0.3f, 0.3f, 0.3f, 1.0f);
+
+    // Expert / CEO item slot colours
+    public static UnityEngine.Color sRGB_OWNED = new Color(1.0f, 1.0f, 1.0f, 1.0f);
+    public static UnityEngine.Color sRGB_NOT_OWNED = new Color(0.35f, 0.35f, 0.35f, 1.0f);
+    public static UnityEngine.Color sRGB_HIGHLITE = new Color(1.0f, 0.9f, 0.3f, 1.0f);
+    public static UnityEngine.Color sRGB_BTN_DARK = new Color(0.55f, 0.55f, 0.55f, 1.0f);
+    public static UnityEngine.Color sRGB_EXPERT_BAR_00 = new Color(160.0f / 255.0f, 160.0f / 255.0f, 160.0f / 255.0f, 1.0f);
+    public static UnityEngine.Color sRGB_EXPERT_BAR_01 = new Color(255.0f / 255.0f, 255.0f / 255.0f, 255.0f / 255.0f, 1.0f);
+    public static UnityEngine.Color sRGB_EXPERT_BAR_02 = new Color(150.0f / 255.0f, 230.0f / 255.0f, 120.0f / 255.0f, 1.0f);
+    public static UnityEngine.Color sRGB_EXPERT_BAR_03 = new Color(60.0f / 255.0f, 200.0f / 255.0f, 60.0f / 255.0f, 1.0f);
+    public static UnityEngine.Color sRGB_EXPERT_BAR_04 = new Color(90.0f / 255.0f, 200.0f / 255.0f, 230.0f / 255.0f, 1.0f);
+    public static UnityEngine.Color sRGB_EXPERT_BAR_05 = new Color(50.0f / 255.0f, 120.0f / 255.0f, 230.0f / 255.0f, 1.0f);
+    public static UnityEngine.Color sRGB_EXPERT_BAR_06 = new Color(150.0f / 255.0f, 100.0f / 255.0f, 230.0f / 255.0f, 1.0f);
+    public static UnityEngine.Color sRGB_EXPERT_BAR_07 = new Color(200.0f / 255.0f, 60.0f / 255.0f, 200.0f / 255.0f, 1.0f);
+    public static UnityEngine.Color sRGB_EXPERT_BAR_08 = new Color(255.0f / 255.0f, 160.0f / 255.0f, 40.0f / 255.0f, 1.0f);
+    public static UnityEngine.Color sRGB_EXPERT_BAR_09 = new Color(255.0f / 255.0f, 90.0f / 255.0f, 30.0f / 255.0f, 1.0f);
+    public static UnityEngine.Color sRGB_EXPERT_BAR_10 = new Color(230.0f / 255.0f, 20.0f / 255.0f, 30.0f / 255.0f, 1.0f);
+    public static UnityEngine.Color acq { get { return sRGB_OWNED; } }
+    public static UnityEngine.Color acr { get { return sRGB_OWNED; } }
+    public static UnityEngine.Color acs { get { return sRGB_NOT_OWNED; } }
+    public static UnityEngine.Color ࠕ { get { return sRGB_BTN_DARK; } }
+    public static UnityEngine.Color ࢤࠈ { get { return sRGB_HIGHLITE; } }
+
+    // Button sprite names
+    public const string SpriteString_Button_Push = "Button_Push";
+    public const string SpriteString_Button_Disable = "Button_Disable";
+    public const string SpriteString_Button_Highlight = "Button_Highlight";
+    public const string SpriteString_Button_Highlight_NotHave = "Button_Highlight_NotHave";
+
+    // Region tables: ids of the regions the region table loads, and the same ids for random picks
+    public static byte[] m_acceptIndexTable = new byte[256];
+    public static int[] Sort_RegionID_BuildPrice = new int[] {
+      255, 254, 253, 251, 249, 248, 247, 245, 243, 241, 239, 237, 235, 233, 231, 229,
+      227, 225, 223, 221, 219, 213, 211, 209, 207, 205, 203, 201, 199, 197, 195, 193,
+      191, 189, 187, 186, 185, 183, 181, 179, 177, 175, 173, 171, 164, 163, 161, 160,
+      159, 158, 157, 155, 154, 153, 152, 151, 149, 148, 147, 146, 145, 144, 143, 141,
+      140, 139, 138, 137, 136, 135, 134, 133, 131, 129, 127, 125, 123, 121, 119, 118,
+      117, 115, 113, 111, 108, 107, 105, 104, 103, 102, 101,  99,  97,  95,  94,  93,
+       92,  89,  87,  85,  83,  80,  79,  77,  75,  73,  71,  69,  68,  67,  65,  63,
+       61 };
+
     public static byte[] PSEUDORANDOM_TABLE = new byte[PSEUDORANDOM_TABLE_LENGTH];
 
     // Region Point Sprite

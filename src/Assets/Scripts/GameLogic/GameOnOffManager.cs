@@ -856,7 +856,7 @@ namespace GameLogic {
                     break;
 
                 case eGamePrizeType.GET_Expert:
-                    gldld.m_vS_ExpertItems_Value[(int)inPrizeVal] = eHaveStatus.Have;
+                    gldld.m_vS_ExpertItems_Value[(int)inPrizeVal] = (int)eHaveStatus.Have;
                     gldld.m_vS_ExpertItems_NewNotify[(int)inPrizeVal] = eNewNotify.Confirm;
                     break;
 

@@ -1,10 +1,6 @@
 using UnityEngine;
 using System.Security.Cryptography;
 
-using GameDB;
-using GameEnum;
-using GameStructInfo;
-using NDefine;
 
 namespace GameLogic
 {
@@ -121,7 +117,7 @@ namespace GameLogic
 		{
 			for( int i = 0; i < 55; ++i )
 			{
-				if( 1 <= m_GameLogicData_LoadSave.m_vS_Achievements_Value[ i ] &&
+				if( 1 <= (int)m_GameLogicData_LoadSave.m_vS_Achievements_Value[ i ] &&
 					0 == m_GameLogicData_LoadSave.m_vS_Achievements_NewNotify[ i ] )
 				{
 					SetVisible_New( true );

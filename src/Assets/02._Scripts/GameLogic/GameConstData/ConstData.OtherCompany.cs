@@ -20,5 +20,13 @@ namespace GameLogic
         {
             Temp_Region_CompanyIndex[_RegionIndex] = (sbyte)_OtherCompanyIndex;
         }
+
+        // 로더와 소비처에서 쓰는 이름.
+        public eGameNewsFaceType m_PictureIndex { get { return m_FaceType; } set { m_FaceType = value; } }
+        public eGameNewsFaceType m_CCompanyName { get { return m_FaceType; } }
+        public eGameNewsFaceType m_dePhotoType { get { return m_FaceType; } }
+        public eGameNewsFaceType m_OtherCompany_CEOImage { get { return m_FaceType; } }
+        public sbyte[] m_relationIndex { get { return Temp_Region_CompanyIndex; } }
+        public sbyte[] m_itempLocalIndex { get { return Temp_Region_CompanyIndex; } }
     }
 }

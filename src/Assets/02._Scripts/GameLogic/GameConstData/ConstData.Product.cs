@@ -66,5 +66,32 @@ namespace GameLogic
             }
             return SupplyRegionNum;
         }
+
+        // 로더와 소비처에서 쓰는 이름.
+        public eGameProductCategory category { get { return m_Category; } set { m_Category = value; } }
+        public byte region { get { return m_Region_Cnt; } set { m_Region_Cnt = value; } }
+        public eGameCostType costType { get { return m_Cost_type; } set { m_Cost_type = value; } }
+        public eGameCostType m_CostType { get { return m_Cost_type; } }
+        public long price { get { return m_Cost_coin; } set { m_Cost_coin = value; } }
+        public long m_BaseCost { get { return m_Cost_coin; } }
+        public float minTime { get { return m_StatusValue; } set { m_StatusValue = value; } }
+        public float m_TaxRate { get { return m_StatusValue; } }
+        public ushort minStat { get { return m_PowerValue; } set { m_PowerValue = value; } }
+        public int s0_PowerValue { get { return m_PowerValue; } }
+        public int m_uiProductPower { get { return m_PowerValue; } }
+        public float multi { get { return m_PowerPro_WidthValue; } set { m_PowerPro_WidthValue = value; } }
+        public float m_powerAmpRate { get { return m_PowerPro_WidthValue; } }
+        public float m_fProductRippleEffectPercent { get { return m_PowerPro_WidthValue; } }
+        public int faceIndex { get { return m_Power_DeltaValue; } set { m_Power_DeltaValue = value; } }
+        public int m_RankLimit { get { return m_Power_DeltaValue; } }
+        public int m_NeedRank { get { return m_Power_DeltaValue; } }
+        public int vPLPCondition { get { return m_Power_DeltaValue; } }
+        public int m_ProductStep_Value { get { return m_Power_DeltaValue; } }
+        public int mLv { get { return m_Power_DeltaValue; } }
+        public int producingGroup;
+        public int m_AtlasID { get { return producingGroup; } }
+        public int m_AtlasIndex { get { return producingGroup; } }
+        public byte[] relationIndex { get { return m_SupplyRegions; } }
+        public byte[] m_vRegionNo { get { return m_SupplyRegions; } }
     }
 }

@@ -195,5 +195,51 @@ namespace GameLogic
             }
             return 0;
         }
+
+        // 소비처에서 읽는 이름.
+        public byte m_CompanyNum { get { return m_ProductCnt; } }
+        public int nProductCnt { get { return m_ProductCnt; } }
+        public int m_Product_Count { get { return m_ProductCnt; } }
+        public short[] m_TakenFrom_ProductIndexMaterPool { get { return m_ProductArray; } }
+        public int[] m_Products { get { return Array.ConvertAll(m_ProductArray, x => (int)x); } }
+        public int[] vProducts { get { return m_Products; } }
+        public int[] m_Ary_Product_Index { get { return m_Products; } }
+        public float[] m_DistributionRequestRate { get { return m_ProductPercentArray; } }
+        public byte m_OtherCompanyNum { get { return m_OhtherCompanyCnt; } }
+        public int m_lstProducts_Count { get { return m_OhtherCompanyCnt; } }
+        public int m_n_UseRateCount { get { return m_OhtherCompanyCnt; } }
+        public sbyte[] m_lstProductsUID { get { return m_OhtherCompanyArray; } }
+        public int[] m_RegionTaken_CompanyID { get { return Array.ConvertAll(m_OhtherCompanyArray, x => (int)x); } }
+        public int[] m_lstUsed_m_lstOtherCompanies { get { return m_RegionTaken_CompanyID; } }
+        public long[] m_OtherCompany_MarketPower { get { return m_OhtherCompanyMarketSharePowerArray; } }
+        public eGameCostType[] eMarketAdvanceCostType { get { return m_CostInfo_Cost_type; } }
+        public eGameCostType[] m_COST_TYPE { get { return m_CostInfo_Cost_type; } }
+        public long[] iMarketAdvanceCostValue { get { return m_CostInfo_Cost_Value; } }
+        public long[] m_COST_VALUE { get { return m_CostInfo_Cost_Value; } }
+        public float[] m_RegionEvolutionProb { get { return m_Cost_NeedLocalValue; } }
+        public float[] m_STORYTELLINGIDEA { get { return m_Cost_NeedLocalValue; } }
+        public uint fAdultPopulation { get { return m_dwMassMediaMaxCount; } }
+        public uint m_i_StartPopulation { get { return m_dwMassMediaMaxCount; } }
+        public uint m_i_IndexPopulationConsume { get { return m_dwMassMediaMaxCount; } }
+        public float fSmokingRate_min { get { return m_Power_Local; } }
+        public float m_StartTaxRate { get { return m_Power_Local; } }
+        public float fSmokingRate_max { get { return m_Power_Womon; } }
+        public float m_EndTaxRate { get { return m_Power_Womon; } }
+        public float fMoney_Tax { get { return m_NeedBasicNewsPower; } }
+        public float m_StartTaxTarif { get { return m_NeedBasicNewsPower; } }
+        public float m_i_StartCigaretteIndex { get { return m_Power_Big; } }
+        public ulong m_i_StartCigarettesConsumption { get { return m_dwMassMediaMaxPer; } }
+        public int s1_RequestTaxRate { get { return m_dwAddPartyPer; } }
+        public double m_ConsumeRate { get { return m_dwMassMediaUpgradeRate; } }
+        public double m_IndexRate { get { return m_dwMassMediaExpansionRate; } }
+        public long fStart_Money { get { return m_RightCastMarketValue; } }
+        public uint fStart_Research { get { return m_dwMassMediaUpgradeNeedValue; } }
+        public int m_fObservationTime { get { return m_dwCamPower; } }
+        public byte m_FACTORYBGINDEX { get { return m_SectorRatio_Work; } }
+        public byte m_MARKETERBGINDEX { get { return m_SectorRatio_Others; } }
+        public byte m_LOBBYISTBGINDEX { get { return m_SectorRatio_Product; } }
+        public byte m_FACTORYICONINDEX { get { return m_SectorRatio_a; } }
+        public byte m_MARKETERICONINDEX { get { return m_SectorRatio_b; } }
+        public byte m_LOBBYISTICONINDEX { get { return m_dwDividePer; } }
     }
 }

@@ -30,5 +30,14 @@ namespace GameLogic
         {
             return string.Format("ITEM_Species_Item_{0:D2}", _Number);
         }
+
+        // 소비처에서 읽는 이름.
+        public eGameCostType m_CostType { get { return m_Cost_type; } }
+        public long m_SolvedTime { get { return m_Cost_value; } }
+        public float m_DevelopAcq { get { return m_ColorContraction; } }
+        public float m_DevelopDesignPoint { get { return m_StaffSalary; } }
+        public float Research_Success_Rate { get { return m_StaffSalary; } }
+        public int m_RequestRank { get { return m_dwHit; } }
+        public int m_WishProb { get { return m_JobValue; } }
     }
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameDB;
 
 public class    InputComanyName    :   MonoBehaviour {
     public  UIInput		m_Input			=	null;

@@ -476,7 +476,7 @@ namespace GameLogic
             int k = 0;
             for (int i = MAX_EXPERT_DATA - 1; i >= 0; i--, j++)
             {
-                if (_data_Save_Load.m_vS_ExpertItems_Value[i] != eHaveStatus.NotHave_NotSee)
+                if ((eHaveStatus)_data_Save_Load.m_vS_ExpertItems_Value[i] != eHaveStatus.NotHave_NotSee)
                 {
                     if (k >= MAX_EXPERT_DATA)
                     {
@@ -522,7 +522,7 @@ namespace GameLogic
             int count_Tot = 0;
             for (int i = MAX_EXPERT_DATA - 1; i >= 0; i--)
             {
-                if (_data_Save_Load.m_vS_ExpertItems_Value[i] != eHaveStatus.NotHave_NotSee)
+                if ((eHaveStatus)_data_Save_Load.m_vS_ExpertItems_Value[i] != eHaveStatus.NotHave_NotSee)
                 {
                     count_Tot++;
                     if (1 <= (int)_data_Save_Load.m_vS_ExpertItems_Value[i])
@@ -563,15 +563,15 @@ namespace GameLogic
                 {
                     continue;
                 }
-                if (_data_Save_Load.m_vS_ExpertItems_Value[i] == eHaveStatus.NotHave_NotSee)
+                if ((eHaveStatus)_data_Save_Load.m_vS_ExpertItems_Value[i] == eHaveStatus.NotHave_NotSee)
                 {
-                    _data_Save_Load.m_vS_ExpertItems_Value[i] = eHaveStatus.NotHave;
+                    _data_Save_Load.m_vS_ExpertItems_Value[i] = (int)eHaveStatus.NotHave;
                 }
             }
 
             for (int i = 0; i < MAX_EXPERT_DATA; i++)
             {
-                if (_data_Save_Load.m_vS_ExpertItems_Value[i] != eHaveStatus.NotHave_NotSee)
+                if ((eHaveStatus)_data_Save_Load.m_vS_ExpertItems_Value[i] != eHaveStatus.NotHave_NotSee)
                 {
                     if ((eNewNotify)_data_Save_Load.m_vS_ExpertItems_NewNotify[i] == eNewNotify.New)
                     {

@@ -20,5 +20,22 @@ namespace GameLogic
 
         void Start() { }
         void Update() { }
+
+        // 로더와 소비처에서 쓰는 이름.
+        public eGameAdditiveCategory category { get { return Category; } set { Category = value; } }
+        public eGameAdditiveCategory m_vCategory { get { return Category; } }
+        public eGameAdditiveType type { get { return Type; } set { Type = value; } }
+        public eGameAdditiveType m_vType { get { return Type; } }
+        public eGameAdditiveType m_AdditiveType { get { return Type; } }
+        public byte relatedProductIndex { get { return PocketPackRate; } set { PocketPackRate = value; } }
+        public int m_vMinRank { get { return PocketPackRate; } }
+        public float ratio { get { return PocketPackRate_Boost; } set { PocketPackRate_Boost = value; } }
+        public float m_vRatio_Buy { get { return PocketPackRate_Boost; } }
+        public eGameCostType costType { get { return PriceType; } set { PriceType = value; } }
+        public eGameCostType m_vCostType { get { return PriceType; } }
+        public long paramValuePrice { get { return Cost; } set { Cost = value; } }
+        public long m_vCostValue { get { return Cost; } }
+        public float paramValueTime { get { return Research_Success_Rate; } set { Research_Success_Rate = value; } }
+        public float m_vPoint { get { return Research_Success_Rate; } }
     };
 }

@@ -21,5 +21,20 @@ namespace GameLogic
         public string GetSpriteName(int _Idx) { return string.Format("ITEM_CEOITEM_{0:D2}", _Idx); }
         public string GetLocalizationKey_Title(int _Idx) { return string.Format("UI_WI_INVENTORY_CEOITEM_{0:D2}_Title", _Idx); }
         public string GetLocalizationKey_Desc(int _Idx) { return string.Format("UI_WI_INVENTORY_CEOITEM_{0:D2}_Desc", _Idx); }
+
+        // 로더에서 쓰는 이름.
+        public eGameCEOItemCategory ceoItemCategory { get { return Category; } set { Category = value; } }
+        public byte region { get { return PocketPackRate; } set { PocketPackRate = value; } }
+        public eGameCostType costType { get { return PriceType; } set { PriceType = value; } }
+        public long price { get { return Cost; } set { Cost = value; } }
+        public float deltaTime { get { return Research_Success_Rate; } set { Research_Success_Rate = value; } }
+        public byte deltaMonth { get { return Skill_Yield_Multiplication; } set { Skill_Yield_Multiplication = value; } }
+        public byte randomMonthMinLimit { get { return Skill_Yield_Multiplication2; } set { Skill_Yield_Multiplication2 = value; } }
+        public byte randomMonthMaxLimit { get { return Yield_Rate_Multiplication; } set { Yield_Rate_Multiplication = value; } }
+        public byte newsEventType1 { get { return Yield_Rate_Skill_Multiplication; } set { Yield_Rate_Skill_Multiplication = value; } }
+        public byte priceUpRate { get { return Price_Multiplication; } set { Price_Multiplication = value; } }
+        public byte productionDownRate { get { return Price_Skill_Multiplication; } set { Price_Skill_Multiplication = value; } }
+        public byte noMoneyRate { get { return Price_Skill_Multiplication2; } set { Price_Skill_Multiplication2 = value; } }
+        public int faceIndex { get { return Ceo_Skill_Pts; } set { Ceo_Skill_Pts = value; } }
     };
 }

@@ -24,5 +24,25 @@ namespace GameLogic
         public string GetLocalizationKey_Desc(int _Idx) { return string.Format("UI_WI_FARM_Item_{0:D2}_FarmDesc", _Idx); }                 // string키.
         public string GetLocalizationKey_WorkerName(int _Idx) { return string.Format("UI_WI_FARM_Item_{0:D2}_String_Worker", _Idx); }                     // string키.
         public string GetLocalizationKey_Converstion(int _nIdx, int _iCnt) { return string.Format("UI_WI_FARM_Item_{0:D2}_String_WorkerConversation_{1:D2}", _nIdx, _iCnt); } // string키.
+
+        // 로더와 소비처에서 쓰는 이름.
+        public byte region { get { return HIRE_COST_TYPE; } set { HIRE_COST_TYPE = value; } }
+        public int m_S_GlobalFirmUnlock { get { return HIRE_COST_TYPE; } }
+        public long[] cond_ReqHumino { get { return OUTPUT_NEXT_VALUE; } }
+        public long[] m_vS_Maintenance_Cost { get { return OUTPUT_NEXT_VALUE; } }
+        public long minTime { get { return HIRE_COST_VALUE; } set { HIRE_COST_VALUE = value; } }
+        public long m_nReward_Value_Hire { get { return HIRE_COST_VALUE; } }
+        public long maxTime { get { return HIRE_COST_NEXT_VALUE; } set { HIRE_COST_NEXT_VALUE = value; } }
+        public long m_nMaintenance_Cost_Worker { get { return HIRE_COST_NEXT_VALUE; } }
+        public int MAXLevel { get { return WorkGroudVisualIdx; } set { WorkGroudVisualIdx = value; } }
+        public int m_ALL_Conversatoin_Count { get { return WorkGroudVisualIdx; } }
+        public ushort[] maxStatus { get { return OUTPUT_VALUE; } }
+        public int[] m_vS_GrowthWorkerNum { get { return System.Array.ConvertAll(OUTPUT_VALUE, x => (int)x); } }
+        public eGameCostType[] CostType { get { return UPCOST_TYPE; } }
+        public eGameCostType[] m_vS_Cost_Type { get { return UPCOST_TYPE; } }
+        public long[] CostValue { get { return UPCOST_VALUE; } }
+        public long[] m_vS_Reward_Value { get { return UPCOST_VALUE; } }
+        public float[] incHumino { get { return OUTPUT_EFFICIENCY; } }
+        public float[] m_vS_Output_TobaccoLeaf { get { return OUTPUT_EFFICIENCY; } }
     };
 }

@@ -24,5 +24,25 @@ namespace GameLogic
         public string GetLocalizationKey_Desc(int _Idx) { return string.Format("UI_WI_LAB_Item_{0:D2}_LabDesc", _Idx); }                     // string키.
         public string GetLocalizationKey_WorkerName(int _Idx) { return string.Format("UI_WI_LAB_Item_{0:D2}_String_Worker", _Idx); }                         // string키.
         public string GetLocalizationKey_Converstion(int _nIdx, int _iCnt) { return string.Format("UI_WI_LAB_Item_{0:D2}_String_WorkerConversation_{1:D2}", _nIdx, _iCnt); } // string키.
+
+        // 로더와 소비처에서 쓰는 이름.
+        public byte region { get { return HIRE_COST_TYPE; } set { HIRE_COST_TYPE = value; } }
+        public int m_OpenRank { get { return HIRE_COST_TYPE; } }
+        public long[] cond_ReqHumino { get { return OUTPUT_NEXT_VALUE; } }
+        public long[] m_Maintenance { get { return OUTPUT_NEXT_VALUE; } }
+        public long minTime { get { return HIRE_COST_VALUE; } set { HIRE_COST_VALUE = value; } }
+        public long m_WorkerCost { get { return HIRE_COST_VALUE; } }
+        public long maxTime { get { return HIRE_COST_NEXT_VALUE; } set { HIRE_COST_NEXT_VALUE = value; } }
+        public long m_WorkerMaintenance { get { return HIRE_COST_NEXT_VALUE; } }
+        public int MAXLevel { get { return WorkGroudVisualIdx; } set { WorkGroudVisualIdx = value; } }
+        public int m_ConversationNum { get { return WorkGroudVisualIdx; } }
+        public ushort[] maxStatus { get { return OUTPUT_VALUE; } }
+        public int[] m_MaxWorkerNum { get { return System.Array.ConvertAll(OUTPUT_VALUE, x => (int)x); } }
+        public eGameCostType[] CostType { get { return UPCOST_TYPE; } }
+        public eGameCostType[] m_CostType { get { return UPCOST_TYPE; } }
+        public long[] CostValue { get { return UPCOST_VALUE; } }
+        public long[] m_Cost { get { return UPCOST_VALUE; } }
+        public float[] incPoint { get { return OUTPUT_EFFICIENCY; } }
+        public float[] m_Output { get { return OUTPUT_EFFICIENCY; } }
     };
 }

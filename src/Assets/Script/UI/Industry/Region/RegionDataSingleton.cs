@@ -9,6 +9,17 @@ namespace GameLogic
 		
 		public static  string[] EventNameData = new string[16];
 		public static int[] LeaderTypeData = new int[32];
+		// GetFlagInfo_From_RegionID 결과를 받는 버퍼들 (한 지역의 국기 수 최대 11)
+		public static string[] m_Flags = new string[16];
+		public static string[] lstStrRegionName = new string[16];
+		public static string[] m_FlagData_arry = new string[16];
+		public static string[] m_oStringKey = new string[16];
+		public static string[] m_RegionSpriteName = new string[16];
+		public static string[] m_sLocal_Region_Name = new string[16];
+		public static string[] s_strList = new string[16];
+		public static string[] S_TABLE_REGION = new string[16];
+		// GetRegionID_From_GameTimeCnt 결과를 받는 버퍼 (한 시간에 최대 24 지역)
+		public static int[] m_RegionGameTimeCnt = new int[256];
 		//----------------------------------------------------------------------------------------------
 		// インスタンスを取得（初回アクセス時に生成）
 		//----------------------------------------------------------------------------------------------
@@ -1404,6 +1415,168 @@ namespace GameLogic
 			RegionID[21] = 140; 
 			RegionID[22] = 137; 
 			return( 23 );
+
+		case 1:
+			RegionID[0] = 252; 
+			RegionID[1] = 250; 
+			RegionID[2] = 246; 
+			RegionID[3] = 244; 
+			RegionID[4] = 242; 
+			RegionID[5] = 240; 
+			RegionID[6] = 238; 
+			RegionID[7] = 236; 
+			RegionID[8] = 234; 
+			RegionID[9] = 232; 
+			RegionID[10] = 230; 
+			RegionID[11] = 228; 
+			RegionID[12] = 226; 
+			RegionID[13] = 224; 
+			RegionID[14] = 222; 
+			RegionID[15] = 220; 
+			RegionID[16] = 218; 
+			RegionID[17] = 217; 
+			RegionID[18] = 216; 
+			RegionID[19] = 215; 
+			RegionID[20] = 214; 
+			RegionID[21] = 212; 
+			RegionID[22] = 210; 
+			RegionID[23] = 208; 
+			return( 24 );
+
+		case 2:
+			RegionID[0] = 206; 
+			RegionID[1] = 204; 
+			RegionID[2] = 202; 
+			RegionID[3] = 200; 
+			RegionID[4] = 198; 
+			RegionID[5] = 196; 
+			RegionID[6] = 194; 
+			RegionID[7] = 192; 
+			RegionID[8] = 190; 
+			RegionID[9] = 188; 
+			RegionID[10] = 184; 
+			RegionID[11] = 182; 
+			RegionID[12] = 180; 
+			RegionID[13] = 178; 
+			RegionID[14] = 176; 
+			RegionID[15] = 174; 
+			RegionID[16] = 172; 
+			RegionID[17] = 170; 
+			RegionID[18] = 169; 
+			RegionID[19] = 168; 
+			RegionID[20] = 167; 
+			RegionID[21] = 166; 
+			RegionID[22] = 165; 
+			RegionID[23] = 162; 
+			return( 24 );
+
+		case 7:
+			RegionID[0] = 156; 
+			RegionID[1] = 150; 
+			RegionID[2] = 142; 
+			RegionID[3] = 132; 
+			RegionID[4] = 130; 
+			RegionID[5] = 128; 
+			RegionID[6] = 126; 
+			RegionID[7] = 124; 
+			RegionID[8] = 122; 
+			RegionID[9] = 120; 
+			RegionID[10] = 116; 
+			RegionID[11] = 114; 
+			RegionID[12] = 112; 
+			RegionID[13] = 110; 
+			RegionID[14] = 109; 
+			RegionID[15] = 106; 
+			RegionID[16] = 100; 
+			RegionID[17] =  98; 
+			RegionID[18] =  96; 
+			RegionID[19] =  91; 
+			RegionID[20] =  90; 
+			RegionID[21] =  88; 
+			RegionID[22] =  86; 
+			RegionID[23] =  84; 
+			return( 24 );
+
+		case 8:
+			RegionID[0] =  82; 
+			RegionID[1] =  81; 
+			RegionID[2] =  78; 
+			RegionID[3] =  76; 
+			RegionID[4] =  74; 
+			RegionID[5] =  72; 
+			RegionID[6] =  70; 
+			RegionID[7] =  66; 
+			RegionID[8] =  64; 
+			RegionID[9] =  62; 
+			RegionID[10] =  60; 
+			RegionID[11] =  59; 
+			RegionID[12] =  58; 
+			RegionID[13] =  57; 
+			RegionID[14] =  56; 
+			RegionID[15] =  55; 
+			RegionID[16] =  54; 
+			RegionID[17] =  53; 
+			RegionID[18] =  52; 
+			RegionID[19] =  51; 
+			RegionID[20] =  50; 
+			RegionID[21] =  49; 
+			RegionID[22] =  48; 
+			RegionID[23] =  47; 
+			return( 24 );
+
+		case 11:
+			RegionID[0] =  46; 
+			RegionID[1] =  45; 
+			RegionID[2] =  44; 
+			RegionID[3] =  43; 
+			RegionID[4] =  42; 
+			RegionID[5] =  41; 
+			RegionID[6] =  40; 
+			RegionID[7] =  39; 
+			RegionID[8] =  38; 
+			RegionID[9] =  37; 
+			RegionID[10] =  36; 
+			RegionID[11] =  35; 
+			RegionID[12] =  34; 
+			RegionID[13] =  33; 
+			RegionID[14] =  32; 
+			RegionID[15] =  31; 
+			RegionID[16] =  30; 
+			RegionID[17] =  29; 
+			RegionID[18] =  28; 
+			RegionID[19] =  27; 
+			RegionID[20] =  26; 
+			RegionID[21] =  25; 
+			RegionID[22] =  24; 
+			RegionID[23] =  23; 
+			return( 24 );
+
+		case 13:
+			RegionID[0] =  22; 
+			RegionID[1] =  21; 
+			RegionID[2] =  20; 
+			RegionID[3] =  19; 
+			RegionID[4] =  18; 
+			RegionID[5] =  17; 
+			RegionID[6] =  16; 
+			RegionID[7] =  15; 
+			RegionID[8] =  14; 
+			RegionID[9] =  13; 
+			RegionID[10] =  12; 
+			RegionID[11] =  11; 
+			RegionID[12] =  10; 
+			RegionID[13] =   9; 
+			RegionID[14] =   8; 
+			RegionID[15] =   7; 
+			RegionID[16] =   6; 
+			RegionID[17] =   5; 
+			RegionID[18] =   4; 
+			RegionID[19] =   3; 
+			RegionID[20] =   2; 
+			RegionID[21] =   1; 
+			RegionID[22] =   0; 
+			return( 23 );
+
 		default:
 			return(0);
 		}

@@ -1,0 +1,8 @@
+namespace GameLogic
+{
+	public enum eCompanyName
+	{
+		NONE = -1,
+		MyCompany = 70
+	}
+}

@@ -1,0 +1,7 @@
+namespace GameLogic
+{
+	public enum eExpert
+	{
+		Manager_Commission = 2
+	}
+}

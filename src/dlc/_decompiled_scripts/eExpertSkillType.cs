@@ -1,0 +1,7 @@
+namespace GameLogic
+{
+	public enum eExpertSkillType
+	{
+		ChiefAcadministrator = 8
+	}
+}

@@ -1,0 +1,8 @@
+namespace GameLogic
+{
+	public enum eGlobalFarmProductionOutputActivation
+	{
+		Disable = 0,
+		Enable = 1
+	}
+}

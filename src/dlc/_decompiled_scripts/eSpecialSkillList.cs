@@ -1,0 +1,7 @@
+namespace GameLogic
+{
+	public enum eSpecialSkillList
+	{
+		theory_5 = 9
+	}
+}
