@@ -11,6 +11,9 @@ namespace UnityEngine
 {
 	public static class Placeholder
 	{
+		// How the host names its scene objects: a component that a placeholder grows gets its fields filled through it too.
+		public static Func<string, Type, Object> SceneLookup;
+
 		public static GameObject Create(string name, Transform parent)
 		{
 			var go = new GameObject(name, false) { m_IsPlaceholder = true };
