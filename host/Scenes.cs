@@ -22,9 +22,9 @@ public static class Scenes
 			"InGame_AchievementManager", "InGame_NewsManager", "InGame_RankManager", "InGame_TaskManager", "InGame_Tutorial", "GameLogicView",
 			"Init_Program_And_GC_Collect", "AutoBlockTime" }),
 		("GameWorld", new[] { "WorldSetup", "WorldViewControl", "RegionDataSingleton" }),
-		("GameWorld/WorldLayer1_Hud", new[] { "HudSetup", "BorderMask" }),
-		("GameWorld/WorldLayer2_Land", new string[0]),
-		("GameWorld/WorldLayer3_Night", new string[0]),
+		("GameWorld/WorldLayer1_Hud", new[] { "MeshRenderer", "HudSetup", "BorderMask" }),
+		("GameWorld/WorldLayer2_Land", new[] { "MeshRenderer" }),
+		("GameWorld/WorldLayer3_Night", new[] { "MeshRenderer" }),
 		("MainCamera", new[] { "Camera" }),
 		("UI_Event_Handler", new[] { "GameWorld_UIEventHandler", "GameWorld_CustomSoundManager" }),
 		("Panel_Company", new[] { "Panel_Company" }),
@@ -54,6 +54,13 @@ public static class Scenes
 		("EventWorld", new[] { "EventWorldManager" }),
 		("UI_Event_Zoltar", new[] { "UI_Event_Zoltar" }),
 		("UI_Event_Rotary", new[] { "UI_Event_Rotary" }),
+	};
+
+	// Saved switched off in the scene: the windows and the X, Y and Z roots open when the game asks.
+	static readonly HashSet<string> s_StartInactive = new HashSet<string>
+	{
+		"Window_Company", "Window_Global_Farm", "Window_Global_Lab", "Window_Global_Inventory", "Window_Global_Status", "Window_Local_Status",
+		"X_Window_Root", "Y_Window_Root", "Z_Window_Root", "UI_Event_Zoltar", "UI_Event_Rotary",
 	};
 
 	// Fields that name a scene object otherwise than its name.
@@ -106,7 +113,7 @@ public static class Scenes
 		foreach (GameObject go in made)
 			foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
 				Placeholder.FillFields(mb, (field, type) => Lookup(go, field, type));
-		foreach (GameObject go in made) go.SetActive(true);
+		foreach (GameObject go in made) go.SetActive(!s_StartInactive.Contains(go.name));
 	}
 
 	// m_GAMELOGIC, m_Panel_MainControl, m_UI_Event_Handler… point at the scene object of that name
@@ -115,8 +122,9 @@ public static class Scenes
 	{
 		string name = field.StartsWith("m_") ? field.Substring(2) : field;
 		if (name.StartsWith("GameObject_")) name = name.Substring(11);
-		GameObject target = name == "Window" ? owner : Get(s_Aliases.TryGetValue(name, out string alias) ? alias : name);
-		if (target == null || (target == owner && name != "Window")) return null;
+		bool tab = name == "Window" && owner != null && owner.name.StartsWith("Window_");
+		GameObject target = tab ? owner : Get(s_Aliases.TryGetValue(name, out string alias) ? alias : name);
+		if (target == null || (target == owner && !tab)) return null;
 		if (type == typeof(GameObject)) return target;
 		if (type == typeof(Transform)) return target.transform;
 		return typeof(Component).IsAssignableFrom(type) ? target.GetComponent(type) : null;

@@ -95,7 +95,7 @@ namespace UnityEngine
 		{
 			foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
 			{
-				Type t = asm.GetType(name) ?? asm.GetType("GameLogic." + name);
+				Type t = asm.GetType(name) ?? asm.GetType("GameLogic." + name) ?? asm.GetType("UnityEngine." + name);
 				if (t != null && typeof(Component).IsAssignableFrom(t)) return t;
 			}
 			return null;
