@@ -23,6 +23,23 @@ public static class Game
 		Commands.Wait(Commands.Frame);
 	}
 
+	// From the title, as a player starts a new game (or continues a saved one): New (or Continue), the story skipped, the game scene.
+	public static GameObject StartGame(params string[] saveFiles)
+	{
+		StartTitle(saveFiles);
+		if (saveFiles.Length == 0) Run("wait 2.2", "send GameStartScene OnClick_NewBtn", "send GameStartScene OnClick_SkipBtn", "wait 1");
+		else Run("wait 2.2", "send GameStartScene OnClick_ContinueBtn", "wait 1");
+		return Commands.Find("GAMELOGIC");
+	}
+
+	// The game scene again, as a later start of the program would build it, over the same save folder.
+	public static GameObject Reload()
+	{
+		Application.LoadLevelNow(1);
+		Commands.Wait(Commands.Frame);
+		return Commands.Find("GAMELOGIC");
+	}
+
 	public static string Run(params string[] lines)
 	{
 		var output = new StringWriter();

@@ -112,6 +112,94 @@ namespace GameLogic
         public long m_Ability_information_gathering { get { return Value_Leader_Hide; } }
         public long m_Ability_lobbying_activity { get { return Value_Leader_Diplomacy; } }
         public long m_Ability_luck { get { return Value_Leader_Sales_export; } }
+
+        // Names the windows, panels and managers read, over the values computed here.
+        // Abilities (Window_Global_Inventory_Ability): total, rank base, CEO items, 100 % + experts, bonus rate.
+        public ushort m_A { get { return Value_Leader_Brand; } }                                // charisma.
+        public int m_RO { get { return Value_Leader_Brand_Max; } }
+        public int m_DG { get { return Value_Leader_Brand_End; } }
+        public float m_RAT { get { return Value_Leader_Brand_per; } }
+        public float m_RATP { get { return Value_Leader_Brand_Value; } }
+        public ushort m_B { get { return Value_Leader_Control; } }                              // farm management.
+        public int m_RW { get { return Value_Leader_Control_Max; } }
+        public int m_CC { get { return Value_Leader_Control_End; } }
+        public float m_RBT { get { return Value_Leader_Control_per; } }
+        public float m_RBTP { get { return Value_Leader_Control_Value; } }
+        public ushort m_C { get { return Value_Leader_RD; } }                                   // laboratory management.
+        public int m_Q { get { return Value_Leader_RD_Max; } }
+        public int m_CB { get { return Value_Leader_RD_End; } }
+        public float m_RSP { get { return Value_Leader_RD_per; } }
+        public float m_RSPP { get { return Value_Leader_RD_Value; } }
+        public ushort m_D { get { return Value_Leader_Pocket; } }                               // asset management.
+        public int m_O { get { return Value_Leader_Pocket_Max; } }
+        public int m_SJ { get { return Value_Leader_Pocket_End; } }
+        public float m_RN { get { return Value_Leader_Pocket_per; } }
+        public float m_RNP { get { return Value_Leader_Pocket_Value; } }
+        public ushort m_E { get { return Value_Leader_Hide; } }                                 // information gathering.
+        public int m_M { get { return Value_Leader_Hide_Max; } }
+        public int m_CW { get { return Value_Leader_Hide_End; } }
+        public float m_RCT { get { return Value_Leader_Hide_per; } }
+        public float m_RCTP { get { return Value_Leader_Hide_Value; } }
+        public ushort m_G { get { return Value_Leader_Diplomacy; } }                            // lobbying activity.
+        public int m_J { get { return Value_Leader_Diplomacy_Max; } }
+        public int m_BE { get { return Value_Leader_Diplomacy_End; } }
+        public float m_RLT { get { return Value_Leader_Diplomacy_per; } }
+        public float m_RLTP { get { return Value_Leader_Diplomacy_Value; } }
+        public ushort m_L { get { return Value_Leader_Sales_export; } }                         // luck.
+        public int m_KO { get { return Value_Leader_Sales_export_Max; } }
+        public int m_NE { get { return Value_Leader_Sales_export_End; } }
+        public float m_RPT { get { return Value_Leader_Sales_export_per; } }
+        public float m_RPTP { get { return Value_Leader_Sales_export_Value; } }
+
+        // Extra chance of a wish (0.1 = +10 %): the luck bonus rate.
+        public float m_Calculate_Ability_Value_Expert_Get_Bonus { get { return Value_Leader_Sales_export_Value; } }    // hire an expert.
+        public float ࢄ { get { return m_Calculate_Ability_Value_Expert_Get_Bonus; } }                                  // buy a CEO item.
+        public float m_4_TotalTaxRate { get { return Value_Leader_Sales_export_Value; } }                              // develop a product.
+        public float m_Acquirement_Total { get { return Value_Leader_Sales_export_Value; } }                           // develop a species.
+        public float m_vRatio_Totoal { get { return Value_Leader_Sales_export_Value; } }                               // develop an additive.
+        public float rGrade_Special_2_per { get { return Value_Leader_Sales_export_Value; } }                          // advance into a market.
+        public float ExpertProtection_extra_chance { get { return Value_Leader_Sales_export_Value; } }                 // upgrade a branch.
+
+        public float ExpertProtection_protect_costs { get { return Value_Leader_Pocket_Value; } }                      // share of a branch hire's cost saved (asset management).
+        public double m_GetGlobal_Company_InterestRate { get { return Value_Leader_Pocket_Value; } }                   // yearly interest on the money (asset management).
+        public double dWorldPoint_Bonus { get { return Value_Leader_Hide_Value; } }                                    // world point bonus rate (information gathering).
+        public float Music_Party_LobbyExtra_Total { get { return bt5_7_Add_EspeciallyLobbyingRate; } }                 // lobbying power bonus of the branches.
+        public float m_fTobaccoLeaf_GetAdditionalBonus_Percent { get { return Value_Leader_RD_Value; } }               // farm output bonus, as Calculate_Facility_Value_Farm adds it.
+        public float m_ScientificBonus { get { return Value_Leader_Brand_Value; } }                                    // laboratory output bonus, as Calculate_Facility_Value_Lab adds it.
+        public long nFarm_Maintenance_Cost { get { return Total_TobaccoLeaf_Stock_Value; } }                           // daily upkeep of the active farms.
+        public long nLab_Maintenance_Cost { get { return Total_TobaccoLeaf_Stock_LabValue; } }                         // daily upkeep of the active laboratories.
+        public long nMove_Pool_Research_To_Research { get { return Total_TobaccoLeaf_Consum_LabValue; } }              // daily laboratory output (1000 = 1 research).
+        public long m_ConstValue { get { return Total_TobaccoLeaf_Consum_Value; } }                                    // farm leaf output (1000 = 1 t).
+        public long m_ConstValue_Upgrade { get { return Total_TobaccoLeaf_Consum_Total_New; } }                        // leaf the branches need (1000 = 1 t).
+
+        public float m_GetGlobal_MonopolyRate { get { return m_Local_SmokingRate; } }                                  // my sales / world demand, in %.
+        public float m_MySaleRateInAllRegions { get { return m_Local_SmokingRate; } }
+        public float m_GetGlobal_SmokingRate { get { return m_Global_SmokingRate; } }
+        public ulong m_iTotalSmokerCount { get { return m_Global_Total_SmokingPopulation; } }
+        public float m_fPriceChangeRate;                                                                                // price index of the regions in use against their start, in %.
+        public long Profit { get { return m_Local_Total_Profit_Day; } }                                                 // my daily profit.
+
+        // Window_Global_Status_Statistics summary.
+        public ulong Stat_Value_01 { get { return m_Global_Total_Population; } }
+        public ulong Stat_Value_02 { get { return m_Global_Total_SmokingPopulation; } }
+        public float Stat_Rate_01 { get { return m_Global_SmokingRate; } }
+        public long Stat_Daily_Value_01 { get { return m_Local_Total_Sales_Day; } }
+        public ulong Stat_Value_03 { get { return m_Global_Total_Num_Local; } }
+        public ulong Stat_Value_04 { get { return m_Global_Total_Region_Num; } }
+        public long Stat_Daily_Value_02 { get { return m_Local_Total_Payment_Personal; } }
+        public long Stat_Daily_Value_03 { get { return m_Local_Total_Profit_Day; } }
+        public long Stat_Value_05 { get { return m_Local_Total_Demand; } }
+        public float Stat_Rate_02 { get { return m_Local_SmokingRate; } }
+
+        // Window_Global_Status_Ranking: the sales table once Sort() has run.
+        public int[] Sorted_CompanyIndex { get { return CEOItemStatisticsUid; } }
+        public long[] Sorted_SalesValue { get { return CEOItemStatisticsValue; } }
+
+        // Completeness: points and number developed.
+        public float m_CompleteFactors { get { return Boost_Delicate_Plurality; } }
+        public int m_CompleteFactors_int;                                                                               // additives developed.
+        public float m_DevelopCompletenessPoint { get { return Boost_Rare_Plurality; } }
+        public int m_DevelopGrade;                                                                                      // species developed.
         /// <summary>
         /// 게임에 저장파일을 불러올때 마다 한번만 호출.
         /// </summary>
@@ -169,6 +257,8 @@ namespace GameLogic
 
             int cntrate = 0;
             int cntrate2 = 0;
+            double dPriceIndex_Now = 0.0;
+            double dPriceIndex_Start = 0.0;
 
             for (int n = 0; n < 256; ++n)
             {
@@ -179,6 +269,8 @@ namespace GameLogic
                     {
                         // 전 세계 사용중인 지역.
                         ++m_Global_Total_Region_Num;
+                        dPriceIndex_Now += loadsave.m_lstRegions[n].m_CigaretteIndex;
+                        dPriceIndex_Start += GameConstData.Instance.m_Const_lstRegions[n].m_i_StartCigaretteIndex;
                     }
                     if (loadsave.m_lstRegions[n].IsCalculate_RegionStatistics() == false)
                     {
@@ -216,6 +308,7 @@ namespace GameLogic
             // 지역별 흡연율
             m_Global_SmokingRate = (float)(((double)m_Global_Total_SmokingPopulation / (double)m_Global_Total_Population) * 100.0);
             m_Local_SmokingRate = (float)(((double)m_Local_Total_Sales_Day / (double)m_Global_Total_Demand) * 100.0);
+            m_fPriceChangeRate = (dPriceIndex_Start > 0.0) ? (float)((dPriceIndex_Now / dPriceIndex_Start - 1.0) * 100.0) : 0.0f;
 
             m_Local_Total_Profit_Day = m_Local_Total_Sales_Day - m_Local_Total_Payment_Personal;
             _Base_Calculated = true;
@@ -389,6 +482,9 @@ namespace GameLogic
             Value_Leader_Hide_Value = Value_Leader_Hide / Value_Leader_COEFFICIENT_Hide;
             Value_Leader_Diplomacy_Value = Value_Leader_Diplomacy / Value_Leader_COEFFICIENT_Diplomacy;
             Value_Leader_Sales_export_Value = Value_Leader_Sales_export / Value_Leader_COEFFICIENT_Sales_export;
+
+            // 지점 로비력 보너스(로비 활동).
+            bt5_7_Add_EspeciallyLobbyingRate = Value_Leader_Diplomacy_Value;
         }
 
         /// <summary>
@@ -467,11 +563,14 @@ namespace GameLogic
         {
             Boost_Delicate_Plurality = 0.0f;
             Boost_Rare_Plurality = 0.0f;
+            m_CompleteFactors_int = 0;
+            m_DevelopGrade = 0;
             for (int n = 0; n < 140; ++n)
             {
                 if (1 <= (int)cLoadSave.m_vS_Additive_Value[n])
                 {
                     Boost_Delicate_Plurality += GameConstData.Instance.m_Const_lstAdditives[n].PocketPackRate_Boost;
+                    ++m_CompleteFactors_int;
                 }
             }
 
@@ -480,6 +579,7 @@ namespace GameLogic
                 if (1 <= (int)cLoadSave.m_vS_Species_Value[n])
                 {
                     Boost_Rare_Plurality += GameConstData.Instance.m_Const_lstSpecies[n].Research_Success_Rate;
+                    ++m_DevelopGrade;
                 }
             }
         }

@@ -36,5 +36,20 @@ namespace GameLogic
         public byte productionDownRate { get { return Price_Skill_Multiplication; } set { Price_Skill_Multiplication = value; } }
         public byte noMoneyRate { get { return Price_Skill_Multiplication2; } set { Price_Skill_Multiplication2 = value; } }
         public int faceIndex { get { return Ceo_Skill_Pts; } set { Ceo_Skill_Pts = value; } }
+
+        // CEO 아이템 창에서 읽는 이름 (전문가 창과 같은 자리의 값).
+        public eGameCEOItemCategory up { get { return Category; } }
+        public byte ࢅ { get { return PocketPackRate; } }                                        // 보이기 시작하는 랭크.
+        public eGameCostType ࢯ { get { return PriceType; } }
+        public long un { get { return Cost; } }
+        public float uo { get { return Research_Success_Rate; } }                               // 졸타 성공 확률(%).
+        public int ut { get { return Ceo_Skill_Pts; } }                                         // 졸타 휴가 일수.
+        public byte ࢩ { get { return Yield_Rate_Multiplication; } }                             // 카리스마.
+        public byte uq { get { return Price_Multiplication; } }                                 // 농장 관리.
+        public byte ࡩ { get { return Skill_Yield_Multiplication2; } }                           // 연구소 관리.
+        public byte ur { get { return Skill_Yield_Multiplication; } }                           // 자산 관리.
+        public byte ࣃ { get { return Price_Skill_Multiplication; } }                            // 정보 수집.
+        public byte ࡾ { get { return Yield_Rate_Skill_Multiplication; } }                       // 로비 활동.
+        public byte us { get { return Price_Skill_Multiplication2; } }                          // 행운.
     };
 }
