@@ -96,6 +96,7 @@ namespace GameLogic
 			if(null == gameObject.GetComponent<GameLogicData_LoadSave>()) {
 				gameObject.AddComponent<GameLogicData_LoadSave>();
 			}
+			GameplayStringDataSingleton.s_GameLogicLinkRoot = gameObject;
 			
 			// 게임 데이터 셋팅
 			SetDefault_GameData();			

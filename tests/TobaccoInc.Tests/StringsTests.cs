@@ -1,0 +1,65 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using GameLogic;
+using Xunit;
+
+public class StringsTests
+{
+	static Dictionary<string, string> CommonStrings()
+	{
+		var values = new Dictionary<string, string>();
+		foreach (MemberInfo m in typeof(UI_Common_String).GetMembers(BindingFlags.Public | BindingFlags.Static))
+			if (m is FieldInfo f && f.FieldType == typeof(string)) values[m.Name] = (string)f.GetValue(null);
+			else if (m is PropertyInfo p && p.PropertyType == typeof(string)) values[m.Name] = (string)p.GetValue(null);
+		values.Remove("UI_STRING_RESERVED");	// read by no file
+		return values;
+	}
+
+	// Every shared UI string is filled from the table; a change of language fills them again.
+	[Fact]
+	public void CommonStringsComeFromTheTableInTheChosenLanguage()
+	{
+		Game.StartGame();
+		UI_Common_String.Changed_Localize();
+		Dictionary<string, string> english = CommonStrings();
+		Assert.True(english.Count > 300);
+		Assert.All(english, kv => Assert.False(string.IsNullOrEmpty(kv.Value), kv.Key));
+		Assert.All(english, kv => Assert.False(Regex.IsMatch(kv.Value, @"^[A-Za-z0-9]+_[A-Za-z0-9_]+$"), kv.Key + " = " + kv.Value));
+		Assert.Equal("Notification", UI_Common_String.YWIN_STRING_OK_TITLE);
+
+		Localization.instance.language = "Lang_Korean";
+		UI_Common_String.Changed_Localize();
+		Assert.Equal("알림", UI_Common_String.YWIN_STRING_OK_TITLE);
+
+		Localization.instance.language = "Lang_English";
+		UI_Common_String.Changed_Localize();
+		Assert.Equal(english, CommonStrings());
+	}
+
+	[Fact]
+	public void NewsTextCarriesTheCompanyName()
+	{
+		Game.StartGame().GetComponent<GameLogicData_LoadSave>().m_S_CompnayName = "Nicot Tobacco";
+		Custom_UILocalize localize = UI_Common_String.UI_STRING_OBJECT_LOCALIZE;
+		localize.key = "News_0001";
+		string text = "";
+		localize.GetLocalizeString(ref text);
+		Assert.StartsWith("Nicot Tobacco is founded!", text);
+	}
+
+	// The clock runs each region's day at one hour: every region appears at exactly one of the 24 hours.
+	[Fact]
+	public void EveryRegionIsScheduledAtExactlyOneHour()
+	{
+		var seen = new List<int>();
+		for (int hour = 0; hour < 24; hour++)
+		{
+			int count = RegionDataSingleton.GetRegionID_From_GameTimeCnt(ref RegionDataSingleton.m_RegionGameTimeCnt, hour);
+			seen.AddRange(RegionDataSingleton.m_RegionGameTimeCnt.Take(count));
+		}
+		Assert.Equal(256, seen.Count);
+		Assert.Equal(Enumerable.Range(0, 256), seen.OrderBy(id => id));
+	}
+}
