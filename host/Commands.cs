@@ -27,6 +27,7 @@ public static class Commands
 			case "type": TypeText(line.Trim().Split((char[])null, 3, StringSplitOptions.RemoveEmptyEntries), output); break;
 			case "screen": Screen(words.Length > 1 ? words[1] : null, output); break;
 			case "key": Input.SetKeyDown((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true)); PlayerLoop.Step(Frame); break;
+			case "tap": case "drag": case "pinch": Fingers(line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries), output); break;
 			case "pause": PlayerLoop.Broadcast("OnApplicationPause", true); break;
 			case "resume": PlayerLoop.Broadcast("OnApplicationPause", false); PlayerLoop.Step(Frame); break;
 			case "quit": PlayerLoop.Broadcast("OnApplicationQuit"); return false;
@@ -69,6 +70,30 @@ public static class Commands
 		if (type.IsEnum) return Enum.Parse(type, text, true);
 		if (type == typeof(string) || type == typeof(object)) return text;
 		return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+	}
+
+	// Fingers on the screen: tap <x> <y> [<object> <method>] (that object's press handler runs while the finger is down, as for
+	// a widget under it), drag <x1> <y1> <x2> <y2>, pinch <from> <to> (two fingers about the screen's centre, that many pixels apart).
+	// Began, Moved over a few frames, Ended.
+	static void Fingers(string[] w, TextWriter output)
+	{
+		float[] n = w.Skip(1).Take(w[0] == "drag" ? 4 : 2).Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray();
+		float cx = UnityEngine.Screen.width / 2f, cy = UnityEngine.Screen.height / 2f;
+		Vector2[] from = w[0] == "pinch" ? new[] { new Vector2(cx - n[0] / 2, cy), new Vector2(cx + n[0] / 2, cy) } : new[] { new Vector2(n[0], n[1]) };
+		Vector2[] to = w[0] == "pinch" ? new[] { new Vector2(cx - n[1] / 2, cy), new Vector2(cx + n[1] / 2, cy) } : w[0] == "drag" ? new[] { new Vector2(n[2], n[3]) } : from;
+		int moves = w[0] == "tap" ? 0 : 6;
+		for (int f = 0; f <= moves + 1; f++)
+		{
+			Input.SetTouches(from.Select((start, i) => new Touch
+			{
+				fingerId = i, tapCount = 1,
+				position = Vector2.Lerp(start, to[i], moves == 0 ? 0 : f / (float)moves),
+				deltaPosition = f == 0 || f > moves ? Vector2.zero : (to[i] - start) * (1f / moves),
+				phase = f == 0 ? TouchPhase.Began : f > moves ? TouchPhase.Ended : TouchPhase.Moved,
+			}).ToArray());
+			if (f == 0 && w.Length > 4 && w[0] == "tap") Send(new[] { "send", w[3], w[4], w[3] }, output);
+			else PlayerLoop.Step(Frame);
+		}
 	}
 
 	static void TypeText(string[] w, TextWriter output)

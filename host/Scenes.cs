@@ -20,7 +20,8 @@ public static class Scenes
 	{
 		("GAMELOGIC", new[] { "GameLogicData", "GameLogicData_LoadSave", "GameLogicData_Initialize", "GameOnOffManager", "GameUpdater", "GameRankSystem",
 			"InGame_AchievementManager", "InGame_NewsManager", "InGame_RankManager", "InGame_TaskManager", "InGame_Tutorial", "GameLogicView",
-			"Init_Program_And_GC_Collect", "AutoBlockTime" }),
+			"Init_Program_And_GC_Collect" }),
+		("Auto_Block_Time_Panel", new[] { "AutoBlockTime" }),
 		("GameWorld", new[] { "WorldSetup", "WorldViewControl", "RegionDataSingleton" }),
 		("GameWorld/WorldLayer1_Hud", new[] { "MeshRenderer", "HudSetup", "BorderMask" }),
 		("GameWorld/WorldLayer2_Land", new[] { "MeshRenderer" }),
@@ -30,14 +31,39 @@ public static class Scenes
 		("Panel_Company", new[] { "Panel_Company" }),
 		("Panel_MainControl", new[] { "Panel_MainControl" }),
 		("Panel_News", new[] { "Panel_News" }),
+		("Panel_News/NewsLabel", new[] { "UILabel", "Custom_UILocalize" }),
 		("Panel_Status", new[] { "Panel_Status" }),
 		("Panel_Task", new[] { "Panel_Task" }),
+		("Panel_Task/Task_Move", new[] { "ShowHideControl_Panel_Task" }),
+		("Task_Move/Task", new string[0]),
+		("Task/Task_Content_Label", new[] { "UILabel", "Custom_UILocalize" }),
+		("Panel_Task/Task_ShowBtn", new string[0]),
+		("Task_Move/Task_HideBtn", new string[0]),
+		("Panel_Task/Task_BG", new[] { "UISprite" }),
 		("Window_Company", new[] { "Window_Company", "Window_Company_Achievements", "Window_Company_Setup" }),
+		("Window_Company/Content_Achievements", new[] { "Atlas_Resource_Achievements" }),
+		("Window_Company/Content_Setup", new string[0]),
+		("Window_Company/InputComanyName", new[] { "InputComanyName" }),
+		("InputComanyName/Input_CompanyName", new[] { "UIInput" }),
 		("Window_Global_Farm", new[] { "Window_Global_Farm", "Window_Global_Farm_Management" }),
+		("Window_Global_Farm/Content_Farm_Management", new[] { "Atlas_Resource_Global_Farm_Management" }),
 		("Window_Global_Lab", new[] { "Window_Global_Laboratory", "Window_Global_Laboratory_Management", "Window_Global_Laboratory_Additives", "Window_Global_Laboratory_Species" }),
+		("Window_Global_Lab/Content_Lab_Management", new[] { "Atlas_Resource_Global_Laboratory_Management" }),
+		("Window_Global_Lab/Content_Additives", new[] { "Atlas_Resource_Global_Laboratory_Additive" }),
+		("Window_Global_Lab/Content_Species", new[] { "Atlas_Resource_Global_Laboratory_Species" }),
 		("Window_Global_Inventory", new[] { "Window_Global_Inventory", "Window_Global_Inventory_Ability", "Window_Global_Inventory_CEOItem", "Window_Global_Inventory_Specialist" }),
+		// The item tabs before the Ability tab: on the return from Zoltar they take his result and recalculate the abilities it shows.
+		("Window_Global_Inventory/Content_CEOItem", new[] { "Atlas_Resource_Global_Inventory_CEOItem" }),
+		("Window_Global_Inventory/Content_Specialist", new[] { "Atlas_Resource_Global_Inventory_Specialist" }),
+		("Window_Global_Inventory/Content_Ability", new[] { "Atlas_Resource_Global_Inventory_Ability" }),
 		("Window_Global_Status", new[] { "Window_Global_Status", "Window_Global_Status_Statistics", "Window_Global_Status_Ranking", "Window_Global_Status_ProductAll" }),
+		("Window_Global_Status/Content_Statistics", new[] { "Atlas_Resource_Global_Status_Statistics" }),
+		("Window_Global_Status/Content_Ranking", new[] { "Atlas_Resource_Global_Status_Ranking" }),
+		("Window_Global_Status/Content_ProductAll", new[] { "Atlas_Resource_Global_Status_ProductAll" }),
 		("Window_Local_Status", new[] { "Window_Local_Status", "Window_Local_Status_Information", "Window_Local_Status_Branch", "Window_Local_Status_Product" }),
+		("Window_Local_Status/Content_Information", new[] { "Atlas_Resource_Local_Status_Info" }),
+		("Window_Local_Status/Content_Branch", new[] { "Atlas_Resource_Local_Status_Branch" }),
+		("Window_Local_Status/Content_Product", new[] { "Atlas_Resource_Local_Status_Product" }),
 		("X_Window_Root", new[] { "X_Window_Logic" }),
 		("X_Window_Root/X_Window_Company_Detail", new[] { "X_Window_Company_Detail" }),
 		("X_Window_Root/X_Window_Product_Sales_Detail", new[] { "X_Window_Product_Sales_Detail" }),
@@ -52,15 +78,21 @@ public static class Scenes
 		("Spot", new[] { "SpotManager" }),
 		("Hud_Manager", new[] { "HudManager" }),
 		("EventWorld", new[] { "EventWorldManager" }),
-		("UI_Event_Zoltar", new[] { "UI_Event_Zoltar" }),
-		("UI_Event_Rotary", new[] { "UI_Event_Rotary" }),
+		("UI_Event_Zoltar", new[] { "UI_Event_Zoltar", "Custom_UILocalize", "UIWidget", "TweenAlpha", "TweenAlpha" }),
+		("UI_Event_Rotary", new[] { "UI_Event_Rotary", "UIWidget", "TweenAlpha", "TweenAlpha" }),
+		("UI_Fade_Curtain", new[] { "TweenAlpha", "TweenAlpha" }),
 	};
 
 	// Saved switched off in the scene: the windows and the X, Y and Z roots open when the game asks.
 	static readonly HashSet<string> s_StartInactive = new HashSet<string>
 	{
 		"Window_Company", "Window_Global_Farm", "Window_Global_Lab", "Window_Global_Inventory", "Window_Global_Status", "Window_Local_Status",
-		"X_Window_Root", "Y_Window_Root", "Z_Window_Root", "UI_Event_Zoltar", "UI_Event_Rotary",
+		"X_Window_Root", "Y_Window_Root", "Z_Window_Root", "UI_Event_Zoltar", "UI_Event_Rotary", "Task_BG", "UI_Fade_Curtain",
+		"Y_MessageBox_Rank_Up_Congratulation", "Y_MessageBox_Welcome_Back", "m_Y_MessageBox_Help", "m_Y_MessageBox_OK", "m_Y_MessageBox_Yes_Or_No",
+		"m_Y_MessageBox_GameStart", "m_Y_MessageBox_GameEnd", "m_Y_MessageBox_Event_Rotary_Result", "m_Y_MessageBox_Event_Zoltar_Result",
+		"m_Y_MessageBox_Market_Overseas_Expansion", "m_Y_MessageBox_Purchase", "m_Y_MessageBox_Global_Farm_OutputStatus",
+		"m_Y_MessageBox_Indie_Game_Developer", "m_Z_MessageBox_Exit",
+		"X_Window_Company_Detail", "X_Window_Product_Sales_Detail",
 	};
 
 	// Fields that name a scene object otherwise than its name.
@@ -71,7 +103,26 @@ public static class Scenes
 		{ "objWorld_Layer3_Night", "WorldLayer3_Night" }, { "GameWorld_Hud", "WorldLayer1_Hud" }, { "WorldHud", "WorldLayer1_Hud" },
 		{ "CustomSoundManager", "UI_Event_Handler" }, { "UI_CustomSoundManager", "UI_Event_Handler" }, { "Hud_Panel_Status", "Panel_Status" },
 		{ "X_Window", "X_Window_Root" }, { "X_Windows", "X_Window_Root" }, { "SpotManager", "Spot" },
-		{ "UI_Zoltar", "UI_Event_Zoltar" }, { "UI_Rotary", "UI_Event_Rotary" },
+		{ "UI_Zoltar", "UI_Event_Zoltar" }, { "UI_Rotary", "UI_Event_Rotary" }, { "GameLogic_CallBack", "GAMELOGIC" },
+		{ "Y_MessageBox", "Y_Window_Root" }, { "Z_MessageBox", "Z_Window_Root" },
+		// "owner.field": a field of that object only (the task board's slide control shares its field names with the main panel's).
+		{ "Panel_Task.Move", "Task_Move" }, { "Task_Move.ShowHideTarget", "Task_BG" }, { "Task_Move.ShowHideTarget_Content", "Task" },
+		{ "Task_Move.ShowBtn", "Task_ShowBtn" }, { "Task_Move.HideBtn", "Task_HideBtn" },
+		{ "c_EventWorldManager", "EventWorld" }, { "Prefab_EventWorld", "Prefab_Rotary" }, { "Target_BG", "Rotary_BG" },
+		{ "Input", "Input_CompanyName" }, { "EventRecv", "Window_Company" }, { "eventReceiver", "InputComanyName" },
+	};
+
+	// The game scene's prefabs (EventWorldManager.m_Prefab_Zoltar, m_Prefab_Rotary, HudManager.m_HudText_Prefab): inactive assets outside the scene with the
+	// components the prefab holds, wired by name like the scene, so that Instantiate copies them; the rest of their art is placeholders.
+	static readonly (string name, string[] components)[] s_Prefabs =
+	{
+		("Prefab_Zoltar", new[] { "EventWorld_Root_Zoltar" }),
+		("Prefab_Zoltar/Directional_Light", new[] { "EventWorld_Zoltar_Directional_Light" }),
+		("Prefab_Rotary", new[] { "EventWorld_Root_Rotary" }),
+		("Prefab_Rotary/Rotary_BG", new[] { "EventWorld_Rotary_PlanBG" }),
+		("Prefab_Rotary/Rotary_Sphere", new[] { "EventWorld_Rotary_Sphere" }),
+		("Prefab_Rotary/Rotary_Clap", new[] { "EventWorld_Rotary_Clap" }),
+		("HudText_Prefab", new[] { "HUDText" }),
 	};
 
 	static readonly Dictionary<string, GameObject> s_Objects = new Dictionary<string, GameObject>();
@@ -110,10 +161,39 @@ public static class Scenes
 			s_Objects[go.name] = go;
 			made.Add(go);
 		}
+		if (table == s_Game) MakePrefabs();
 		foreach (GameObject go in made)
 			foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
 				Placeholder.FillFields(mb, (field, type) => Lookup(go, field, type));
+		// Placeholders that the scene saved switched off (the message boxes under the Y and Z roots) start off too.
+		foreach (GameObject go in PlayerLoop.SceneObjects()) if (!made.Contains(go) && s_StartInactive.Contains(go.name)) go.SetActive(false);
 		foreach (GameObject go in made) go.SetActive(!s_StartInactive.Contains(go.name));
+		if (table == s_Game) WireEvents();
+	}
+
+	// The event world's fade curtain: its first tween darkens the screen, its second clears it, each telling the EventWorldManager.
+	// The map's mask art (absent, read in BorderMask.Awake) marks where the casino points sit: USA 255 and China 73.
+	static void WireEvents()
+	{
+		TweenAlpha[] fade = Get("UI_Fade_Curtain").GetComponents<TweenAlpha>();
+		(fade[0].from, fade[0].to, fade[0].callWhenFinished, fade[0].eventReceiver) = (0f, 1f, "Notify_OnFinish_FadeIn", Get("EventWorld"));
+		(fade[1].from, fade[1].to, fade[1].callWhenFinished, fade[1].eventReceiver) = (1f, 0f, "Notify_OnFinish_FadeOut", Get("EventWorld"));
+		Vector2[] casinos = Get("WorldLayer1_Hud").GetComponent<GameLogic.BorderMask>().m_vEventPoint;
+		casinos[73] = casinos[255] = Vector2.one;
+	}
+
+	// All prefab objects first, then their components: a placeholder's component fills its fields as it is added.
+	static void MakePrefabs()
+	{
+		foreach (var (name, _) in s_Prefabs)
+		{
+			string[] path = name.Split('/');
+			var go = (GameObject)Placeholder.Asset(path[path.Length - 1], typeof(GameObject));
+			if (path.Length > 1) go.transform.parent = s_Objects[path[0]].transform; else go.SetActive(false);
+			s_Objects[go.name] = go;
+		}
+		foreach (var (name, components) in s_Prefabs)
+			foreach (string c in components) s_Objects[name.Substring(name.LastIndexOf('/') + 1)].AddComponent(Placeholder.FindType(c));
 	}
 
 	// m_GAMELOGIC, m_Panel_MainControl, m_UI_Event_Handler… point at the scene object of that name
@@ -122,8 +202,11 @@ public static class Scenes
 	{
 		string name = field.StartsWith("m_") ? field.Substring(2) : field;
 		if (name.StartsWith("GameObject_")) name = name.Substring(11);
-		bool tab = name == "Window" && owner != null && owner.name.StartsWith("Window_");
-		GameObject target = tab ? owner : Get(s_Aliases.TryGetValue(name, out string alias) ? alias : name);
+		if (owner != null && s_Aliases.TryGetValue(owner.name + "." + name, out string own)) name = own;
+		GameObject window = owner;
+		while (window != null && !window.name.StartsWith("Window_")) window = window.transform.parent != null ? window.transform.parent.gameObject : null;
+		bool tab = name == "Window" && window != null;
+		GameObject target = tab ? window : Get(s_Aliases.TryGetValue(name, out string alias) ? alias : name);
 		if (target == null || (target == owner && !tab)) return null;
 		if (type == typeof(GameObject)) return target;
 		if (type == typeof(Transform)) return target.transform;

@@ -23,7 +23,7 @@ namespace UnityEngine
 		}
 
 		// A blank asset (Resources.Load of a prefab, atlas, clip…): not in the scene until instantiated.
-		internal static Object Asset(string name, Type type)
+		public static Object Asset(string name, Type type)
 		{
 			if (type == typeof(GameObject)) return new GameObject(name, false) { m_IsPlaceholder = true };
 			if (typeof(Component).IsAssignableFrom(type))

@@ -312,6 +312,7 @@ namespace GameLogic
 
             m_Local_Total_Profit_Day = m_Local_Total_Sales_Day - m_Local_Total_Payment_Personal;
             _Base_Calculated = true;
+            m_Phase = (int)loadsave.m_S_Game_Status - 1;                                    // the game status: -1 not begun, 0 playing, 1 ending reached, 2 going on after it.
 
             if (m_Local_Total_Profit_Day > 0)
             {

@@ -1396,7 +1396,7 @@ namespace GameLogic
         public long[] m_CompanySales { get { return m_SortValue_SoldOutProduct; } }
 
         // Smoking rate and prices.
-        public float m_fSmokingRate { get { return m_SmokingRate; } }
+        public float m_fSmokingRate { get { return (float)m_CigProfitMagin_1DayValue; } }
         public double m_Present_Smoker_Percent { get { return m_CigProfitMagin_1DayValue; } }
         public double m_Additional_SmokingRate_EN { get { return m_CigProfitMagin_1DayValue; } }
         public float m_Population_Weight { get { return (float)m_CigProfitMagin_1DayValue; } }

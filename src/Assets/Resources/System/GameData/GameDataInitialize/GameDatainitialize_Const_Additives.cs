@@ -29,13 +29,13 @@ namespace GameLogic
         public eGameAdditiveType m_AdditiveType { get { return Type; } }
         public byte relatedProductIndex { get { return PocketPackRate; } set { PocketPackRate = value; } }
         public int m_vMinRank { get { return PocketPackRate; } }
-        public float ratio { get { return PocketPackRate_Boost; } set { PocketPackRate_Boost = value; } }
-        public float m_vRatio_Buy { get { return PocketPackRate_Boost; } }
+        public float ratio { get { return Research_Success_Rate; } set { Research_Success_Rate = value; } }
+        public float m_vRatio_Buy { get { return Research_Success_Rate; } }
         public eGameCostType costType { get { return PriceType; } set { PriceType = value; } }
         public eGameCostType m_vCostType { get { return PriceType; } }
         public long paramValuePrice { get { return Cost; } set { Cost = value; } }
         public long m_vCostValue { get { return Cost; } }
-        public float paramValueTime { get { return Research_Success_Rate; } set { Research_Success_Rate = value; } }
-        public float m_vPoint { get { return Research_Success_Rate; } }
+        public float paramValueTime { get { return PocketPackRate_Boost; } set { PocketPackRate_Boost = value; } }
+        public float m_vPoint { get { return PocketPackRate_Boost; } }
     };
 }

@@ -10,6 +10,9 @@ namespace GameLogic
 
 		public GameObject			m_Panel_Company_New_Icon;
 
+		public GameObject			m_Content_Achievements;
+		public GameObject			m_Content_Setup;
+
 		private bool				m_bClickedUIAraa;
 		private int					m_iTabIndex;
 
@@ -17,8 +20,8 @@ namespace GameLogic
 		{
 			m_iTabIndex = iTabIndex;
 
-			GetComponent<Window_Company_Achievements>().m_Tab_Content.SetActive(2 != m_iTabIndex);
-			GetComponent<Window_Company_Setup>().m_Tab_Content.SetActive(2 == m_iTabIndex);
+			m_Content_Achievements.SetActive(2 != m_iTabIndex);
+			m_Content_Setup.SetActive(2 == m_iTabIndex);
 		}
 
 		public int	GetTabIndex()
@@ -71,12 +74,14 @@ namespace GameLogic
 			m_GAMELOGIC.GetComponent<GameOnOffManager>().On_Window_Company_Click_CLOSE( go );
 		}
 
-		// InputComanyName sends the new name here.
+		// InputComanyName sends the new name here (as typed: its symbols are stripped here).
 		public void	OnInput_CompanyName( string strNewName )
 		{
 			GameLogicData_LoadSave pLoadSave = m_GAMELOGIC.GetComponent<GameLogicData_LoadSave>();
 
+			strNewName							= NGUIText.StripSymbols( strNewName );
 			pLoadSave.m_S_CompnayName			= strNewName;
+			pLoadSave.m_S_CompanyName_Length	= strNewName.Length;
 			pLoadSave.m_S_CompanyName_Changed	= true;
 
 			m_UI_Event_Handler.GetComponent<GameWorld_UIEventHandler>().Change_CompanyName( strNewName );

@@ -1,0 +1,301 @@
+using System;
+using System.IO;
+using GameLogic;
+using UnityEngine;
+using Xunit;
+
+// The game scene from the title: start and continue, the clock, rank up, game speed, welcome back, exit, and when time stops.
+public class GameSceneTests
+{
+	static GameLogicData_LoadSave LS(GameObject logic) { return logic.GetComponent<GameLogicData_LoadSave>(); }
+	static GameOnOffManager OnOff(GameObject logic) { return logic.GetComponent<GameOnOffManager>(); }
+
+	static string Label(string path)
+	{
+		foreach (string line in Game.Run("screen").Split('\n'))
+			if (line.StartsWith(path + ": ")) return line.Substring(path.Length + 2).TrimEnd('\r');
+		return null;
+	}
+
+	// A new game with the GameStart box answered, as the player leaves it.
+	static GameObject StartPlaying()
+	{
+		GameObject logic = Game.StartGame();
+		Game.Run("send Y_Window_Root OnClick_OK");
+		return logic;
+	}
+
+	// Runs the clock until it next strikes the hour (at most two days).
+	static void WaitForHour(GameLogicData_LoadSave ls, int hour)
+	{
+		ulong start = ls.m_S_TurnCnt_Acc;
+		for (int i = 0; i < 24 * 30 && (ls.m_S_TurnCnt_Acc == start || ls.m_S_Time24 != hour); i++) Commands.Wait(Commands.Frame);
+		Assert.Equal(hour, ls.m_S_Time24);
+	}
+
+	static int ScheduledHour(int region)
+	{
+		for (int hour = 0; hour < 24; hour++)
+		{
+			int n = RegionDataSingleton.GetRegionID_From_GameTimeCnt(ref RegionDataSingleton.m_RegionGameTimeCnt, hour);
+			if (Array.IndexOf(RegionDataSingleton.m_RegionGameTimeCnt, region, 0, n) >= 0) return hour;
+		}
+		return -1;
+	}
+
+	[Fact]
+	public void NewGameShowsTheHudAndTheGameStartBoxWhoseOkStartsTheTutorial()
+	{
+		GameObject logic = Game.StartGame();
+		var ls = LS(logic);
+		Assert.Equal("500,000,000", Label("Panel_Status/m_Money_Label"));
+		Assert.Equal("200", Label("Panel_Status/m_Research_Label"));
+		Assert.Equal("900", Label("Panel_Status/m_Diamond_Label"));
+		Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), Label("Panel_Company/m_Date_Label"));
+		Assert.Equal(eUIMessageBox_Y.GameStart, OnOff(logic).m_CurrentMessageBox_Y);
+		Assert.Contains("m_Y_MessageBox_GameStart", Game.Run("screen Y_Window_Root"));
+
+		Game.Run("send Y_Window_Root OnClick_OK", "wait 1");
+		Assert.Equal((byte)eGameState.MessageBox_Close, ls.m_S_Game_Status);
+		Assert.Equal(eUIMessageBox_Y.None, OnOff(logic).m_CurrentMessageBox_Y);
+		Assert.DoesNotContain("Y_Window_Root", Game.Run("screen"));
+		Assert.True(ls.m_S_Time24 > 0);
+		Assert.True(ls.IsTutorialStatus());
+		Assert.Equal((short)eTutorialSeq.Open_Task_Panel, ls.m_S_Tutorial_Seq);
+		Assert.True(OnOff(logic).GetComponent<InGame_Tutorial>().m_Task_Open.activeSelf);
+	}
+
+	[Fact]
+	public void ContinueShowsTheSavedGame()
+	{
+		GameObject logic = StartPlaying();
+		var ls = LS(logic);
+		ls.AddSub_Money(-12345);
+		ls.m_CurrentGameTime = new DateTime(2030, 7, 9);
+		logic.GetComponent<GameLogicData>().GameSaveFile(false);
+
+		Application.LoadLevelNow(0);
+		Game.Run("wait 2.2", "send GameStartScene OnClick_ContinueBtn", "wait 1");
+		ls = LS(Commands.Find("GAMELOGIC"));
+		Assert.Equal(500000000 - 12345, ls.Get_Money_UIValue());
+		Assert.Equal("499,987,655", Label("Panel_Status/m_Money_Label"));
+		Assert.Equal("2030-07-09", Label("Panel_Company/m_Date_Label"));
+		Assert.Equal(eUIMessageBox_Y.None, OnOff(Commands.Find("GAMELOGIC")).m_CurrentMessageBox_Y);
+	}
+
+	[Fact]
+	public void OneDayMovesTheDateAndABranchEarnsAtItsHourAndPaysAtMidnight()
+	{
+		GameObject logic = StartPlaying();
+		var ls = LS(logic);
+		ls.m_CurrentGameTime = new DateTime(2030, 3, 10);
+		ls.Add_Market(105);
+		ls.m_lstRegions[105].AddSub_Department_MA_People(20);
+		int hour = ScheduledHour(105);
+		Assert.InRange(hour, 1, 22);
+
+		WaitForHour(ls, hour - 1);
+		Assert.Equal(0, ls.Get_Day_Profit_UIValue());
+		WaitForHour(ls, hour);
+		long profit = ls.Get_Day_Profit_UIValue();
+		Assert.NotEqual(0, profit);
+
+		WaitForHour(ls, 23);
+		long money = ls.Get_Money_UIValue();
+		WaitForHour(ls, 0);
+		Assert.Equal(new DateTime(2030, 3, 11), ls.m_CurrentGameTime.Date);
+		Assert.Equal("2030-03-11", Label("Panel_Company/m_Date_Label"));
+		Assert.Equal(money + profit, ls.Get_Money_UIValue());
+		Assert.Equal(0, ls.Get_Day_Profit_UIValue());
+	}
+
+	[Fact]
+	public void AGameDayLastsTwelveSeconds()
+	{
+		var ls = LS(StartPlaying());
+		DateTime day = ls.m_CurrentGameTime.Date;
+		Game.Run("wait 12");
+		Assert.Equal(day.AddDays(1), ls.m_CurrentGameTime.Date);
+	}
+
+	[Fact]
+	public void TheFirstOfAMonthSavesBothFiles()
+	{
+		GameObject logic = StartPlaying();
+		var ls = LS(logic);
+		ls.m_CurrentGameTime = new DateTime(2030, 4, 30);
+		string main = Path.Combine(Game.DataDir, "TC_SaveFile_Main.dat"), bak = Path.Combine(Game.DataDir, "TC_SaveFile_Bak.dat");
+		Assert.False(File.Exists(main) || File.Exists(bak));
+
+		WaitForHour(ls, 0);
+		Game.Run("wait 0.3");
+		Assert.True(File.Exists(main) && File.Exists(bak));
+		Assert.Equal(new DateTime(2030, 5, 1), LS(Game.Reload()).m_CurrentGameTime.Date);
+	}
+
+	[Fact]
+	public void SellingPastTheNextRankRaisesItAtMidnightWithTheRankUpBox()
+	{
+		GameObject logic = StartPlaying();
+		var ls = LS(logic);
+		ls.m_S_Global_TotalSoldPackage_Acc = GameConstData.instance.m_Const_lstRank[1].m_InUse_NeedPackage;
+		WaitForHour(ls, 0);
+		Assert.Equal(1u, ls.m_S_Rank);
+		Assert.Equal(eUIMessageBox_Y.None, OnOff(logic).m_CurrentMessageBox_Y);
+
+		ls.m_S_Global_TotalSoldPackage_Acc++;
+		WaitForHour(ls, 23);
+		Assert.Equal(1u, ls.m_S_Rank);
+		WaitForHour(ls, 0);
+		Assert.Equal(2u, ls.m_S_Rank);
+		Assert.Equal(eUIMessageBox_Y.Rank_Up_Congratulation, OnOff(logic).m_CurrentMessageBox_Y);
+		Assert.Contains("2", Label("Y_Window_Root/Y_MessageBox/Y_MessageBox_Rank_Up_Congratulation/m_RankValue_Label"));
+	}
+
+	[Fact]
+	public void FastModeIsRefusedWithoutADiamondPurchaseAndTheClockKeepsItsPace()
+	{
+		GameObject logic = StartPlaying();
+		var ls = LS(logic);
+		Game.Run("send Panel_Company Clicked_Panel_SetFastTimeMode");
+		Assert.Equal(1, ls.m_S_GameSpeed);
+		Assert.Equal(eUIMessageBox_Y.OK, OnOff(logic).m_CurrentMessageBox_Y);
+		Assert.Equal(UI_Common_String.YMBTV_BUSY_MODE_02, OnOff(logic).m_Y_MessageBox_Label_OK_Desc.GetComponent<UILabel>().text);
+
+		Game.Run("send Y_Window_Root OnClick_OK");
+		DateTime day = ls.m_CurrentGameTime.Date;
+		Game.Run("wait 6");
+		Assert.Equal(day, ls.m_CurrentGameTime.Date);
+		Game.Run("wait 6");
+		Assert.Equal(day.AddDays(1), ls.m_CurrentGameTime.Date);
+	}
+
+	[Fact]
+	public void AfterADiamondPurchaseFastModeHalvesTheDayAndNormalRestoresIt()
+	{
+		GameObject logic = StartPlaying();
+		var ls = LS(logic);
+		ls.m_S_BuyDiamond_Bak = 1;
+		Game.Run("send Panel_Company Clicked_Panel_SetFastTimeMode");
+		Assert.Equal(2, ls.m_S_GameSpeed);
+		DateTime day = ls.m_CurrentGameTime.Date;
+		Game.Run("wait 6");
+		Assert.Equal(day.AddDays(1), ls.m_CurrentGameTime.Date);
+
+		Game.Run("send Panel_Company Clicked_Panel_SetNormalTimeMode", "wait 6");
+		Assert.Equal(1, ls.m_S_GameSpeed);
+		Assert.Equal(day.AddDays(1), ls.m_CurrentGameTime.Date);
+	}
+
+	static void SetLastPlayTime(GameLogicData_LoadSave ls, DateTime last)
+	{
+		ls.m_S_LastGamePlayYear_Time = (ushort)last.Year;
+		ls.m_S_LastGamePlayMonth_Time = (byte)last.Month;
+		ls.m_S_GamePlayDay_Time = (byte)last.Day;
+		ls.m_S_GamePlayHour_Time = (byte)last.Hour;
+		ls.m_S_GamePlayMin_Time = (byte)last.Minute;
+		ls.m_S_GamePlaySec_Time = (byte)last.Second;
+	}
+
+	// A game past its tutorial, paused by the OS, its last play time put back by the time away, then resumed.
+	static GameObject ResumeAfter(TimeSpan away)
+	{
+		GameObject logic = StartPlaying();
+		var ls = LS(logic);
+		ls.m_S_Tutorial_Seq = (short)eTutorialSeq.Tutorial_End;
+		Game.Run("pause");
+		SetLastPlayTime(ls, DateTime.Now - away);
+		Game.Run("resume");
+		return logic;
+	}
+
+	static int BonusPoints(GameLogicData_LoadSave ls)
+	{
+		int n = 0;
+		foreach (var region in ls.m_lstRegions) if (region.nIconType != 0) n++;
+		return n;
+	}
+
+	[Fact]
+	public void PauseKeepsTheTimeAndTwoHoursAwayShowTheWelcomeBackBoxWithBonusPoints()
+	{
+		GameObject logic = StartPlaying();
+		Game.Run("pause");
+		Assert.InRange(LS(logic).Get_Diff_Seconds_For_WelcomeBack(), 0, 2);
+
+		logic = ResumeAfter(TimeSpan.FromHours(2));
+		Assert.Equal(eUIMessageBox_Y.Welcome_Back, OnOff(logic).m_CurrentMessageBox_Y);
+		Assert.StartsWith("2:00:0", Label("Y_Window_Root/Y_MessageBox/Y_MessageBox_Welcome_Back/m_WelcomeBackTime"));
+		Assert.True(BonusPoints(LS(logic)) > 0);
+	}
+
+	[Fact]
+	public void ContinuingAfterFourHoursShowsFull()
+	{
+		GameObject logic = StartPlaying();
+		var ls = LS(logic);
+		ls.m_S_Tutorial_Seq = (short)eTutorialSeq.Tutorial_End;
+		SetLastPlayTime(ls, DateTime.Now.AddHours(-4));
+		logic.GetComponent<GameLogicData>().GameSaveFile(false);
+
+		Application.LoadLevelNow(0);
+		Game.Run("wait 2.2", "send GameStartScene OnClick_ContinueBtn", "wait 1");
+		Assert.Equal(eUIMessageBox_Y.Welcome_Back, OnOff(Commands.Find("GAMELOGIC")).m_CurrentMessageBox_Y);
+		Assert.Equal("3:00:00 " + UI_Common_String.m_Full, Label("Y_Window_Root/Y_MessageBox/Y_MessageBox_Welcome_Back/m_WelcomeBackTime"));
+	}
+
+	[Fact]
+	public void UnderThreeMinutesAwayShowNoBox()
+	{
+		Assert.Equal(eUIMessageBox_Y.None, OnOff(ResumeAfter(TimeSpan.FromSeconds(120))).m_CurrentMessageBox_Y);
+	}
+
+	[Fact]
+	public void BackKeyOpensTheExitBoxWhoseOkSavesAndQuits()
+	{
+		GameObject logic = StartPlaying();
+		Game.Run("key Escape");
+		Assert.Equal(eUIMessageBox_Z.Exit, OnOff(logic).m_CurrentMessageBox_Z);
+		Assert.Contains("m_Z_MessageBox_Exit", Game.Run("screen Z_Window_Root"));
+
+		Game.Run("send Z_Window_Root OnClick_OK");
+		Assert.True(File.Exists(Path.Combine(Game.DataDir, "TC_SaveFile_Main.dat")));
+		Assert.True(Application.quitRequested);
+	}
+
+	[Fact]
+	public void BackKeyClosesAnOpenMessageBoxFirst()
+	{
+		GameObject logic = Game.StartGame();
+		Assert.Equal(eUIMessageBox_Y.GameStart, OnOff(logic).m_CurrentMessageBox_Y);
+		Game.Run("key Escape");
+		Assert.Equal(eUIMessageBox_Y.None, OnOff(logic).m_CurrentMessageBox_Y);
+		Assert.Equal(eUIMessageBox_Z.None, OnOff(logic).m_CurrentMessageBox_Z);
+		Game.Run("key Escape");
+		Assert.Equal(eUIMessageBox_Z.Exit, OnOff(logic).m_CurrentMessageBox_Z);
+	}
+
+	[Fact]
+	public void TheClockStopsUnderAnXWindowOrAMessageBoxButNotUnderAFullWindow()
+	{
+		GameObject logic = StartPlaying();
+		var ls = LS(logic);
+		ls.m_S_Tutorial_Seq = (short)eTutorialSeq.Tutorial_End;
+		var onOff = OnOff(logic);
+		int Hours(string open, Func<bool> isOpen, string close)
+		{
+			Game.Run(open);
+			Assert.True(isOpen());
+			ulong before = ls.m_S_TurnCnt_Acc;
+			Game.Run("wait 2");
+			int passed = (int)(ls.m_S_TurnCnt_Acc - before);
+			Game.Run(close, "wait 1");
+			Assert.False(isOpen());
+			return passed;
+		}
+		Assert.Equal(0, Hours("send Panel_Status Clicked_Panel_Status", onOff.IsVisible_X_Window, "send X_Window_CashStore OnClick_CLOSE"));
+		Assert.Equal(0, Hours("key Escape", onOff.IsVisible_Z_MessageBox, "send Z_Window_Root OnClick_CANCEL"));
+		Assert.Equal(0, Hours("send Panel_Company Clicked_Panel_SetFastTimeMode", onOff.IsVisible_Y_MessageBox, "send Y_Window_Root OnClick_OK"));
+		Assert.Equal(4, Hours("send Panel_Company Clicked_Panel_Company", onOff.IsVisible_Window, "send Window_Company OnClick_CLOSE"));
+	}
+}

@@ -1,0 +1,103 @@
+using System.IO;
+using System.Linq;
+using GameLogic;
+using UnityEngine;
+using Xunit;
+
+public class MapTests
+{
+	static GameObject s_Logic;
+	static GameLogicData_LoadSave Data { get { return s_Logic.GetComponent<GameLogicData_LoadSave>(); } }
+	static Camera MainCamera { get { return Commands.Find("MainCamera").GetComponent<Camera>(); } }
+	static WorldViewControl View { get { return Commands.Find("GameWorld").GetComponent<WorldViewControl>(); } }
+
+	// A game past its tutorial (no region lock on the map), continued from its save.
+	static void StartPastTutorial()
+	{
+		s_Logic = Game.StartGame();
+		Data.m_S_Tutorial_Seq = (short)eTutorialSeq.Tutorial_End;
+		s_Logic.GetComponent<GameLogicData>().GameSaveFile();
+		s_Logic = Game.Reload();
+		if (s_Logic.GetComponent<GameOnOffManager>().IsVisible_Y_MessageBox()) Game.Run("send GAMELOGIC On_Y_MessageBox_Click_CLOSE");
+	}
+
+	[Fact]
+	public void DragScrollsTheMapAndTheSpotsFollow()
+	{
+		StartPastTutorial();
+		GameObject spot = Game.Field<System.Collections.Generic.List<GameObject>>(Commands.Find("Spot").GetComponent<SpotManager>(), "m_pList_Regions").First(s => s != null);
+		Vector3 spotAt = spot.transform.position;
+		float y = MainCamera.transform.position.y;
+
+		Game.Run("drag 700 300 500 340", "wait 1");
+		Assert.True(View.m_uvOffset.x > 0);
+		Assert.Equal(View.m_uvOffset, Commands.Find("WorldLayer2_Land").GetComponent<MeshRenderer>().material.mainTextureOffset);
+		Assert.True(MainCamera.transform.position.y < y);
+		Assert.NotEqual(spotAt, spot.transform.position);
+		Assert.Equal(-1, Data.m_S_CurrentFocus_Region);
+	}
+
+	[Fact]
+	public void TheCameraStopsAtTheMapsEdge()
+	{
+		StartPastTutorial();
+		Game.Run("drag 400 100 400 700", "drag 400 100 400 700", "wait 1");
+		Assert.Equal(StaticDataSingleton.MAXIMUM_SCROLL_Y_BOTTOM, MainCamera.transform.position.y - MainCamera.orthographicSize, 2);
+		Game.Run("drag 400 700 400 100", "drag 400 700 400 100", "wait 1");
+		Assert.Equal(StaticDataSingleton.MAXIMUM_SCROLL_Y_TOP, MainCamera.transform.position.y + MainCamera.orthographicSize, 2);
+	}
+
+	[Fact]
+	public void PinchZoomsWithinItsLimits()
+	{
+		StartPastTutorial();
+		float size = MainCamera.orthographicSize;
+		Game.Run("pinch 100 300");
+		Assert.Equal(size - 200, MainCamera.orthographicSize, 1);
+		Game.Run("pinch 100 900");
+		Assert.Equal(StaticDataSingleton.MAXIMUM_ZOOM_OUT, MainCamera.orthographicSize);
+		Game.Run("pinch 900 100", "pinch 900 100");
+		Assert.Equal(StaticDataSingleton.MAXIMUM_ZOOM_IN, MainCamera.orthographicSize);
+	}
+
+	[Fact]
+	public void ATapReachesTheBorderMaskButTheBlankMaskSelectsNoRegion()
+	{
+		StartPastTutorial();
+		Game.Run("tap 640 360 Panel_Status OnPress_UIArea", "wait 0.5");
+		Assert.Equal(-1, Data.m_S_CurrentFocus_Region);
+
+		Game.Run("tap 640 360", "wait 0.5");
+		Assert.Equal(0, Data.m_S_CurrentFocus_Region);
+		Assert.All(View.Get_CheckArea_IDs(), id => Assert.Equal(0, id));
+		Assert.False(Commands.Find("WorldLayer1_Hud").GetComponent<MeshRenderer>().enabled);
+	}
+
+	[Fact]
+	public void TheExitBoxHidesTheTestToolsYetTheyRunWhenSent()
+	{
+		StartPastTutorial();
+		Data.Add_Market(105);
+		Data.m_S_BuyDiamond2_Value = 2;
+		s_Logic.GetComponent<GameLogicData>().GameSaveFile();
+		s_Logic.GetComponent<GameLogicData>().GameSaveFile(true);
+		var z = Commands.Find("Z_Window_Root").GetComponent<Z_Window_Logic>();
+		Game.Run("key Escape");
+		Assert.True(s_Logic.GetComponent<GameOnOffManager>().IsVisible_Z_MessageBox());
+		Assert.False(Game.Field<GameObject>(z, "m_TEST_DeleteAllCashInfo_Btn").activeSelf);
+		Assert.False(Game.Field<GameObject>(z, "m_TEST_DeleteSaveFile_Btn").activeSelf);
+		Assert.False(Game.Field<GameObject>(z, "m_TEST_StatusLog_Btn").activeSelf);
+
+		Game.Run("send Z_Window_Root OnClick_StatusLog");
+		Assert.StartsWith("RegionID: 105, Rank Limit: ", Game.Field<System.Text.StringBuilder>(s_Logic.GetComponent<GameOnOffManager>(), "sbTemp").ToString());
+
+		Game.Run("send Z_Window_Root OnClick_DeleteAllCashInfo");
+		Assert.Equal((0L, 0L, 0L), (Data.Get_Money_UIValue(), Data.Get_ResearchPower_UIValue(), Data.Get_Diamond_UIValue()));
+		Assert.Equal(0, Data.m_S_BuyDiamond2_Value);
+
+		Game.Run("send Z_Window_Root OnClick_DeleteSaveFile");
+		Assert.False(File.Exists(Path.Combine(Game.DataDir, "TC_SaveFile_Main.dat")));
+		Assert.False(File.Exists(Path.Combine(Game.DataDir, "TC_SaveFile_Bak.dat")));
+		Assert.True(Application.quitRequested);
+	}
+}
