@@ -105,6 +105,7 @@ public static class Scenes
 		{ "X_Window", "X_Window_Root" }, { "X_Windows", "X_Window_Root" }, { "SpotManager", "Spot" },
 		{ "UI_Zoltar", "UI_Event_Zoltar" }, { "UI_Rotary", "UI_Event_Rotary" }, { "GameLogic_CallBack", "GAMELOGIC" },
 		{ "Y_MessageBox", "Y_Window_Root" }, { "Z_MessageBox", "Z_Window_Root" },
+		{ "objUIEventHandler", "UI_Event_Handler" }, { "Game_Camera", "MainCamera" },
 		// "owner.field": a field of that object only (the task board's slide control shares its field names with the main panel's).
 		{ "Panel_Task.Move", "Task_Move" }, { "Task_Move.ShowHideTarget", "Task_BG" }, { "Task_Move.ShowHideTarget_Content", "Task" },
 		{ "Task_Move.ShowBtn", "Task_ShowBtn" }, { "Task_Move.HideBtn", "Task_HideBtn" },

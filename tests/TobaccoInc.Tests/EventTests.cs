@@ -68,7 +68,7 @@ public class EventTests
 		// 90 % + the bet + 10 % at rank 1: the branch is granted when the timer runs out.
 		Game.Run("send UI_Event_Zoltar OnClick_Q2_Execute", "wait 4.2");
 		Assert.True(Shown(zoltar, "m_Result_Success_Label"));
-		Assert.True(ls.m_lstRegions[Alaska].IsUseRegion());
+		Assert.True(ls.m_lstRegions[Alaska].IsLocalStart());
 		Assert.True(ls.GetNum_News() > news);
 
 		Game.Run("tap 640 360", "wait 3");
@@ -89,7 +89,7 @@ public class EventTests
 		UI_Event_Zoltar zoltar = Zoltar(logic, 0f);
 		Game.Run("send UI_Event_Zoltar OnClick_Q1_Yes", "send UI_Event_Zoltar OnClick_Q2_Execute", "wait 4.2");
 		Assert.True(Shown(zoltar, "m_Result_Failed_Label"));
-		Assert.False(ls.m_lstRegions[Alaska].IsUseRegion());
+		Assert.False(ls.m_lstRegions[Alaska].IsLocalStart());
 		Assert.Equal(1, ls.m_lstRegions[Alaska].nTryCnt);
 		Game.Run("key Escape", "wait 3");
 		Assert.False(on.IsEventStatus());
@@ -121,7 +121,7 @@ public class EventTests
 		Assert.False(Shown(zoltar, "m_Q2"));
 		Game.Run("wait 2.2");
 		Assert.True(Shown(zoltar, "m_Result_Success_Label"));
-		Assert.True(ls.m_lstRegions[Alaska].IsUseRegion());
+		Assert.True(ls.m_lstRegions[Alaska].IsLocalStart());
 	}
 
 	[Fact]

@@ -110,15 +110,6 @@ public class GameSceneTests
 	}
 
 	[Fact]
-	public void AGameDayLastsTwelveSeconds()
-	{
-		var ls = LS(StartPlaying());
-		DateTime day = ls.m_CurrentGameTime.Date;
-		Game.Run("wait 12");
-		Assert.Equal(day.AddDays(1), ls.m_CurrentGameTime.Date);
-	}
-
-	[Fact]
 	public void TheFirstOfAMonthSavesBothFiles()
 	{
 		GameObject logic = StartPlaying();
@@ -149,9 +140,10 @@ public class GameSceneTests
 		WaitForHour(ls, 0);
 		Assert.Equal(2u, ls.m_S_Rank);
 		Assert.Equal(eUIMessageBox_Y.Rank_Up_Congratulation, OnOff(logic).m_CurrentMessageBox_Y);
-		Assert.Contains("2", Label("Y_Window_Root/Y_MessageBox/Y_MessageBox_Rank_Up_Congratulation/m_RankValue_Label"));
+		Assert.Equal("[ffffff]2[-]", Label("Y_Window_Root/Y_MessageBox/Y_MessageBox_Rank_Up_Congratulation/m_RankValue_Label"));
 	}
 
+	// The refused box closed, a game day still lasts twelve seconds (normal speed).
 	[Fact]
 	public void FastModeIsRefusedWithoutADiamondPurchaseAndTheClockKeepsItsPace()
 	{

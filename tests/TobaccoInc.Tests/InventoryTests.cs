@@ -69,7 +69,7 @@ public class InventoryTests
 		Game.Run("send Panel_MainControl Clicked_Global_Inventory", "wait 1");
 		Assert.Equal("0 / 2", Label(ceo.m_Record_Num_Label));
 
-		// Computer: items 7 and 2 (ranks 7 and 2), the newest first.
+		// Computers: "CEO item 7" and "CEO item 2" (offered from ranks 7 and 2), the later first.
 		Game.Run($"send {Inv} OnSelectCategory_2_Computer m_Category_2_Computer_Btn", $"send {Inv} OnItem_Press_CEO CEO Item 01");
 		Assert.Equal(1, ls.m_S_LastFocus_CEOItems);
 		Assert.Equal("CEO item 2", Label(ceo.m_Text_Label));
@@ -78,7 +78,7 @@ public class InventoryTests
 			"[00ff00]1[-] asset management, [00ff00]10[-] information gathering, [00ff00]10[-] luck", Label(ceo.m_Desc_Label));
 		Assert.True(ceo.m_Buy_Btn.activeSelf);
 
-		// Accessory items cost diamonds.
+		// Accessories cost diamonds.
 		Game.Run($"send {Inv} OnSelectCategory_5_Accessory m_Category_5_Accessory_Btn", $"send {Inv} OnItem_Press_CEO CEO Item 00");
 		Assert.Equal(9, ls.m_S_LastFocus_CEOItems);
 		Assert.StartsWith("65 [ffff00][45.0%[-]", Label(ceo.m_BuyValue_Label));
@@ -135,7 +135,7 @@ public class InventoryTests
 		Assert.Equal(10, ls.Get_Zoltar_Travel_Count_Days());
 		Assert.Equal("1 / 1", Label(expert.m_Record_Num_Label));
 		// The banker's +5 % on asset management is the abilities' rate part.
-		Assert.StartsWith("10( Basic:10, Items:0 ) + 0 ( Rate:5% )", Label(ability.m_Ability_Asset_Management_DESC));
+		Assert.StartsWith("14( Basic:14, Items:0 ) + 0 ( Rate:5% )", Label(ability.m_Ability_Asset_Management_DESC));
 	}
 
 	[Fact]
@@ -172,7 +172,7 @@ public class InventoryTests
 		Game.Run($"send {Inv} OnItem_Press_Expert Expert Item 00", $"send {Inv} OnClick_ExpertItem_Buy m_Buy_Btn");
 		AssertRefused(eUIMessageBox_Y_TypeValue.OK_Insufficient_GameMoney);
 
-		// Item 5 (an accessory) costs 40 diamonds.
+		// The first accessory costs 40 diamonds.
 		ls.AddSub_Diamond(39 - ls.Get_Diamond_UIValue());
 		Game.Run($"send {Inv} OnSelectCategory_5_Accessory m_Category_5_Accessory_Btn", $"send {Inv} OnItem_Press_CEO CEO Item 00",
 			$"send {Inv} OnClick_CEOItem_Buy m_Buy_Btn");

@@ -69,6 +69,8 @@ public class MapTests
 
 		Game.Run("tap 640 360", "wait 0.5");
 		Assert.Equal(0, Data.m_S_CurrentFocus_Region);
+		Vector3 touched = MainCamera.ScreenToWorldPoint(new Vector3(640, 360, 0));
+		Assert.Equal(new Vector2(touched.x + 4, touched.y + 4), View.Get_CheckArea_WorldPositions()[0]);
 		Assert.All(View.Get_CheckArea_IDs(), id => Assert.Equal(0, id));
 		Assert.False(Commands.Find("WorldLayer1_Hud").GetComponent<MeshRenderer>().enabled);
 	}

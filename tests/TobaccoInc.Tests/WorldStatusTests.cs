@@ -47,9 +47,11 @@ public class WorldStatusTests
 	public void CatalogueSelectsAProductAndOpensItsSalesDetail()
 	{
 		var ls = OpenWorldStatus();
-		string record = Label("Window_Global_Status/m_Record_Num_Label");
 		Game.Run("send Window_Global_Status OnSelectCategoryChange");
-		Assert.NotEqual(record, Label("Window_Global_Status/m_Record_Num_Label"));
+		string category = Commands.Find("Window_Global_Status").GetComponent<Window_Global_Status_ProductAll>().m_Category_Change_Label.GetComponent<UILabel>().text;
+		Assert.NotEqual("", category);
+		Game.Run("send Window_Global_Status OnSelectCategoryChange");
+		Assert.NotEqual(category, Commands.Find("Window_Global_Status").GetComponent<Window_Global_Status_ProductAll>().m_Category_Change_Label.GetComponent<UILabel>().text);
 		Game.Run("send Window_Global_Status OnSelectCategoryChange Window_Global_Status/m_Category_Change_Btn");
 
 		Game.Run("send Window_Global_Status OnItem_Press_Product Window_Global_Status/m_ItemContainer/Products Item 00", "wait 1");
