@@ -36,13 +36,14 @@ public static class Commands
 		return !Application.quitRequested;
 	}
 
+	// The object of that full path, else the first whose path ends with it (a name, or a path that leaves out the roots above it).
 	public static GameObject Find(string path)
 	{
 		GameObject byName = null;
 		foreach (GameObject go in PlayerLoop.SceneObjects())
 		{
 			if (go.transform.GetPath() == path) return go;
-			if (byName == null && go.name == path) byName = go;
+			if (byName == null && (go.name == path || go.transform.GetPath().EndsWith("/" + path))) byName = go;
 		}
 		return byName;
 	}

@@ -15,6 +15,9 @@ public static class Scenes
 		("GameStartScene", new[] { "GameStartScene" }),
 	};
 
+	// A tab button: an NGUI toggle (its window's group) with the object it shows, and the collider that a locked tab switches off.
+	static readonly string[] s_Tab = { "UIToggle", "UIToggledObjects", "BoxCollider" };
+
 	// Scene 1, the game (JOBS.md §1.1): "parent/name" makes a child of an object above it.
 	static readonly (string name, string[] components)[] s_Game =
 	{
@@ -28,39 +31,53 @@ public static class Scenes
 		("GameWorld/WorldLayer3_Night", new[] { "MeshRenderer" }),
 		("MainCamera", new[] { "Camera" }),
 		("UI_Event_Handler", new[] { "GameWorld_UIEventHandler", "GameWorld_CustomSoundManager" }),
-		("Panel_Company", new[] { "Panel_Company" }),
-		("Panel_MainControl", new[] { "Panel_MainControl" }),
-		("Panel_News", new[] { "Panel_News" }),
+		// The roots that an event hides (EventWorldManager.m_UI_Show_*): the main panels, the windows, the map's spots.
+		("UI_Show_MainPanels", new string[0]),
+		("UI_Show_MainPanels/Panel_Company", new[] { "Panel_Company" }),
+		("Panel_Company/Company_Label", new[] { "UILabel", "Custom_UILocalize" }),
+		("Panel_Company/Company_Label_Default", new[] { "UILabel", "Custom_UILocalize" }),
+		("UI_Show_MainPanels/Panel_MainControl", new[] { "Panel_MainControl" }),
+		("UI_Show_MainPanels/Panel_News", new[] { "Panel_News" }),
 		("Panel_News/NewsLabel", new[] { "UILabel", "Custom_UILocalize" }),
-		("Panel_Status", new[] { "Panel_Status" }),
-		("Panel_Task", new[] { "Panel_Task" }),
+		("UI_Show_MainPanels/Panel_Status", new[] { "Panel_Status" }),
+		("UI_Show_MainPanels/Panel_Task", new[] { "Panel_Task" }),
 		("Panel_Task/Task_Move", new[] { "ShowHideControl_Panel_Task" }),
 		("Task_Move/Task", new string[0]),
 		("Task/Task_Content_Label", new[] { "UILabel", "Custom_UILocalize" }),
 		("Panel_Task/Task_ShowBtn", new string[0]),
 		("Task_Move/Task_HideBtn", new string[0]),
 		("Panel_Task/Task_BG", new[] { "UISprite" }),
-		("Window_Company", new[] { "Window_Company", "Window_Company_Achievements", "Window_Company_Setup" }),
+		// The windows; a window's tabs are shown by the game (SetTabIndex) or by its tab buttons, NGUI toggles: Tab_X shows Content_X.
+		("UI_Show_Windows", new string[0]),
+		("UI_Show_Windows/Window_Company", new[] { "Window_Company", "Window_Company_Achievements", "Window_Company_Setup" }),
 		("Window_Company/Content_Achievements", new[] { "Atlas_Resource_Achievements" }),
 		("Window_Company/Content_Setup", new string[0]),
 		("Window_Company/InputComanyName", new[] { "InputComanyName" }),
 		("InputComanyName/Input_CompanyName", new[] { "UIInput" }),
-		("Window_Global_Farm", new[] { "Window_Global_Farm", "Window_Global_Farm_Management" }),
+		("UI_Show_Windows/Window_Global_Farm", new[] { "Window_Global_Farm", "Window_Global_Farm_Management" }),
 		("Window_Global_Farm/Content_Farm_Management", new[] { "Atlas_Resource_Global_Farm_Management" }),
-		("Window_Global_Lab", new[] { "Window_Global_Laboratory", "Window_Global_Laboratory_Management", "Window_Global_Laboratory_Additives", "Window_Global_Laboratory_Species" }),
+		("UI_Show_Windows/Window_Global_Lab", new[] { "Window_Global_Laboratory", "Window_Global_Laboratory_Management", "Window_Global_Laboratory_Additives", "Window_Global_Laboratory_Species" }),
+		("Window_Global_Lab/Tab_Lab_Management", s_Tab),
+		("Window_Global_Lab/Tab_Additives", s_Tab),
+		("Window_Global_Lab/Tab_Species", s_Tab),
 		("Window_Global_Lab/Content_Lab_Management", new[] { "Atlas_Resource_Global_Laboratory_Management" }),
 		("Window_Global_Lab/Content_Additives", new[] { "Atlas_Resource_Global_Laboratory_Additive" }),
 		("Window_Global_Lab/Content_Species", new[] { "Atlas_Resource_Global_Laboratory_Species" }),
-		("Window_Global_Inventory", new[] { "Window_Global_Inventory", "Window_Global_Inventory_Ability", "Window_Global_Inventory_CEOItem", "Window_Global_Inventory_Specialist" }),
-		// The item tabs before the Ability tab: on the return from Zoltar they take his result and recalculate the abilities it shows.
+		("UI_Show_Windows/Window_Global_Inventory", new[] { "Window_Global_Inventory", "Window_Global_Inventory_Ability", "Window_Global_Inventory_CEOItem", "Window_Global_Inventory_Specialist" }),
+		("Window_Global_Inventory/Tab_Ability", s_Tab),
+		("Window_Global_Inventory/Tab_CEOItem", s_Tab),
+		("Window_Global_Inventory/Tab_Specialist", s_Tab),
+		("Window_Global_Inventory/Content_Ability", new[] { "Atlas_Resource_Global_Inventory_Ability" }),
 		("Window_Global_Inventory/Content_CEOItem", new[] { "Atlas_Resource_Global_Inventory_CEOItem" }),
 		("Window_Global_Inventory/Content_Specialist", new[] { "Atlas_Resource_Global_Inventory_Specialist" }),
-		("Window_Global_Inventory/Content_Ability", new[] { "Atlas_Resource_Global_Inventory_Ability" }),
-		("Window_Global_Status", new[] { "Window_Global_Status", "Window_Global_Status_Statistics", "Window_Global_Status_Ranking", "Window_Global_Status_ProductAll" }),
+		("UI_Show_Windows/Window_Global_Status", new[] { "Window_Global_Status", "Window_Global_Status_Statistics", "Window_Global_Status_Ranking", "Window_Global_Status_ProductAll" }),
+		("Window_Global_Status/Tab_Statistics", s_Tab),
+		("Window_Global_Status/Tab_Ranking", s_Tab),
+		("Window_Global_Status/Tab_ProductAll", s_Tab),
 		("Window_Global_Status/Content_Statistics", new[] { "Atlas_Resource_Global_Status_Statistics" }),
 		("Window_Global_Status/Content_Ranking", new[] { "Atlas_Resource_Global_Status_Ranking" }),
 		("Window_Global_Status/Content_ProductAll", new[] { "Atlas_Resource_Global_Status_ProductAll" }),
-		("Window_Local_Status", new[] { "Window_Local_Status", "Window_Local_Status_Information", "Window_Local_Status_Branch", "Window_Local_Status_Product" }),
+		("UI_Show_Windows/Window_Local_Status", new[] { "Window_Local_Status", "Window_Local_Status_Information", "Window_Local_Status_Branch", "Window_Local_Status_Product" }),
 		("Window_Local_Status/Content_Information", new[] { "Atlas_Resource_Local_Status_Info" }),
 		("Window_Local_Status/Content_Branch", new[] { "Atlas_Resource_Local_Status_Branch" }),
 		("Window_Local_Status/Content_Product", new[] { "Atlas_Resource_Local_Status_Product" }),
@@ -75,7 +92,8 @@ public static class Scenes
 		("Y_MessageBox/Y_MessageBox_Welcome_Back", new[] { "Y_MessageBox_WelcomeBack" }),
 		("Z_Window_Root", new[] { "Z_Window_Logic" }),
 		("Z_Window_Root/Z_MessageBox", new string[0]),
-		("Spot", new[] { "SpotManager" }),
+		("UI_Show_Spot", new string[0]),
+		("UI_Show_Spot/Spot", new[] { "SpotManager" }),
 		("Hud_Manager", new[] { "HudManager" }),
 		("EventWorld", new[] { "EventWorldManager" }),
 		("UI_Event_Zoltar", new[] { "UI_Event_Zoltar", "Custom_UILocalize", "UIWidget", "TweenAlpha", "TweenAlpha" }),
@@ -92,7 +110,8 @@ public static class Scenes
 		"m_Y_MessageBox_GameStart", "m_Y_MessageBox_GameEnd", "m_Y_MessageBox_Event_Rotary_Result", "m_Y_MessageBox_Event_Zoltar_Result",
 		"m_Y_MessageBox_Market_Overseas_Expansion", "m_Y_MessageBox_Purchase", "m_Y_MessageBox_Global_Farm_OutputStatus",
 		"m_Y_MessageBox_Indie_Game_Developer", "m_Z_MessageBox_Exit",
-		"X_Window_Company_Detail", "X_Window_Product_Sales_Detail",
+		"X_Window_Company_Detail", "X_Window_Product_Sales_Detail", "X_Window_Product_Setup",
+		"Content_Additives", "Content_Species", "Content_CEOItem", "Content_Specialist", "Content_Ranking", "Content_ProductAll",
 	};
 
 	// Fields that name a scene object otherwise than its name.
@@ -104,13 +123,21 @@ public static class Scenes
 		{ "CustomSoundManager", "UI_Event_Handler" }, { "UI_CustomSoundManager", "UI_Event_Handler" }, { "Hud_Panel_Status", "Panel_Status" },
 		{ "X_Window", "X_Window_Root" }, { "X_Windows", "X_Window_Root" }, { "SpotManager", "Spot" },
 		{ "UI_Zoltar", "UI_Event_Zoltar" }, { "UI_Rotary", "UI_Event_Rotary" }, { "GameLogic_CallBack", "GAMELOGIC" },
-		{ "Y_MessageBox", "Y_Window_Root" }, { "Z_MessageBox", "Z_Window_Root" },
+		{ "Y_MessageBox", "Y_Window_Root" }, { "Z_MessageBox", "Z_Window_Root" }, { "UI_Show_Y_Windows", "Y_Window_Root" },
+		{ "GAMELOGIC.Window", "UI_Show_Windows" }, { "GAMELOGIC.Panel", "UI_Show_MainPanels" },
 		{ "objUIEventHandler", "UI_Event_Handler" }, { "Game_Camera", "MainCamera" },
 		// "owner.field": a field of that object only (the task board's slide control shares its field names with the main panel's).
 		{ "Panel_Task.Move", "Task_Move" }, { "Task_Move.ShowHideTarget", "Task_BG" }, { "Task_Move.ShowHideTarget_Content", "Task" },
 		{ "Task_Move.ShowBtn", "Task_ShowBtn" }, { "Task_Move.HideBtn", "Task_HideBtn" },
 		{ "c_EventWorldManager", "EventWorld" }, { "Prefab_EventWorld", "Prefab_Rotary" }, { "Target_BG", "Rotary_BG" },
 		{ "Input", "Input_CompanyName" }, { "EventRecv", "Window_Company" }, { "eventReceiver", "InputComanyName" },
+	};
+
+	// Values that the scene saved in its components' fields: the company-name labels' localisation keys.
+	static readonly (string name, string component, string field, object value)[] s_Values =
+	{
+		("Company_Label", "Custom_UILocalize", "key", "UI_MyCompanyName"),
+		("Company_Label_Default", "Custom_UILocalize", "key", "UI_MyCompanyName_NotSet"),
 	};
 
 	// The game scene's prefabs (EventWorldManager.m_Prefab_Zoltar, m_Prefab_Rotary, HudManager.m_HudText_Prefab): inactive assets outside the scene with the
@@ -165,11 +192,31 @@ public static class Scenes
 		if (table == s_Game) MakePrefabs();
 		foreach (GameObject go in made)
 			foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
-				Placeholder.FillFields(mb, (field, type) => Lookup(go, field, type));
+				Placeholder.FillFields(mb, (field, type) => Lookup(go, field, type, mb.GetType().Name));
+		if (table == s_Game)
+			foreach (var (name, component, field, value) in s_Values)
+				Placeholder.FindType(component).GetField(field).SetValue(Get(name).GetComponent(Placeholder.FindType(component)), value);
 		// Placeholders that the scene saved switched off (the message boxes under the Y and Z roots) start off too.
 		foreach (GameObject go in PlayerLoop.SceneObjects()) if (!made.Contains(go) && s_StartInactive.Contains(go.name)) go.SetActive(false);
 		foreach (GameObject go in made) go.SetActive(!s_StartInactive.Contains(go.name));
-		if (table == s_Game) WireEvents();
+		if (table == s_Game) { WireEvents(); WireTabs(); }
+	}
+
+	// A window's tab buttons are one toggle group; Tab_X shows Content_X, and the tab whose content the scene saved switched on starts on.
+	static void WireTabs()
+	{
+		int group = 0;
+		Transform window = null;
+		foreach (var (name, components) in s_Game)
+		{
+			if (components != s_Tab) continue;
+			GameObject tab = Get(name.Substring(name.LastIndexOf('/') + 1));
+			GameObject content = Get("Content_" + tab.name.Substring(4));
+			if (tab.transform.parent != window) { window = tab.transform.parent; group++; }
+			tab.GetComponent<UIToggle>().group = group;
+			tab.GetComponent<UIToggle>().startsActive = content.activeSelf;
+			tab.GetComponent<UIToggledObjects>().activate.Add(content);
+		}
 	}
 
 	// The event world's fade curtain: its first tween darkens the screen, its second clears it, each telling the EventWorldManager.
@@ -198,8 +245,9 @@ public static class Scenes
 	}
 
 	// m_GAMELOGIC, m_Panel_MainControl, m_UI_Event_Handler… point at the scene object of that name
-	// (or of its alias); a tab's m_Window at the window object that holds it.
-	static Object Lookup(GameObject owner, string field, Type type)
+	// (or of its alias); a tab's m_Window at the window object that holds it, and a tab component's m_Tab and m_Tab_Content
+	// at its window's Tab_ and Content_ objects named with the last word of its class (…_Inventory_CEOItem: Tab_CEOItem).
+	static Object Lookup(GameObject owner, string field, Type type, string component = null)
 	{
 		string name = field.StartsWith("m_") ? field.Substring(2) : field;
 		if (name.StartsWith("GameObject_")) name = name.Substring(11);
@@ -208,6 +256,10 @@ public static class Scenes
 		while (window != null && !window.name.StartsWith("Window_")) window = window.transform.parent != null ? window.transform.parent.gameObject : null;
 		bool tab = name == "Window" && window != null;
 		GameObject target = tab ? window : Get(s_Aliases.TryGetValue(name, out string alias) ? alias : name);
+		if ((name == "Tab" || name == "Tab_Content") && window != null && component != null)
+			foreach (GameObject row in s_Objects.Values)
+				if (row.transform.parent == window.transform && row.name.StartsWith(name == "Tab" ? "Tab_" : "Content_")
+					&& component.EndsWith(row.name.Substring(row.name.LastIndexOf('_')))) target = row;
 		if (target == null || (target == owner && !tab)) return null;
 		if (type == typeof(GameObject)) return target;
 		if (type == typeof(Transform)) return target.transform;

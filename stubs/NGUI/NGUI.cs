@@ -1,6 +1,7 @@
 // Stand-in for the NGUI widgets the game calls (NGUI 3.0 era): widgets keep their state (text, colour,
 // sprite, size, alpha, anchors, values); no drawing. UILabel.Text, UILabel.isIDChanged and UISprite.baseWidth
-// are here because the game calls them.
+// are here because the game calls them. UIToggle's click and group and a minimal UIToggledObjects stand in for the
+// toggles that the scene's tab buttons were (the host wires them).
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -98,14 +99,42 @@ public class UIScrollBar : UIProgressBar
 	public float scrollValue { get { return value; } set { this.value = value; } }
 }
 
+// A toggle keeps its value. A click (unless its collider is off) turns it over, but one of a group stays on; switched on, it
+// switches the others of its group off. The UIToggledObjects on its object follow it (the windows' tab buttons).
 public class UIToggle : MonoBehaviour
 {
 	public bool startsActive;
 	public int group;
 	[SerializeField] bool m_Value;
 	[SerializeField] bool m_Set;
-	public bool value { get { return m_Set ? m_Value : startsActive; } set { m_Value = value; m_Set = true; } }
+	public bool value
+	{
+		get { return m_Set ? m_Value : startsActive; }
+		set
+		{
+			bool was = this.value;
+			m_Value = value;
+			m_Set = true;
+			if (was == value) return;
+			if (value && group != 0)
+				foreach (GameObject go in PlayerLoop.SceneObjects())
+					foreach (UIToggle other in go.GetComponents<UIToggle>()) if (other != this && other.group == group) other.value = false;
+			foreach (UIToggledObjects shown in GetComponents<UIToggledObjects>()) shown.Toggle(value);
+		}
+	}
 	public bool isChecked { get { return value; } set { this.value = value; } }
+	void OnClick()
+	{
+		Collider c = GetComponent<Collider>();
+		if (enabled && (c == null || c.enabled) && (group == 0 || !value)) value = !value;
+	}
+}
+
+// NGUI's UIToggledObjects, only its `activate` list: those objects are shown while the toggle on its object is on.
+public class UIToggledObjects : MonoBehaviour
+{
+	public List<GameObject> activate = new List<GameObject>();
+	public void Toggle(bool on) { if (enabled) foreach (GameObject go in activate) go.SetActive(on); }
 }
 
 // A text field: `value` mirrors into its label; Submit() sends OnSubmit to the field's own object and to its receiver.

@@ -37,7 +37,7 @@ namespace UnityEngine
 		// Fills each unassigned inspector field (public or [SerializeField]) of the behaviour: a field whose
 		// name `lookup` knows points at that scene object; any other gets a placeholder under the owner
 		// (nested under the placeholder of the longest other field name it extends, e.g. m_Btn_Label under m_Btn,
-		// and m_Title_Btn under m_Panel_Title).
+		// m_Title_Btn under m_Panel_Title, and m_Y_MessageBox_Label_OK_Desc under m_Y_MessageBox_OK).
 		public static void FillFields(MonoBehaviour owner, Func<string, Type, Object> lookup)
 		{
 			var fields = new List<FieldInfo>();
@@ -65,7 +65,7 @@ namespace UnityEngine
 					Transform parent = owner.transform;
 					string best = null;
 					foreach (string n in made.Keys)
-						if ((f.Name.StartsWith(n + "_") || (n.StartsWith("m_Panel_") && f.Name.StartsWith("m_" + n.Substring(8) + "_")))
+						if ((f.Name.StartsWith(n + "_") || (n.StartsWith("m_Panel_") && f.Name.StartsWith("m_" + n.Substring(8) + "_")) || System.Text.RegularExpressions.Regex.Replace(f.Name, "_(Label|Icon|Btn)_", "_").StartsWith(n + "_"))
 							&& (best == null || n.Length > best.Length)) best = n;
 					if (best != null) parent = made[best].transform;
 					value = Make(f.Name, f.FieldType, parent);

@@ -63,7 +63,8 @@ public class CompanyWindowTests
 		Assert.False(Commands.Find("Panel_Company").GetComponent<Panel_Company>().m_Company_Label_Default.activeSelf);
 
 		// The world ranking names the player's company (last of the 71 in a new game, in its colour).
-		string ranking = Game.Run("send Window_Company OnClick_CLOSE", "wait 1", "send Panel_MainControl Clicked_Global_Region", "wait 1", "screen Window_Global_Status");
+		string ranking = Game.Run("send Window_Company OnClick_CLOSE", "wait 1", "send Panel_MainControl Clicked_Global_Region", "wait 1",
+			"send Window_Global_Status/Tab_Ranking OnClick", "screen Window_Global_Status");
 		Assert.Matches(@"Global Rank Item 19/Item/UILabel_Name: (\[00ff00\])?Acme Tobacco", ranking);
 		Assert.Contains("Global Rank Item 19/Item/UILabel_Rank: [00ff00]71.[-]", ranking);
 

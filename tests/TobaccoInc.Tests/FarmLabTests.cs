@@ -240,6 +240,7 @@ public class FarmLabTests
 		Game.Run($"send {Lab} OnClick_CLOSE", "send Panel_MainControl Clicked_Global_Lab", "wait 1");
 		Assert.False(species.m_Tab_LockIcon.activeSelf);
 		Assert.True(species.m_Tab.GetComponent<BoxCollider>().enabled);
+		Game.Run($"send {Lab}/Tab_Species OnClick");
 
 		// Species 0 (100 research), asked of Zoltar until he grants it; each failure raises the next chance.
 		SetResearch(ls, 1000);
@@ -257,8 +258,7 @@ public class FarmLabTests
 		Assert.Equal(tries - 1, ls.m_vS_Species_DevAccCnt[0]);
 		Assert.Equal(1000 - tries * 100, ls.Get_ResearchPower_UIValue());
 
-		// The lab shown again after the event takes in Zoltar's answer: completeness and the counter.
-		Game.Run($"send {Lab} OnClick_CLOSE", "send Panel_MainControl Clicked_Global_Lab", "wait 1");
+		// The lab, back after the event, takes in Zoltar's answer: completeness and the counter.
 		Assert.Equal(1, Calc.m_DevelopGrade);
 		Assert.Equal("1 / 4", Label(species.m_Record_Num_Label));
 	}
@@ -271,11 +271,13 @@ public class FarmLabTests
 		Game.Run("send Panel_MainControl Clicked_Global_Lab", "wait 1");
 		SetResearch(ls, 10);
 
+		Game.Run($"send {Lab}/Tab_Additives OnClick");
 		Game.Run($"send {Lab} OnItem_Press_Additives {Item("Additives", "Additive No. 8")}", $"send {Lab} OnClick_Additive_Build");
 		AssertRefused(eUIMessageBox_Y_TypeValue.OK_Insufficient_Research);
 		Assert.Equal(eHaveStatus.NotHave, ls.m_vS_Additive_Value[7]);
 		Assert.Equal(0, ls.m_vS_Addtive_DevAccCnt[7]);
 
+		Game.Run($"send {Lab}/Tab_Species OnClick");
 		Game.Run($"send {Lab} OnItem_Press_Species {Item("Species", "Tobacco species 1")}", $"send {Lab} OnClick_Species_Build", "wait 3");
 		AssertRefused(eUIMessageBox_Y_TypeValue.OK_Insufficient_Research);
 		Assert.False(OnOff.IsEventStatus());

@@ -10,10 +10,11 @@ public class GameSceneTests
 	static GameLogicData_LoadSave LS(GameObject logic) { return logic.GetComponent<GameLogicData_LoadSave>(); }
 	static GameOnOffManager OnOff(GameObject logic) { return logic.GetComponent<GameOnOffManager>(); }
 
+	// A label on the screen, by its path or the end of its path.
 	static string Label(string path)
 	{
 		foreach (string line in Game.Run("screen").Split('\n'))
-			if (line.StartsWith(path + ": ")) return line.Substring(path.Length + 2).TrimEnd('\r');
+			if (line.StartsWith(path + ": ") || line.Contains("/" + path + ": ")) return line.Substring(line.IndexOf(path + ": ") + path.Length + 2).TrimEnd('\r');
 		return null;
 	}
 
@@ -289,5 +290,65 @@ public class GameSceneTests
 		Assert.Equal(0, Hours("key Escape", onOff.IsVisible_Z_MessageBox, "send Z_Window_Root OnClick_CANCEL"));
 		Assert.Equal(0, Hours("send Panel_Company Clicked_Panel_SetFastTimeMode", onOff.IsVisible_Y_MessageBox, "send Y_Window_Root OnClick_OK"));
 		Assert.Equal(4, Hours("send Panel_Company Clicked_Panel_Company", onOff.IsVisible_Window, "send Window_Company OnClick_CLOSE"));
+	}
+
+	// Zoltar hides the main panels and the open window; both come back after him, the window showing his answer.
+	[Fact]
+	public void ZoltarHidesThePanelsAndTheWindowWhichComesBackWithHisAnswer()
+	{
+		GameObject logic = StartPlaying();
+		var ls = LS(logic);
+		ls.m_S_Tutorial_Seq = (short)eTutorialSeq.END;
+		var ceo = Commands.Find("Window_Global_Inventory").GetComponent<Window_Global_Inventory_CEOItem>();
+		Game.Run("send Panel_MainControl Clicked_Global_Inventory", "wait 1", "send Window_Global_Inventory/Tab_CEOItem OnClick");
+		for (int tries = 0; tries < 12 && ls.m_vS_CEOItems_Value[0] != eHaveStatus.Have; tries++)
+		{
+			Game.Run("send Window_Global_Inventory OnItem_Press_CEO CEO Item 00", "send Window_Global_Inventory OnClick_CEOItem_Buy m_Buy_Btn", "wait 3");
+			Assert.True(OnOff(logic).IsEventStatus());
+			Assert.False(Commands.Find("Panel_Status").activeInHierarchy);
+			Assert.False(ceo.m_Record_Num_Label.activeInHierarchy);
+			Game.Run("send UI_Event_Zoltar OnClick_Call_Zoltar", "wait 1", "send UI_Event_Zoltar OnClick_Q1_Yes", "wait 1",
+				"send UI_Event_Zoltar OnClick_Q2_Execute", "wait 5", "tap 640 360", "wait 4");
+			Assert.True(Commands.Find("Panel_Status").activeInHierarchy);
+		}
+		Assert.Equal(eHaveStatus.Have, ls.m_vS_CEOItems_Value[0]);
+		Assert.True(ceo.m_Record_Num_Label.activeInHierarchy);
+		Assert.Equal("1 / 1", ceo.m_Record_Num_Label.GetComponent<UILabel>().text);
+	}
+
+	// A window shows one tab: the first when it opens, then the one whose button is clicked, unless that tab is locked.
+	[Fact]
+	public void AWindowShowsTheTabWhoseButtonIsClicked()
+	{
+		LS(StartPlaying()).m_S_Tutorial_Seq = (short)eTutorialSeq.END;
+		Game.Run("send Panel_MainControl Clicked_Global_Inventory", "wait 1", "send Tab_Specialist OnClick");
+		Assert.True(Commands.Find("Content_Ability").activeInHierarchy);
+		Assert.False(Commands.Find("Content_Specialist").activeInHierarchy);
+		Game.Run("send Tab_CEOItem OnClick");
+		Assert.False(Commands.Find("Content_Ability").activeInHierarchy);
+		Assert.True(Commands.Find("Content_CEOItem").activeInHierarchy);
+	}
+
+	[Fact]
+	public void TheTopPanelShowsTheCompanyNameOnceTyped()
+	{
+		LS(StartPlaying()).m_S_Tutorial_Seq = (short)eTutorialSeq.END;
+		Assert.Equal("My Company", Label("Panel_Company/Company_Label_Default"));
+		Game.Run("send Panel_Company Clicked_Panel_Company", "wait 1", "type Input_CompanyName Acme Tobacco", "send Window_Company OnClick_CLOSE", "wait 1");
+		Assert.Equal("Acme Tobacco", Label("Panel_Company/Company_Label"));
+		Assert.Null(Label("Panel_Company/Company_Label_Default"));
+	}
+
+	// An open box shows none of the other boxes' parts, the cash store none of the other X windows.
+	[Fact]
+	public void AnOpenBoxOrXWindowShowsOnlyItself()
+	{
+		GameObject logic = Game.StartGame();
+		Assert.DoesNotContain("m_Y_MessageBox_Label_OK_Desc", Game.Run("screen Y_Window_Root"));
+		Game.Run("send Y_Window_Root OnClick_OK");
+		LS(logic).m_S_Tutorial_Seq = (short)eTutorialSeq.END;
+		string store = Game.Run("send Panel_Status Clicked_Panel_Status", "wait 1", "screen X_Window_Root");
+		Assert.Contains("X_Window_CashStore", store);
+		Assert.DoesNotContain("X_Window_Product_Setup", store);
 	}
 }

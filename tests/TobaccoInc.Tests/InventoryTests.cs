@@ -42,8 +42,8 @@ public class InventoryTests
 		Game.Run("send GAMELOGIC On_Y_MessageBox_Click_OK");
 	}
 
-	// Press the item, buy it, and ask Zoltar (calling him back from his holiday with diamonds) until he grants it; then the
-	// window again, as the game shows it once Zoltar is left.
+	// Press the item, buy it, and ask Zoltar (calling him back from his holiday with diamonds) until he grants it; the window
+	// comes back with his answer once Zoltar is left.
 	static int BuyThroughZoltar(string press, string buy, Func<bool> owned)
 	{
 		int tries = 0;
@@ -56,7 +56,6 @@ public class InventoryTests
 			Assert.False(OnOff.IsEventStatus());
 			tries++;
 		}
-		Game.Run($"send {Inv} OnClick_CLOSE", "send Panel_MainControl Clicked_Global_Inventory", "wait 1");
 		return tries;
 	}
 
@@ -66,7 +65,7 @@ public class InventoryTests
 		var ls = NewGame();
 		RankUp(ls, 10);
 		var ceo = Tab<Window_Global_Inventory_CEOItem>();
-		Game.Run("send Panel_MainControl Clicked_Global_Inventory", "wait 1");
+		Game.Run("send Panel_MainControl Clicked_Global_Inventory", "wait 1", $"send {Inv}/Tab_CEOItem OnClick");
 		Assert.Equal("0 / 2", Label(ceo.m_Record_Num_Label));
 
 		// Computers: "CEO item 7" and "CEO item 2" (offered from ranks 7 and 2), the later first.
@@ -93,6 +92,7 @@ public class InventoryTests
 		Game.Run("send Panel_MainControl Clicked_Global_Inventory", "wait 1");
 		Assert.Equal("10", Label(ability.m_Ability_Charisma_Label));
 		long money = ls.Get_Money_UIValue();
+		Game.Run($"send {Inv}/Tab_CEOItem OnClick");
 
 		int tries = BuyThroughZoltar("OnItem_Press_CEO CEO Item 00", "OnClick_CEOItem_Buy m_Buy_Btn",
 			() => ls.m_vS_CEOItems_Value[0] == eHaveStatus.Have);
@@ -102,7 +102,8 @@ public class InventoryTests
 		Assert.Equal("1 / 1", Label(ceo.m_Record_Num_Label));
 		Assert.False(ceo.m_Buy_Btn.activeSelf);
 
-		// Item 1's raises: charisma +3, farm +10, laboratory +1, asset +1, information +10, luck +10.
+		// Item 1's raises, on the abilities tab: charisma +3, farm +10, laboratory +1, asset +1, information +10, luck +10.
+		Game.Run($"send {Inv}/Tab_Ability OnClick");
 		Assert.Equal("13", Label(ability.m_Ability_Charisma_Label));
 		Assert.Equal("20", Label(ability.m_Ability_Farm_Management_Label));
 		Assert.Equal("11", Label(ability.m_Ability_Laboratory_Management_Label));
@@ -121,6 +122,7 @@ public class InventoryTests
 		var ability = Tab<Window_Global_Inventory_Ability>();
 		Game.Run("send Panel_MainControl Clicked_Global_Inventory", "wait 1");
 		Assert.False(expert.m_Tab_LockIcon.activeSelf);
+		Game.Run($"send {Inv}/Tab_Specialist OnClick");
 		Assert.Equal("0 / 1", Label(expert.m_Record_Num_Label));
 
 		Game.Run($"send {Inv} OnItem_Press_Expert Expert Item 00");
@@ -135,6 +137,7 @@ public class InventoryTests
 		Assert.Equal(10, ls.Get_Zoltar_Travel_Count_Days());
 		Assert.Equal("1 / 1", Label(expert.m_Record_Num_Label));
 		// The banker's +5 % on asset management is the abilities' rate part.
+		Game.Run($"send {Inv}/Tab_Ability OnClick");
 		Assert.StartsWith("14( Basic:14, Items:0 ) + 0 ( Rate:5% )", Label(ability.m_Ability_Asset_Management_DESC));
 	}
 
@@ -193,6 +196,7 @@ public class InventoryTests
 		// Rank 1: experts locked, one document offered, the other categories locked.
 		Assert.True(expert.m_Tab_LockIcon.activeSelf);
 		Assert.False(expert.m_Tab.GetComponent<BoxCollider>().enabled);
+		Game.Run($"send {Inv}/Tab_CEOItem OnClick");
 		Assert.Equal("0 / 1", Label(ceo.m_Record_Num_Label));
 		Assert.Equal(eHaveStatus.NotHave_NotSee, ls.m_vS_CEOItems_Value[5]);
 		Assert.True(ceo.m_Category_2_Computer_Lock_Icon.activeSelf);

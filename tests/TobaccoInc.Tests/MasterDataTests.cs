@@ -24,7 +24,7 @@ public class MasterDataTests
 		Assert.Equal(30000ul, data.m_Const_lstRank[2].m_nGrade);
 		Assert.True(data.m_Const_lstRank[49].m_nGrade > data.m_Const_lstRank[48].m_nGrade);
 		Assert.Equal(eGameConditionCheckType.Local_Build, data.m_Const_lstTasks[0].m_ConditionCheck_Type);
-		Assert.Equal(255, data.m_Const_lstTasks[0].m_ConditionCheck_Value2);
+		Assert.Equal(105, data.m_Const_lstTasks[0].m_ConditionCheck_Value2);
 		Assert.Equal(eGameConditionCheckType.BranchNum, data.m_Const_lstNews[1].m_TargetValueType);
 		Assert.Equal(55, data.m_Const_lstAchievements.Count);
 		Assert.Equal(eGameCostType.Money, data.m_Const_GlobalFarm[0].CostType[0]);

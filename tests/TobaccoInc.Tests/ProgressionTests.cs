@@ -25,7 +25,7 @@ public class ProgressionTests
 		GameObject logic = Playing();
 		var ls = logic.GetComponent<GameLogicData_LoadSave>();
 		ls.m_S_Tutorial_Seq = (short)eTutorialSeq.END;
-		ls.m_S_Task_CurrentIndex = 2;                    // hire 5 factory workers in region 255, 10 diamonds
+		ls.m_S_Task_CurrentIndex = 2;                    // hire 5 factory workers in region 105, 10 diamonds
 		ls.m_S_Task_Value = eTask_Value.NotSee;
 		Game.Run("wait 1", ShowBoard, SlideIn, "wait 1.1");
 		Assert.Contains("Task_Content_Label: Task 3:", Board());
@@ -37,8 +37,8 @@ public class ProgressionTests
 		Assert.Equal(diamonds, ls.Get_Diamond_UIValue());
 		Assert.Equal(eTask_Value.See, ls.m_S_Task_Value);
 
-		ls.Add_Market(255);
-		ls.m_lstRegions[255].AddSub_Department_WO_People(5);
+		ls.Add_Market(105);
+		ls.m_lstRegions[105].AddSub_Department_WO_People(5);
 		Game.Run("wait 1");
 		Assert.Equal(eTask_Value.Complete, ls.m_S_Task_Value);
 		Game.Run(ShowBoard, SlideIn, "wait 1.1", "send Panel_Task OnClick_Reward_Btn", "send Panel_Task OnClick_Reward_Btn");
@@ -140,7 +140,8 @@ public class ProgressionTests
 		while (ls.GetNum_News() > 0) ls.Remove_News();
 		ls.Add_Market(105);
 		calc.Calculate_Global_Value(ref ls);             // news 1: one branch
-		news.CheckUpdate();                               // news 0 (rank 2) does not hold
+		ls.m_S_Rank = 2;
+		news.CheckUpdate();                               // news 0 is "no news": never queued
 		news.CheckUpdate();
 		Assert.False(ls.m_Current_News_ViewStatus[0]);
 		Assert.True(ls.m_Current_News_ViewStatus[1]);

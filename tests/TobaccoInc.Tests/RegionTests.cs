@@ -315,4 +315,38 @@ public class RegionTests
 		calc.Total_TobaccoLeaf_Consum_Total_New = calc.Total_TobaccoLeaf_Consum_Value + 1;
 		Assert.Equal(profit / 3, alaska.Get_Profit_Per_Day());
 	}
+
+	// Runs the clock until it next strikes the hour.
+	static void WaitForHour(GameLogicData_LoadSave ls, int hour)
+	{
+		ulong start = ls.m_S_TurnCnt_Acc;
+		for (int i = 0; i < 24 * 30 && (ls.m_S_TurnCnt_Acc == start || ls.m_S_Time24 != hour); i++) Commands.Wait(Commands.Frame);
+		Assert.Equal(hour, ls.m_S_Time24);
+	}
+
+	[Fact]
+	public void ABranchWithAProductLineAndAFewStaffEarnsADayThatReachesTheMoneyAtMidnight()
+	{
+		var ls = OpenBranch(Alaska, "OnClick_Tab3");
+		GameLogicData_LoadSave_Part___Region alaska = ls.m_lstRegions[Alaska];
+		ls.m_vS_Product_Value[GameConstData.Instance.m_Const_lstRegions[Alaska].m_Products[0]] = eHaveStatus.Have;
+		Game.Run("send Window_Local_Status OnItem_Press_Product Window_Local_Status/m_ItemContainer/Products Item 00",
+			"send Window_Local_Status OnItem_Click_DevelopeOrAddProductLine", "send Window_Local_Status OnClick_Tab2");
+		for (int i = 0; i < 10; i++) Game.Run("send Window_Local_Status OnItem_Click_WO_Add");
+		Game.Run("send Window_Local_Status OnItem_Click_MA_Add", "send Window_Local_Status OnItem_Click_MA_Add", "send Window_Local_Status OnClick_CLOSE");
+		Assert.Equal(eHaveStatus.Have, alaska.m_lst_eHaveStatus[0]);
+		Assert.Equal((10, 2), (alaska.Get_Department_WO_People_UIValue(), alaska.Get_Department_MA_People_UIValue()));
+
+		// A whole day: at the region's hour the branch books more sales than tax and pay; at midnight that reaches the money, less the upkeep.
+		WaitForHour(ls, 0);
+		WaitForHour(ls, 23);
+		long profit = ls.Get_Day_Profit_UIValue();
+		Assert.True(profit > 0);
+		Assert.Equal(alaska.m_Last_OneDay_Profit, profit);
+		long money = ls.Get_Money_UIValue();
+		WaitForHour(ls, 0);
+		GameConstData_Calculate_Total calc = GameConstData.Instance.m_Const_Calculate_Total[0];
+		Assert.Equal(money + profit - calc.nFarm_Maintenance_Cost - calc.nLab_Maintenance_Cost, ls.Get_Money_UIValue());
+		Assert.Equal(0, ls.Get_Day_Profit_UIValue());
+	}
 }

@@ -35,6 +35,7 @@ public class WorldStatusTests
 	public void RankingListsCompaniesByFallingSalesWithThePlayersCompanyLast()
 	{
 		OpenWorldStatus();
+		Game.Run("send Window_Global_Status/Tab_Ranking OnClick");
 		long[] sales = Enumerable.Range(0, 17).Select(i => long.Parse(Label(Rank + i.ToString("D2") + "/Item/UILabel_1Sales").Replace(",", "").Replace(" $", ""))).ToArray();
 		for (int i = 1; i < sales.Length; i++) Assert.True(sales[i - 1] >= sales[i]);
 		Assert.Equal("1.", Label(Rank + "00/Item/UILabel_Rank"));
@@ -72,7 +73,7 @@ public class WorldStatusTests
 		int opened = 0;
 		for (int i = 0; i < ls.m_lstRegions.Count && opened < 25; i++)
 			if (ls.m_lstRegions[i].IsUseRegion()) { ls.Add_Market(i); opened++; }
-		Game.Run("wait 12", "send Panel_MainControl Clicked_Global_Region", "wait 1");
+		Game.Run("wait 12", "send Panel_MainControl Clicked_Global_Region", "wait 1", "send Window_Global_Status/Tab_Ranking OnClick");
 
 		Game.Run("send Window_Global_Status OnItem_Click_ShowCompanyDetail " + Rank + "19/Item/_Show Detail", "wait 1");
 		Assert.Equal(70, ls.m_CurrentFocus_Company);

@@ -1409,7 +1409,7 @@ namespace GameLogic
         public float[] m_Past_Smoker_Percent { get { return m_12Turn_Week_CigProfitMagin; } }
 
         // Population.
-        public ulong Total_Population_Number { get { return m_Population; } }
+        public ulong Total_Population_Number { get { return GameConstData.s_Instance.m_Const_lstRegions[ m_RegionIndex ].fAdultPopulation; } }
         public uint nGDPLevel { get { return m_Population; } }
 
         // Staff power, output and money of my branch.

@@ -219,7 +219,7 @@ namespace GameLogic
         public float[] m_RegionEvolutionProb { get { return m_Cost_NeedLocalValue; } }
         public float[] m_STORYTELLINGIDEA { get { return m_Cost_NeedLocalValue; } }
         public uint fAdultPopulation { get { return m_dwMassMediaMaxCount; } }
-        public uint m_i_StartPopulation { get { return m_dwMassMediaMaxCount; } }
+        public uint m_i_StartPopulation { get { return m_dwMassMediaUpgradeNeedValue; } }
         public uint m_i_IndexPopulationConsume { get { return m_dwMassMediaMaxCount; } }
         public float fSmokingRate_min { get { return m_Power_Local; } }
         public float m_StartTaxRate { get { return m_Power_Local; } }
