@@ -65,8 +65,7 @@ namespace UnityEngine
 					Transform parent = owner.transform;
 					string best = null;
 					foreach (string n in made.Keys)
-						if ((f.Name.StartsWith(n + "_") || (n.StartsWith("m_Panel_") && f.Name.StartsWith("m_" + n.Substring(8) + "_")) || System.Text.RegularExpressions.Regex.Replace(f.Name, "_(Label|Icon|Btn)_", "_").StartsWith(n + "_"))
-							&& (best == null || n.Length > best.Length)) best = n;
+						if (Extends(f.Name, n) && (best == null || n.Length > best.Length)) best = n;
 					if (best != null) parent = made[best].transform;
 					value = Make(f.Name, f.FieldType, parent);
 				}
@@ -74,6 +73,13 @@ namespace UnityEngine
 				f.SetValue(owner, value);
 				if (value is GameObject vg) made[f.Name] = vg;
 			}
+		}
+
+		static bool Extends(string field, string name)
+		{
+			return field.StartsWith(name + "_")
+				|| (name.StartsWith("m_Panel_") && field.StartsWith("m_" + name.Substring(8) + "_"))
+				|| System.Text.RegularExpressions.Regex.Replace(field, "_(Label|Icon|Btn)_", "_").StartsWith(name + "_");
 		}
 
 		static bool IsFillable(Type t)

@@ -57,50 +57,84 @@ public class ProgressionTests
 		var ls = logic.GetComponent<GameLogicData_LoadSave>();
 		var tutorial = logic.GetComponent<InGame_Tutorial>();
 		var onoff = logic.GetComponent<GameOnOffManager>();
-		Assert.Equal(105, Game.Field<int>(Commands.Find("GameWorld").GetComponent<WorldViewControl>(), "m_nRegion_Lock"));
-		Assert.True(tutorial.m_Task_Open.activeSelf);
-
-		Game.Run(ShowBoard, SlideIn, "wait 1.1", "send Panel_Task OnPress_BG", HideBoard, SlideOut, "wait 1.1");
-		Assert.Equal((short)eTutorialSeq.Select_Region, ls.m_S_Tutorial_Seq);
-
-		// A tap on the map: what it calls for the region under the finger.
-		Game.Run("send UI_Event_Handler SelectWorldMapRegion 105");
-		tutorial.OnTutorial_Trigger(eTutorial_Trigger.Do_Select_Region, 105);
-		Game.Run("send GAMELOGIC OnSelected_Region_WorldMap 105", "send Panel_MainControl Clicked_Local_Region", "wait 1");
-		Assert.Equal((short)eTutorialSeq.Click_LocalMarketAdvance_Btn, ls.m_S_Tutorial_Seq);
-		Assert.True(onoff.IsVisible_Window_Local_Status());
-
-		// Blocked while the tutorial runs: the global buttons take no tap.
 		var main = Commands.Find("Panel_MainControl").GetComponent<Panel_MainControl>();
+		var map = Commands.Find("GameWorld").GetComponent<WorldViewControl>();
+		Func<eTutorialSeq> step = () => (eTutorialSeq)ls.m_S_Tutorial_Seq;
+		Assert.Equal(105, Game.Field<int>(map, "m_nRegion_Lock"));
+		Assert.True(tutorial.m_Task_Open.activeSelf);
+		// Blocked while the tutorial runs: the global buttons take no tap.
 		Assert.True(main.m_Global_Region_Lock.activeSelf);
 		Assert.False(main.m_Global_Region_Btn.GetComponent<BoxCollider>().enabled);
 
-		// The market advance won (its Zoltar round is the events' job), then the product tab.
-		ls.Add_Market(105);
-		tutorial.OnTutorial_Trigger(eTutorial_Trigger.Do_MarketAdvance, 105);
-		Game.Run("send Window_Local_Status OnClick_Tab3");
-		Assert.Equal((short)eTutorialSeq.Click_SelectProduct_Item, ls.m_S_Tutorial_Seq);
+		// The task board: opened, pressed, closed.
+		Game.Run(ShowBoard, SlideIn, "wait 1.1", "send Panel_Task OnPress_BG", HideBoard, SlideOut, "wait 1.1");
+		Assert.Equal(eTutorialSeq.Select_Region, step());
 
-		// A product chosen, developed and put on a line.
-		tutorial.OnTutorial_Trigger(eTutorial_Trigger.Do_SelectProduct);
-		ls.m_vS_Product_Value[InGame_Tutorial.TEST_LAB] = eHaveStatus.Have;
-		tutorial.OnTutorial_Trigger(eTutorial_Trigger.Do_DevelopProduct);
-		ls.m_lstRegions[105].AddProductLine(0);
-		tutorial.OnTutorial_Trigger(eTutorial_Trigger.Do_AddProductLine);
+		// The map is locked to India: a tap on Alaska selects nothing, a tap on India selects it.
+		PaintMap(254);
+		Game.Run("tap 640 360", "wait 0.5");
+		Assert.Equal(-1, ls.m_S_CurrentFocus_Region);
+		PaintMap(105);
+		Game.Run("tap 640 360", "wait 0.5");
+		Assert.Equal(105, ls.m_S_CurrentFocus_Region);
+		Assert.Equal(eTutorialSeq.Click_Local_Btn, step());
+
+		// Its status window, then the branch at Zoltar (past 100 % at rank 1: granted).
+		Game.Run("send Panel_MainControl Clicked_Local_Region", "wait 1");
+		Assert.True(tutorial.m_Local_Advance.activeSelf);
+		Game.Run("send Window_Local_Status OnSummary_MarketAdvance", "wait 2");
+		Game.Run(Wish);
+		Assert.True(ls.m_lstRegions[105].IsLocalStart());
+		Assert.Equal(eTutorialSeq.Click_ProductTab_Btn, step());
+
+		// The product tab and a product: developed at Zoltar, called back from his trip for diamonds.
+		// A refusal leaves the step as it is; each adds 5 %, so at most 18 wishes reach 100 %.
+		Game.Run("send Window_Local_Status OnClick_Tab3", PressProduct);
+		Assert.Equal(eTutorialSeq.Click_Develop_Btn, step());
+		for (int i = 0; i < 18 && step() == eTutorialSeq.Click_Develop_Btn; i++)
+		{
+			Game.Run(Develop, "wait 2");
+			if (ls.Get_Zoltar_Travel_Count_Days() > 0) Game.Run("send UI_Event_Zoltar OnClick_Call_Zoltar");
+			Game.Run(Wish);
+		}
+		Assert.Equal(eHaveStatus.Have, ls.m_vS_Product_Value[0]);
+		Assert.Equal(eTutorialSeq.Click_AddProductLine_Btn, step());
+
+		// Its product line, then the window closed.
+		Game.Run(PressProduct, Develop);
+		Assert.Equal(eHaveStatus.Have, ls.m_lstRegions[105].m_lst_eHaveStatus[0]);
 		Game.Run("send Window_Local_Status OnClick_CLOSE", "wait 1");
-		Assert.Equal((short)eTutorialSeq.Reward_Open_Task, ls.m_S_Tutorial_Seq);
+		Assert.Equal(eTutorialSeq.Reward_Open_Task, step());
 
-		long money = ls.Get_Money_UIValue();
+		// Task 1 is done: its reward (free research) ends the tutorial with the end box; the map and the global buttons are free.
+		long research = ls.Get_ResearchPower_UIValue();
 		Game.Run(ShowBoard, SlideIn, "wait 1.1", "send Panel_Task OnClick_Reward_Btn", "wait 1.1");
-		Assert.Equal(money + 10000000, ls.Get_Money_UIValue());
+		Assert.Equal(research + 300, ls.Get_ResearchPower_UIValue());
+		Assert.Equal(eTutorialSeq.Tutorial_End, step());
+		Assert.False(ls.IsTutorialStatus());
 		Assert.Equal(eUIMessageBox_Y_TypeValue.OK_Tutorial_End, onoff.m_CurrentMessageBox_Y_Value);
 		Assert.Contains("free research", Game.Run("screen Y_Window_Root"));
-		Assert.False(ls.IsTutorialStatus());
-		Assert.Equal(0, Game.Field<int>(Commands.Find("GameWorld").GetComponent<WorldViewControl>(), "m_nRegion_Lock"));
+		Assert.Equal(0, Game.Field<int>(map, "m_nRegion_Lock"));
 		Game.Run("send Y_Window_Root OnClick_OK");
 		Assert.Equal(eUIMessageBox_Y.None, onoff.m_CurrentMessageBox_Y);
 		Assert.False(main.m_Global_Region_Lock.activeSelf);
+		Assert.True(main.m_Global_Region_Btn.GetComponent<BoxCollider>().enabled);
 	}
+
+	// A tap on the map names its region from the border mask, whose art is not here: the whole mask painted as one region.
+	static void PaintMap(int region)
+	{
+		var mask = Commands.Find("WorldLayer1_Hud").GetComponent<BorderMask>();
+		foreach (string size in new[] { "m_nTexWidth", "m_nTexHeight" })
+			typeof(BorderMask).GetField(size, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(mask, 2048);
+		mask.m_RegionMask = new byte[2048 * 2048];
+		Array.Fill(mask.m_RegionMask, (byte)region);
+	}
+
+	// A wish at Zoltar: the fee paid, the draw, the result tapped away, back to the game scene.
+	static readonly string[] Wish = { "send UI_Event_Zoltar OnClick_Q1_Yes", "wait 1", "send UI_Event_Zoltar OnClick_Q2_Execute", "wait 5", "tap 640 360", "wait 4" };
+	const string PressProduct = "send Window_Local_Status OnItem_Press_Product Window_Local_Status/m_ItemContainer/Products Item 00";
+	const string Develop = "send Window_Local_Status OnItem_Click_DevelopeOrAddProductLine";
 
 	[Fact]
 	public void HourlyCheckMarksAnAchievementOwnedAndTheCompanyPanelShowsNew()
