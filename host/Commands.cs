@@ -55,11 +55,18 @@ public static class Commands
 		string method = w.Length > 2 ? w[2] : "";
 		MethodInfo m = go.GetComponents<MonoBehaviour>()
 			.SelectMany(c => c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-			.FirstOrDefault(x => x.Name == method && x.GetParameters().Length <= 1);
+			.OrderBy(x => x.GetParameters().Length)
+			.FirstOrDefault(x => x.Name == method && x.GetParameters().Count(p => !p.IsOptional) <= 1);
 		if (m == null) { output.WriteLine("no method " + method + " on " + w[1]); return; }
 		ParameterInfo[] ps = m.GetParameters();
-		object arg = ps.Length == 0 ? null : Argument(w.Length > 3 ? w[3] : null, ps[0].ParameterType);
-		go.SendMessage(method, arg, SendMessageOptions.DontRequireReceiver);
+		if (ps.Length > 1)
+		{
+			// A call with several values (the map's tap names the tapped region to the tutorial): one word each, the rest their defaults.
+			string[] values = w.Length > 3 ? w[3].Split(' ', StringSplitOptions.RemoveEmptyEntries) : new string[0];
+			object[] args = ps.Select((p, i) => i < values.Length ? Argument(values[i], p.ParameterType) : p.IsOptional ? p.DefaultValue : Argument(null, p.ParameterType)).ToArray();
+			m.Invoke(go.GetComponent(m.DeclaringType), args);
+		}
+		else go.SendMessage(method, ps.Length == 0 ? null : Argument(w.Length > 3 ? w[3] : null, ps[0].ParameterType), SendMessageOptions.DontRequireReceiver);
 		PlayerLoop.Step(Frame);
 	}
 
