@@ -2,26 +2,13 @@ using GameLogic;
 using UnityEngine;
 using Xunit;
 
-// The company window: the achievements tab, the company's name, the settings tab.
+// The company window: the achievements tab, the company's name, the settings tab; past the tutorial, which refuses the window.
 public class CompanyWindowTests
 {
-	// A new game past its tutorial, as the company window is refused during it.
-	static GameLogicData_LoadSave StartPastTutorial()
-	{
-		var ls = Game.StartGame().GetComponent<GameLogicData_LoadSave>();
-		ls.m_S_Tutorial_Seq = (short)eTutorialSeq.END;
-		return ls;
-	}
-
-	static string Label(string path)
-	{
-		return Commands.Find(path).GetComponent<UILabel>().text;
-	}
-
 	[Fact]
 	public void CompanyWindowListsTheAchievementsAndClearsTheNewBadge()
 	{
-		var ls = StartPastTutorial();
+		var ls = Game.StartPastTutorial();
 		ls.m_vS_Achievements_Value[0] = eHaveStatus.Have;
 		ls.m_vS_Achievements_NewNotify[0] = eNewNotify.Not_Confirm;
 		var panel = Commands.Find("Panel_Company").GetComponent<Panel_Company>();
@@ -30,15 +17,15 @@ public class CompanyWindowTests
 
 		string screen = Game.Run("send Panel_Company Clicked_Panel_Company", "wait 1", "screen Window_Company");
 		Assert.Equal(55, screen.Split("/Achievement_").Length - 1);
-		Assert.Equal("Reach rank 2 : Achieved (New)", Label("Window_Company/m_ItemContainer/Achievement_00"));
-		Assert.Equal("Own 2 branches : Not achieved", Label("Window_Company/m_ItemContainer/Achievement_01"));
-		Assert.Equal("Produce 55000 tobacco leaves : Not achieved", Label("Window_Company/m_ItemContainer/Achievement_54"));
+		Assert.Equal("Reach rank 2 : Achieved (New)", Game.Label("Window_Company/m_ItemContainer/Achievement_00"));
+		Assert.Equal("Own 2 branches : Not achieved", Game.Label("Window_Company/m_ItemContainer/Achievement_01"));
+		Assert.Equal("Produce 55000 tobacco leaves : Not achieved", Game.Label("Window_Company/m_ItemContainer/Achievement_54"));
 		Assert.Equal(eNewNotify.Confirm, ls.m_vS_Achievements_NewNotify[0]);
 		Assert.False(panel.GetVisible_New());
 
 		// Seen once: the next opening shows it without the badge.
 		Game.Run("send Window_Company OnClick_CLOSE", "wait 1", "send Panel_Company Clicked_Panel_Company", "wait 1");
-		Assert.Equal("Reach rank 2 : Achieved", Label("Window_Company/m_ItemContainer/Achievement_00"));
+		Assert.Equal("Reach rank 2 : Achieved", Game.Label("Window_Company/m_ItemContainer/Achievement_00"));
 	}
 
 	[Fact]
@@ -52,7 +39,7 @@ public class CompanyWindowTests
 	[Fact]
 	public void TypedNameLosesItsSymbolsAndShowsInTheRankingAndTheTask()
 	{
-		var ls = StartPastTutorial();
+		var ls = Game.StartPastTutorial();
 		GameObject logic = Commands.Find("GAMELOGIC");
 		Assert.False(logic.GetComponent<GameLogicData>().Check_Condition(eGameConditionCheckType.Setup_CompanyName, 0, 0, 0));
 
@@ -76,7 +63,7 @@ public class CompanyWindowTests
 	[Fact]
 	public void CommunityWordInTheNameGrantsItsDiamondsOnce()
 	{
-		var ls = StartPastTutorial();
+		var ls = Game.StartPastTutorial();
 		long before = ls.Get_Diamond_UIValue();
 		Game.Run("send Panel_Company Clicked_Panel_Company", "wait 1", "type Input_CompanyName Ruliweb Tobacco", "wait 1");
 		Assert.Equal(before + 100, ls.Get_Diamond_UIValue());
@@ -90,7 +77,7 @@ public class CompanyWindowTests
 	[Fact]
 	public void SettingsTurnTheMusicAndScrollSpeedAndKeepTheLanguage()
 	{
-		var ls = StartPastTutorial();
+		var ls = Game.StartPastTutorial();
 		string screen = Game.Run("send Panel_Company Clicked_Panel_SetupIcon", "wait 1", "screen");
 		Assert.Contains("Window_Company", screen);
 		Assert.True(Commands.Find("Window_Company/Content_Setup").activeInHierarchy);

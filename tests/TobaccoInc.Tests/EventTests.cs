@@ -12,9 +12,9 @@ public class EventTests
 	// A game past its tutorial and its welcome box, at the given rank, with a fixed dice.
 	static GameObject Play(uint rank = 1, int seed = 7)
 	{
-		GameObject logic = Game.StartGame();
+		GameObject logic = Game.StartPlaying();
 		var ls = logic.GetComponent<GameLogicData_LoadSave>();
-		Game.Run("send Y_Window_Root OnClick_OK", "wait 0.2");
+		Game.Run("wait 0.2");
 		ls.m_S_Tutorial_Seq = (short)eTutorialSeq.END;
 		ls.m_S_Rank = rank;
 		UnityEngine.Random.seed = seed;
@@ -27,11 +27,6 @@ public class EventTests
 		logic.GetComponent<GameOnOffManager>().Event_Spawn_Zoltar(eGameZoltarWishType.MarketAdvance, Alaska, "Alaska", eGameCostType.Money, Cost, probability, failed, 3);
 		Game.Run("wait 2.5");
 		return Commands.Find("UI_Event_Zoltar").GetComponent<UI_Event_Zoltar>();
-	}
-
-	static string Label(string path)
-	{
-		return Commands.Find(path).GetComponent<UILabel>().text;
 	}
 
 	static bool Shown(MonoBehaviour owner, string field)
@@ -51,7 +46,7 @@ public class EventTests
 		UI_Event_Zoltar zoltar = Zoltar(logic, 90f);
 		Assert.True(on.IsEventStatus());
 		Assert.False(Commands.Find("MainCamera").activeSelf);
-		Assert.Equal("[ff0000]90.0%[-]", Label("UI_Event_Zoltar/m_Q1/m_Q1_Money/m_Q1_Money_Probability_Label"));
+		Assert.Equal("[ff0000]90.0%[-]", Game.Label("UI_Event_Zoltar/m_Q1/m_Q1_Money/m_Q1_Money_Probability_Label"));
 
 		Game.Run("send UI_Event_Zoltar OnClick_Q1_Yes");
 		Assert.Equal(money - Cost, ls.Get_Money_UIValue());
@@ -62,7 +57,7 @@ public class EventTests
 		long bet = Game.Field<long>(zoltar, "m_Add1_CostValue");
 		Game.Run("send UI_Event_Zoltar OnClick_Q2_Add1_Batting");
 		Assert.Equal(money - Cost - bet, ls.Get_Money_UIValue());
-		Assert.Equal(string.Format("[ff0000]90.0% + {0:F2}%[-]", ls.m_Zoltar_Add_Batting_1_Arg2), Label("UI_Event_Zoltar/m_Q2/m_Q2_Money_Probability_Label"));
+		Assert.Equal(string.Format("[ff0000]90.0% + {0:F2}%[-]", ls.m_Zoltar_Add_Batting_1_Arg2), Game.Label("UI_Event_Zoltar/m_Q2/m_Q2_Money_Probability_Label"));
 		Assert.True(Shown(zoltar, "m_Q2_Add1_Success_Btn"));
 
 		// 90 % + the bet + 10 % at rank 1: the branch is granted when the timer runs out.
@@ -75,7 +70,7 @@ public class EventTests
 		Assert.False(on.IsEventStatus());
 		Assert.False(zoltar.gameObject.activeSelf);
 		Assert.True(Commands.Find("MainCamera").activeSelf);
-		Assert.Equal("(3)", Label("Panel_Status/m_Zoltar_Day_Label"));
+		Assert.Equal("(3)", Game.Label("Panel_Status/m_Zoltar_Day_Label"));
 	}
 
 	[Fact]
@@ -115,7 +110,7 @@ public class EventTests
 		// Odds of nothing, but the ticket's 98 % decides, without the bets.
 		UI_Event_Zoltar zoltar = Zoltar(logic, 0f);
 		Game.Run("send UI_Event_Zoltar OnClick_Q1_ChangeUseTicketMode", "send UI_Event_Zoltar OnClick_Q1_Ticket_Yes");
-		Assert.Equal(UI_Common_String.Ticket_Zoltar, Label("UI_Event_Zoltar/m_Q1/m_Q1_Money/m_Q1_Money_Probability_Label"));
+		Assert.Equal(UI_Common_String.Ticket_Zoltar, Game.Label("UI_Event_Zoltar/m_Q1/m_Q1_Money/m_Q1_Money_Probability_Label"));
 		Game.Run("send UI_Event_Zoltar OnClick_Q1_Yes");
 		Assert.Equal(0, ls.m_S_Ticket_Zoltar);
 		Assert.False(Shown(zoltar, "m_Q2"));
@@ -137,7 +132,7 @@ public class EventTests
 		long diamonds = ls.Get_Diamond_UIValue();
 		UI_Event_Zoltar zoltar = Zoltar(logic, 50f);
 		Assert.True(Shown(zoltar, "m_Wait"));
-		Assert.Equal("7", Label("UI_Event_Zoltar/m_Wait/m_Wait_DiamondValue_Label"));
+		Assert.Equal("7", Game.Label("UI_Event_Zoltar/m_Wait/m_Wait_DiamondValue_Label"));
 		Game.Run("send UI_Event_Zoltar OnClick_Call_Zoltar");
 		Assert.Equal(diamonds - 7, ls.Get_Diamond_UIValue());
 		Assert.Equal(0, ls.Get_Zoltar_Travel_Count_Days());
@@ -157,7 +152,7 @@ public class EventTests
 		Assert.True(on.IsEventStatus());
 		Assert.Equal(0, ls.m_lstRegions[USA].nEventType);
 		long stake = Game.Field<long>(rotary, "m_DestSpendMoneyValue");
-		Assert.Equal(string.Format("[ff0000]{0:n0}[-]", stake), Label("UI_Event_Rotary/m_SpendMoneyValue_Label"));
+		Assert.Equal(string.Format("[ff0000]{0:n0}[-]", stake), Game.Label("UI_Event_Rotary/m_SpendMoneyValue_Label"));
 
 		// Paid, the wheel spins up to full speed and asks for a tap; the ball stops it on a slot.
 		long money = ls.Get_Money_UIValue();

@@ -12,24 +12,10 @@ public class FarmLabTests
 	// A new game past its tutorial and its welcome box, on a mid-month date (no interest day in the next few days).
 	static GameLogicData_LoadSave NewGame()
 	{
-		var ls = Game.StartGame().GetComponent<GameLogicData_LoadSave>();
-		ls.m_S_Tutorial_Seq = (short)eTutorialSeq.END;
+		var ls = Game.StartPastTutorial();
 		ls.m_CurrentGameTime = new DateTime(2030, 6, 10);
 		Game.Run("send GAMELOGIC On_Y_MessageBox_Click_OK");
 		return ls;
-	}
-
-	static GameOnOffManager OnOff => Commands.Find("GAMELOGIC").GetComponent<GameOnOffManager>();
-	static GameConstData_Calculate_Total Calc => GameConstData.Instance.m_Const_Calculate_Total[0];
-
-	static string Label(GameObject go) => go.GetComponent<UILabel>().text;
-
-	// The OK box the game raised, closed again as the player taps OK.
-	static void AssertRefused(eUIMessageBox_Y_TypeValue why)
-	{
-		Assert.Equal(eUIMessageBox_Y.OK, OnOff.m_CurrentMessageBox_Y);
-		Assert.Equal(why, OnOff.m_CurrentMessageBox_Y_Value);
-		Game.Run("send GAMELOGIC On_Y_MessageBox_Click_OK");
 	}
 
 	// The item of the lab's list that shows that title, as the player picks it ("Species Item 03").
@@ -38,12 +24,11 @@ public class FarmLabTests
 		for (int i = 0; i < 30; i++)
 		{
 			GameObject label = Commands.Find($"{Lab}/m_ItemContainer/{kind} Item {i:D2}/Item/Contents/UILabel_Title");
-			if (label != null && label.activeInHierarchy && Label(label) == title) return $"{Lab}/m_ItemContainer/{kind} Item {i:D2}";
+			if (label != null && label.activeInHierarchy && Game.Label(label) == title) return $"{Lab}/m_ItemContainer/{kind} Item {i:D2}";
 		}
 		return null;
 	}
 
-	static void SetMoney(GameLogicData_LoadSave ls, long money) => ls.AddSub_Money(money - ls.Get_Money_UIValue());
 	static void SetResearch(GameLogicData_LoadSave ls, long research) => ls.AddSub_ResearchPower(research - ls.Get_ResearchPower_UIValue());
 
 	[Fact]
@@ -52,25 +37,25 @@ public class FarmLabTests
 		var ls = NewGame();
 		var farm = Commands.Find(Farm).GetComponent<Window_Global_Farm_Management>();
 		Game.Run("send Panel_MainControl Clicked_Global_Farm", "wait 1");
-		Assert.Equal("5/10", Label(farm.m_Farm_Workers_Value_Label));
+		Assert.Equal("5/10", Game.Label(farm.m_Farm_Workers_Value_Label));
 		long money = ls.Get_Money_UIValue();
 
 		Game.Run($"send {Farm} OnClick_Upgrade");
 		Assert.Equal(eHaveStatus.Have_Lv2, ls.m_vS_GlobalFarm_Value[0]);
 		Assert.Equal(money -= 20000000, ls.Get_Money_UIValue());
-		Assert.Equal("Lv.2", Label(farm.m_Farm_Lv_Label));
+		Assert.Equal("Lv.2", Game.Label(farm.m_Farm_Lv_Label));
 
 		Game.Run($"send {Farm} OnClick_Hire");
 		Assert.Equal(6, ls.m_vS_GlobalFarmWorkerNum[0]);
 		Game.Run($"send {Farm} OnClick_HireMax");
 		Assert.Equal(20, ls.m_vS_GlobalFarmWorkerNum[0]);
 		Assert.Equal(money -= 15 * 100000, ls.Get_Money_UIValue());
-		Assert.Equal("20/20", Label(farm.m_Farm_Workers_Value_Label));
-		Assert.Equal("4,000 $", Label(farm.m_Maintenance_Value_Label));
+		Assert.Equal("20/20", Game.Label(farm.m_Farm_Workers_Value_Label));
+		Assert.Equal("4,000 $", Game.Label(farm.m_Maintenance_Value_Label));
 
 		Game.Run($"send {Farm} OnClick_Shutdown");
 		Assert.Equal(0, ls.m_vS_GlobalFarmActivation[0]);
-		Assert.Equal("0 $", Label(farm.m_Maintenance_Value_Label));
+		Assert.Equal("0 $", Game.Label(farm.m_Maintenance_Value_Label));
 		Game.Run($"send {Farm} OnClick_Open");
 		Assert.Equal(1, ls.m_vS_GlobalFarmActivation[0]);
 
@@ -94,22 +79,22 @@ public class FarmLabTests
 		Assert.Equal(1, ls.m_nCurrent_FocusIndex_GlobalFarm);
 		Assert.Equal(eHaveStatus.NotHave, ls.m_vS_GlobalFarm_Value[1]);
 
-		SetMoney(ls, 1000);
+		Game.SetMoney(ls, 1000);
 		Game.Run($"send {Farm} OnClick_Buy");
-		AssertRefused(eUIMessageBox_Y_TypeValue.OK_Insufficient_GameMoney);
+		Game.AssertRefused(eUIMessageBox_Y_TypeValue.OK_Insufficient_GameMoney);
 		Assert.Equal(eHaveStatus.NotHave, ls.m_vS_GlobalFarm_Value[1]);
 		Assert.Equal(1000, ls.Get_Money_UIValue());
 
 		// The chief administrator (expert 8) pays half of the 20,000,000 back.
-		SetMoney(ls, 100000000);
+		Game.SetMoney(ls, 100000000);
 		ls.m_vS_ExpertItems_Value[(int)eExpertSkillType.ChiefAcadministrator] = (int)eHaveStatus.Have;
 		Game.Run($"send {Farm} OnClick_Buy");
 		Assert.Equal(eHaveStatus.Have, ls.m_vS_GlobalFarm_Value[1]);
 		Assert.Equal(100000000 - 10000000, ls.Get_Money_UIValue());
 
-		SetMoney(ls, 1000);
+		Game.SetMoney(ls, 1000);
 		Game.Run($"send {Farm} OnClick_Hire");
-		AssertRefused(eUIMessageBox_Y_TypeValue.OK_Insufficient_GameMoney);
+		Game.AssertRefused(eUIMessageBox_Y_TypeValue.OK_Insufficient_GameMoney);
 		Assert.Equal(0, ls.m_vS_GlobalFarmWorkerNum[1]);
 	}
 
@@ -121,22 +106,22 @@ public class FarmLabTests
 		Game.Run("send Panel_MainControl Clicked_Global_Farm", "wait 1");
 
 		// Farm output: 5 workers × 10 kg (level 1), against the leaf the branches need (1 % of their daily production).
-		Assert.Equal(50, Calc.m_ConstValue);
-		Calc.m_Local_Total_Demand_Consumption = 5000;
+		Assert.Equal(50, Game.Calc.m_ConstValue);
+		Game.Calc.m_Local_Total_Demand_Consumption = 5000;
 		ls.Add_Market(255);
 		GameLogicData_LoadSave_Part___Region region = ls.m_lstRegions[255];
 		typeof(GameLogicData_LoadSave_Part___Region).GetField("m_MyCompany_Sales", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(region, 3000000L);
 		Game.Run($"send {Farm} OnClick_CLOSE");
-		Assert.False(Calc.IsInsufficient_TobaccoLeaf());
+		Assert.False(Game.Calc.IsInsufficient_TobaccoLeaf());
 		Assert.False(warning.activeSelf);
 		long profit = region.Get_Profit_Per_Day();
 		Assert.True(profit > 0);
 
 		// The only farm shut: no leaf.
 		Game.Run("send Panel_MainControl Clicked_Global_Farm", "wait 1", $"send {Farm} OnClick_Shutdown", $"send {Farm} OnClick_Status");
-		Assert.Equal(0, Calc.m_ConstValue);
-		Assert.True(Calc.IsInsufficient_TobaccoLeaf());
-		Assert.Equal(eUIMessageBox_Y_TypeValue.Global_Farm_OutputStatus_Bad, OnOff.m_CurrentMessageBox_Y_Value);
+		Assert.Equal(0, Game.Calc.m_ConstValue);
+		Assert.True(Game.Calc.IsInsufficient_TobaccoLeaf());
+		Assert.Equal(eUIMessageBox_Y_TypeValue.Global_Farm_OutputStatus_Bad, Game.OnOff.m_CurrentMessageBox_Y_Value);
 		Game.Run("send GAMELOGIC On_Y_MessageBox_Click_OK", $"send {Farm} OnClick_CLOSE");
 		Assert.True(warning.activeSelf);
 		Assert.Equal(profit / 3, region.Get_Profit_Per_Day());
@@ -156,10 +141,10 @@ public class FarmLabTests
 		Assert.Equal(1, ls.m_vS_GlobalLabActivation[0]);
 		Assert.Equal(20, ls.m_vS_GlobalLabWorkerNum[0]);
 		Assert.Equal(money -= 10000000 + 20000000 + 20 * 100000, ls.Get_Money_UIValue());
-		Assert.StartsWith("[ff00ff]0.400 r", Label(lab.m_Output_Value_Label));
+		Assert.StartsWith("[ff00ff]0.400 r", Game.Label(lab.m_Output_Value_Label));
 
 		// 400 kg a day (+ the scientific bonus) into the pool; each 1,000 kg is a research point. Upkeep: the lab's and the farm's.
-		long perDay = Calc.nMove_Pool_Research_To_Research;
+		long perDay = Game.Calc.nMove_Pool_Research_To_Research;
 		Assert.InRange(perDay, 400, 999);
 		Game.Run("wait 12");
 		Assert.Equal(research, ls.Get_ResearchPower_UIValue());
@@ -177,9 +162,9 @@ public class FarmLabTests
 		Game.Run("send Panel_MainControl Clicked_Global_Lab", "wait 1", $"send {Lab} OnClick_Next");
 		Assert.Equal(0, ls.m_nCurrent_FocusIndex_GlobalLab);
 
-		SetMoney(ls, 1000);
+		Game.SetMoney(ls, 1000);
 		Game.Run($"send {Lab} OnClick_Buy");
-		AssertRefused(eUIMessageBox_Y_TypeValue.OK_Insufficient_GameMoney);
+		Game.AssertRefused(eUIMessageBox_Y_TypeValue.OK_Insufficient_GameMoney);
 		Assert.Equal(eHaveStatus.NotHave, ls.m_vS_GlobalLab_Value[0]);
 
 		ls.m_S_Rank = 3;
@@ -196,11 +181,11 @@ public class FarmLabTests
 		Game.Run("send Panel_MainControl Clicked_Global_Lab", "wait 1", $"send {Lab} OnSelectCategory_2");
 		Assert.Contains("Additive No. 2", Game.Run($"screen {Lab}/m_ItemContainer"));
 		Game.Run($"send {Lab} OnSelectCategory_1");
-		Assert.Equal("0 / 2", Label(additives.m_Record_Num_Label));
+		Assert.Equal("0 / 2", Game.Label(additives.m_Record_Num_Label));
 
 		// Additive 7, a filter of the first category.
 		Game.Run($"send {Lab} OnItem_Press_Additives {Item("Additives", "Additive No. 8")}");
-		Assert.Equal("Additive No. 8", Label(additives.m_Text_Label));
+		Assert.Equal("Additive No. 8", Game.Label(additives.m_Text_Label));
 		Assert.Equal(eNewNotify.Confirm, ls.m_vS_Additive_NewNotify[7]);
 
 		SetResearch(ls, 1000);
@@ -215,9 +200,9 @@ public class FarmLabTests
 		Assert.InRange(tries, 1, 4);
 		Assert.Equal(tries - 1, ls.m_vS_Addtive_DevAccCnt[7]);
 		Assert.Equal(1000 - tries * 120, ls.Get_ResearchPower_UIValue());
-		Assert.Equal("1 / 2", Label(additives.m_Record_Num_Label));
-		Assert.Equal(1, Calc.m_CompleteFactors_int);
-		Assert.Equal(1.5f, Calc.m_CompleteFactors);
+		Assert.Equal("1 / 2", Game.Label(additives.m_Record_Num_Label));
+		Assert.Equal(1, Game.Calc.m_CompleteFactors_int);
+		Assert.Equal(1.5f, Game.Calc.m_CompleteFactors);
 		ushort news = 0; byte arg = 0; short target = 0;
 		Assert.True(ls.Get_News(ref news, ref arg, ref target));
 		Assert.Equal((13700, 7), (news, target));
@@ -248,10 +233,9 @@ public class FarmLabTests
 		while (ls.m_vS_Species_Value[0] != eHaveStatus.Have && tries < 8)
 		{
 			Game.Run($"send {Lab} OnItem_Press_Species {Item("Species", "Tobacco species 1")}", $"send {Lab} OnClick_Species_Build", "wait 3");
-			Assert.True(OnOff.IsEventStatus());
-			Game.Run("send UI_Event_Zoltar OnClick_Call_Zoltar", "wait 1", "send UI_Event_Zoltar OnClick_Q1_Yes", "wait 1",
-				"send UI_Event_Zoltar OnClick_Q2_Execute", "wait 5", "tap 640 360", "wait 4");
-			Assert.False(OnOff.IsEventStatus());
+			Assert.True(Game.OnOff.IsEventStatus());
+			Game.Run(Game.CallBackAndWish);
+			Assert.False(Game.OnOff.IsEventStatus());
 			tries++;
 		}
 		Assert.Equal(eHaveStatus.Have, ls.m_vS_Species_Value[0]);
@@ -259,8 +243,8 @@ public class FarmLabTests
 		Assert.Equal(1000 - tries * 100, ls.Get_ResearchPower_UIValue());
 
 		// The lab, back after the event, takes in Zoltar's answer: completeness and the counter.
-		Assert.Equal(1, Calc.m_DevelopGrade);
-		Assert.Equal("1 / 4", Label(species.m_Record_Num_Label));
+		Assert.Equal(1, Game.Calc.m_DevelopGrade);
+		Assert.Equal("1 / 4", Game.Label(species.m_Record_Num_Label));
 	}
 
 	[Fact]
@@ -273,14 +257,14 @@ public class FarmLabTests
 
 		Game.Run($"send {Lab}/Tab_Additives OnClick");
 		Game.Run($"send {Lab} OnItem_Press_Additives {Item("Additives", "Additive No. 8")}", $"send {Lab} OnClick_Additive_Build");
-		AssertRefused(eUIMessageBox_Y_TypeValue.OK_Insufficient_Research);
+		Game.AssertRefused(eUIMessageBox_Y_TypeValue.OK_Insufficient_Research);
 		Assert.Equal(eHaveStatus.NotHave, ls.m_vS_Additive_Value[7]);
 		Assert.Equal(0, ls.m_vS_Addtive_DevAccCnt[7]);
 
 		Game.Run($"send {Lab}/Tab_Species OnClick");
 		Game.Run($"send {Lab} OnItem_Press_Species {Item("Species", "Tobacco species 1")}", $"send {Lab} OnClick_Species_Build", "wait 3");
-		AssertRefused(eUIMessageBox_Y_TypeValue.OK_Insufficient_Research);
-		Assert.False(OnOff.IsEventStatus());
+		Game.AssertRefused(eUIMessageBox_Y_TypeValue.OK_Insufficient_Research);
+		Assert.False(Game.OnOff.IsEventStatus());
 		Assert.Equal(10, ls.Get_ResearchPower_UIValue());
 	}
 

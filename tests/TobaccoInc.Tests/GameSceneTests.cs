@@ -7,31 +7,12 @@ using Xunit;
 // The game scene from the title: start and continue, the clock, rank up, game speed, welcome back, exit, and when time stops.
 public class GameSceneTests
 {
-	static GameLogicData_LoadSave LS(GameObject logic) { return logic.GetComponent<GameLogicData_LoadSave>(); }
-	static GameOnOffManager OnOff(GameObject logic) { return logic.GetComponent<GameOnOffManager>(); }
-
 	// A label on the screen, by its path or the end of its path.
 	static string Label(string path)
 	{
 		foreach (string line in Game.Run("screen").Split('\n'))
 			if (line.StartsWith(path + ": ") || line.Contains("/" + path + ": ")) return line.Substring(line.IndexOf(path + ": ") + path.Length + 2).TrimEnd('\r');
 		return null;
-	}
-
-	// A new game with the GameStart box answered, as the player leaves it.
-	static GameObject StartPlaying()
-	{
-		GameObject logic = Game.StartGame();
-		Game.Run("send Y_Window_Root OnClick_OK");
-		return logic;
-	}
-
-	// Runs the clock until it next strikes the hour (at most two days).
-	static void WaitForHour(GameLogicData_LoadSave ls, int hour)
-	{
-		ulong start = ls.m_S_TurnCnt_Acc;
-		for (int i = 0; i < 24 * 30 && (ls.m_S_TurnCnt_Acc == start || ls.m_S_Time24 != hour); i++) Commands.Wait(Commands.Frame);
-		Assert.Equal(hour, ls.m_S_Time24);
 	}
 
 	static int ScheduledHour(int region)
@@ -47,63 +28,63 @@ public class GameSceneTests
 	[Fact]
 	public void NewGameShowsTheHudAndTheGameStartBoxWhoseOkStartsTheTutorial()
 	{
-		GameObject logic = Game.StartGame();
-		var ls = LS(logic);
+		Game.StartGame();
+		var ls = Game.Data;
 		Assert.Equal("500,000,000", Label("Panel_Status/m_Money_Label"));
 		Assert.Equal("200", Label("Panel_Status/m_Research_Label"));
 		Assert.Equal("900", Label("Panel_Status/m_Diamond_Label"));
 		Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), Label("Panel_Company/m_Date_Label"));
-		Assert.Equal(eUIMessageBox_Y.GameStart, OnOff(logic).m_CurrentMessageBox_Y);
+		Assert.Equal(eUIMessageBox_Y.GameStart, Game.OnOff.m_CurrentMessageBox_Y);
 		Assert.Contains("m_Y_MessageBox_GameStart", Game.Run("screen Y_Window_Root"));
 
 		Game.Run("send Y_Window_Root OnClick_OK", "wait 1");
 		Assert.Equal((byte)eGameState.MessageBox_Close, ls.m_S_Game_Status);
-		Assert.Equal(eUIMessageBox_Y.None, OnOff(logic).m_CurrentMessageBox_Y);
+		Assert.Equal(eUIMessageBox_Y.None, Game.OnOff.m_CurrentMessageBox_Y);
 		Assert.DoesNotContain("Y_Window_Root", Game.Run("screen"));
 		Assert.True(ls.m_S_Time24 > 0);
 		Assert.True(ls.IsTutorialStatus());
 		Assert.Equal((short)eTutorialSeq.Open_Task_Panel, ls.m_S_Tutorial_Seq);
-		Assert.True(OnOff(logic).GetComponent<InGame_Tutorial>().m_Task_Open.activeSelf);
+		Assert.True(Game.OnOff.GetComponent<InGame_Tutorial>().m_Task_Open.activeSelf);
 	}
 
 	[Fact]
 	public void ContinueShowsTheSavedGame()
 	{
-		GameObject logic = StartPlaying();
-		var ls = LS(logic);
+		GameObject logic = Game.StartPlaying();
+		var ls = Game.Data;
 		ls.AddSub_Money(-12345);
 		ls.m_CurrentGameTime = new DateTime(2030, 7, 9);
 		logic.GetComponent<GameLogicData>().GameSaveFile(false);
 
 		Application.LoadLevelNow(0);
 		Game.Run("wait 2.2", "send GameStartScene OnClick_ContinueBtn", "wait 1");
-		ls = LS(Commands.Find("GAMELOGIC"));
+		ls = Game.Data;
 		Assert.Equal(500000000 - 12345, ls.Get_Money_UIValue());
 		Assert.Equal("499,987,655", Label("Panel_Status/m_Money_Label"));
 		Assert.Equal("2030-07-09", Label("Panel_Company/m_Date_Label"));
-		Assert.Equal(eUIMessageBox_Y.None, OnOff(Commands.Find("GAMELOGIC")).m_CurrentMessageBox_Y);
+		Assert.Equal(eUIMessageBox_Y.None, Game.OnOff.m_CurrentMessageBox_Y);
 	}
 
 	[Fact]
 	public void OneDayMovesTheDateAndABranchEarnsAtItsHourAndPaysAtMidnight()
 	{
-		GameObject logic = StartPlaying();
-		var ls = LS(logic);
+		Game.StartPlaying();
+		var ls = Game.Data;
 		ls.m_CurrentGameTime = new DateTime(2030, 3, 10);
 		ls.Add_Market(105);
 		ls.m_lstRegions[105].AddSub_Department_MA_People(20);
 		int hour = ScheduledHour(105);
 		Assert.InRange(hour, 1, 22);
 
-		WaitForHour(ls, hour - 1);
+		Game.WaitForHour(ls, hour - 1);
 		Assert.Equal(0, ls.Get_Day_Profit_UIValue());
-		WaitForHour(ls, hour);
+		Game.WaitForHour(ls, hour);
 		long profit = ls.Get_Day_Profit_UIValue();
 		Assert.NotEqual(0, profit);
 
-		WaitForHour(ls, 23);
+		Game.WaitForHour(ls, 23);
 		long money = ls.Get_Money_UIValue();
-		WaitForHour(ls, 0);
+		Game.WaitForHour(ls, 0);
 		Assert.Equal(new DateTime(2030, 3, 11), ls.m_CurrentGameTime.Date);
 		Assert.Equal("2030-03-11", Label("Panel_Company/m_Date_Label"));
 		Assert.Equal(money + profit, ls.Get_Money_UIValue());
@@ -113,34 +94,35 @@ public class GameSceneTests
 	[Fact]
 	public void TheFirstOfAMonthSavesBothFiles()
 	{
-		GameObject logic = StartPlaying();
-		var ls = LS(logic);
+		Game.StartPlaying();
+		var ls = Game.Data;
 		ls.m_CurrentGameTime = new DateTime(2030, 4, 30);
 		string main = Path.Combine(Game.DataDir, "TC_SaveFile_Main.dat"), bak = Path.Combine(Game.DataDir, "TC_SaveFile_Bak.dat");
 		Assert.False(File.Exists(main) || File.Exists(bak));
 
-		WaitForHour(ls, 0);
+		Game.WaitForHour(ls, 0);
 		Game.Run("wait 0.3");
 		Assert.True(File.Exists(main) && File.Exists(bak));
-		Assert.Equal(new DateTime(2030, 5, 1), LS(Game.Reload()).m_CurrentGameTime.Date);
+		Game.Reload();
+		Assert.Equal(new DateTime(2030, 5, 1), Game.Data.m_CurrentGameTime.Date);
 	}
 
 	[Fact]
 	public void SellingPastTheNextRankRaisesItAtMidnightWithTheRankUpBox()
 	{
-		GameObject logic = StartPlaying();
-		var ls = LS(logic);
+		Game.StartPlaying();
+		var ls = Game.Data;
 		ls.m_S_Global_TotalSoldPackage_Acc = GameConstData.instance.m_Const_lstRank[1].m_InUse_NeedPackage;
-		WaitForHour(ls, 0);
+		Game.WaitForHour(ls, 0);
 		Assert.Equal(1u, ls.m_S_Rank);
-		Assert.Equal(eUIMessageBox_Y.None, OnOff(logic).m_CurrentMessageBox_Y);
+		Assert.Equal(eUIMessageBox_Y.None, Game.OnOff.m_CurrentMessageBox_Y);
 
 		ls.m_S_Global_TotalSoldPackage_Acc++;
-		WaitForHour(ls, 23);
+		Game.WaitForHour(ls, 23);
 		Assert.Equal(1u, ls.m_S_Rank);
-		WaitForHour(ls, 0);
+		Game.WaitForHour(ls, 0);
 		Assert.Equal(2u, ls.m_S_Rank);
-		Assert.Equal(eUIMessageBox_Y.Rank_Up_Congratulation, OnOff(logic).m_CurrentMessageBox_Y);
+		Assert.Equal(eUIMessageBox_Y.Rank_Up_Congratulation, Game.OnOff.m_CurrentMessageBox_Y);
 		Assert.Equal("[ffffff]2[-]", Label("Y_Window_Root/Y_MessageBox/Y_MessageBox_Rank_Up_Congratulation/m_RankValue_Label"));
 	}
 
@@ -148,12 +130,12 @@ public class GameSceneTests
 	[Fact]
 	public void FastModeIsRefusedWithoutADiamondPurchaseAndTheClockKeepsItsPace()
 	{
-		GameObject logic = StartPlaying();
-		var ls = LS(logic);
+		Game.StartPlaying();
+		var ls = Game.Data;
 		Game.Run("send Panel_Company Clicked_Panel_SetFastTimeMode");
 		Assert.Equal(1, ls.m_S_GameSpeed);
-		Assert.Equal(eUIMessageBox_Y.OK, OnOff(logic).m_CurrentMessageBox_Y);
-		Assert.Equal(UI_Common_String.YMBTV_BUSY_MODE_02, OnOff(logic).m_Y_MessageBox_Label_OK_Desc.GetComponent<UILabel>().text);
+		Assert.Equal(eUIMessageBox_Y.OK, Game.OnOff.m_CurrentMessageBox_Y);
+		Assert.Equal(UI_Common_String.YMBTV_BUSY_MODE_02, Game.OnOff.m_Y_MessageBox_Label_OK_Desc.GetComponent<UILabel>().text);
 
 		Game.Run("send Y_Window_Root OnClick_OK");
 		DateTime day = ls.m_CurrentGameTime.Date;
@@ -166,8 +148,8 @@ public class GameSceneTests
 	[Fact]
 	public void AfterADiamondPurchaseFastModeHalvesTheDayAndNormalRestoresIt()
 	{
-		GameObject logic = StartPlaying();
-		var ls = LS(logic);
+		Game.StartPlaying();
+		var ls = Game.Data;
 		ls.m_S_BuyDiamond_Bak = 1;
 		Game.Run("send Panel_Company Clicked_Panel_SetFastTimeMode");
 		Assert.Equal(2, ls.m_S_GameSpeed);
@@ -191,15 +173,14 @@ public class GameSceneTests
 	}
 
 	// A game past its tutorial, paused by the OS, its last play time put back by the time away, then resumed.
-	static GameObject ResumeAfter(TimeSpan away)
+	static void ResumeAfter(TimeSpan away)
 	{
-		GameObject logic = StartPlaying();
-		var ls = LS(logic);
+		Game.StartPlaying();
+		var ls = Game.Data;
 		ls.m_S_Tutorial_Seq = (short)eTutorialSeq.Tutorial_End;
 		Game.Run("pause");
 		SetLastPlayTime(ls, DateTime.Now - away);
 		Game.Run("resume");
-		return logic;
 	}
 
 	static int BonusPoints(GameLogicData_LoadSave ls)
@@ -212,43 +193,44 @@ public class GameSceneTests
 	[Fact]
 	public void PauseKeepsTheTimeAndTwoHoursAwayShowTheWelcomeBackBoxWithBonusPoints()
 	{
-		GameObject logic = StartPlaying();
+		Game.StartPlaying();
 		Game.Run("pause");
-		Assert.InRange(LS(logic).Get_Diff_Seconds_For_WelcomeBack(), 0, 2);
+		Assert.InRange(Game.Data.Get_Diff_Seconds_For_WelcomeBack(), 0, 2);
 
-		logic = ResumeAfter(TimeSpan.FromHours(2));
-		Assert.Equal(eUIMessageBox_Y.Welcome_Back, OnOff(logic).m_CurrentMessageBox_Y);
+		ResumeAfter(TimeSpan.FromHours(2));
+		Assert.Equal(eUIMessageBox_Y.Welcome_Back, Game.OnOff.m_CurrentMessageBox_Y);
 		Assert.StartsWith("2:00:0", Label("Y_Window_Root/Y_MessageBox/Y_MessageBox_Welcome_Back/m_WelcomeBackTime"));
-		Assert.True(BonusPoints(LS(logic)) > 0);
+		Assert.True(BonusPoints(Game.Data) > 0);
 	}
 
 	[Fact]
 	public void ContinuingAfterFourHoursShowsFull()
 	{
-		GameObject logic = StartPlaying();
-		var ls = LS(logic);
+		GameObject logic = Game.StartPlaying();
+		var ls = Game.Data;
 		ls.m_S_Tutorial_Seq = (short)eTutorialSeq.Tutorial_End;
 		SetLastPlayTime(ls, DateTime.Now.AddHours(-4));
 		logic.GetComponent<GameLogicData>().GameSaveFile(false);
 
 		Application.LoadLevelNow(0);
 		Game.Run("wait 2.2", "send GameStartScene OnClick_ContinueBtn", "wait 1");
-		Assert.Equal(eUIMessageBox_Y.Welcome_Back, OnOff(Commands.Find("GAMELOGIC")).m_CurrentMessageBox_Y);
+		Assert.Equal(eUIMessageBox_Y.Welcome_Back, Game.OnOff.m_CurrentMessageBox_Y);
 		Assert.Equal("3:00:00 " + UI_Common_String.m_Full, Label("Y_Window_Root/Y_MessageBox/Y_MessageBox_Welcome_Back/m_WelcomeBackTime"));
 	}
 
 	[Fact]
 	public void UnderThreeMinutesAwayShowNoBox()
 	{
-		Assert.Equal(eUIMessageBox_Y.None, OnOff(ResumeAfter(TimeSpan.FromSeconds(120))).m_CurrentMessageBox_Y);
+		ResumeAfter(TimeSpan.FromSeconds(120));
+		Assert.Equal(eUIMessageBox_Y.None, Game.OnOff.m_CurrentMessageBox_Y);
 	}
 
 	[Fact]
 	public void BackKeyOpensTheExitBoxWhoseOkSavesAndQuits()
 	{
-		GameObject logic = StartPlaying();
+		Game.StartPlaying();
 		Game.Run("key Escape");
-		Assert.Equal(eUIMessageBox_Z.Exit, OnOff(logic).m_CurrentMessageBox_Z);
+		Assert.Equal(eUIMessageBox_Z.Exit, Game.OnOff.m_CurrentMessageBox_Z);
 		Assert.Contains("m_Z_MessageBox_Exit", Game.Run("screen Z_Window_Root"));
 
 		Game.Run("send Z_Window_Root OnClick_OK");
@@ -259,22 +241,22 @@ public class GameSceneTests
 	[Fact]
 	public void BackKeyClosesAnOpenMessageBoxFirst()
 	{
-		GameObject logic = Game.StartGame();
-		Assert.Equal(eUIMessageBox_Y.GameStart, OnOff(logic).m_CurrentMessageBox_Y);
+		Game.StartGame();
+		Assert.Equal(eUIMessageBox_Y.GameStart, Game.OnOff.m_CurrentMessageBox_Y);
 		Game.Run("key Escape");
-		Assert.Equal(eUIMessageBox_Y.None, OnOff(logic).m_CurrentMessageBox_Y);
-		Assert.Equal(eUIMessageBox_Z.None, OnOff(logic).m_CurrentMessageBox_Z);
+		Assert.Equal(eUIMessageBox_Y.None, Game.OnOff.m_CurrentMessageBox_Y);
+		Assert.Equal(eUIMessageBox_Z.None, Game.OnOff.m_CurrentMessageBox_Z);
 		Game.Run("key Escape");
-		Assert.Equal(eUIMessageBox_Z.Exit, OnOff(logic).m_CurrentMessageBox_Z);
+		Assert.Equal(eUIMessageBox_Z.Exit, Game.OnOff.m_CurrentMessageBox_Z);
 	}
 
 	[Fact]
 	public void TheClockStopsUnderAnXWindowOrAMessageBoxButNotUnderAFullWindow()
 	{
-		GameObject logic = StartPlaying();
-		var ls = LS(logic);
+		Game.StartPlaying();
+		var ls = Game.Data;
 		ls.m_S_Tutorial_Seq = (short)eTutorialSeq.Tutorial_End;
-		var onOff = OnOff(logic);
+		var onOff = Game.OnOff;
 		int Hours(string open, Func<bool> isOpen, string close)
 		{
 			Game.Run(open);
@@ -296,19 +278,18 @@ public class GameSceneTests
 	[Fact]
 	public void ZoltarHidesThePanelsAndTheWindowWhichComesBackWithHisAnswer()
 	{
-		GameObject logic = StartPlaying();
-		var ls = LS(logic);
+		Game.StartPlaying();
+		var ls = Game.Data;
 		ls.m_S_Tutorial_Seq = (short)eTutorialSeq.END;
 		var ceo = Commands.Find("Window_Global_Inventory").GetComponent<Window_Global_Inventory_CEOItem>();
 		Game.Run("send Panel_MainControl Clicked_Global_Inventory", "wait 1", "send Window_Global_Inventory/Tab_CEOItem OnClick");
 		for (int tries = 0; tries < 12 && ls.m_vS_CEOItems_Value[0] != eHaveStatus.Have; tries++)
 		{
 			Game.Run("send Window_Global_Inventory OnItem_Press_CEO CEO Item 00", "send Window_Global_Inventory OnClick_CEOItem_Buy m_Buy_Btn", "wait 3");
-			Assert.True(OnOff(logic).IsEventStatus());
+			Assert.True(Game.OnOff.IsEventStatus());
 			Assert.False(Commands.Find("Panel_Status").activeInHierarchy);
 			Assert.False(ceo.m_Record_Num_Label.activeInHierarchy);
-			Game.Run("send UI_Event_Zoltar OnClick_Call_Zoltar", "wait 1", "send UI_Event_Zoltar OnClick_Q1_Yes", "wait 1",
-				"send UI_Event_Zoltar OnClick_Q2_Execute", "wait 5", "tap 640 360", "wait 4");
+			Game.Run(Game.CallBackAndWish);
 			Assert.True(Commands.Find("Panel_Status").activeInHierarchy);
 		}
 		Assert.Equal(eHaveStatus.Have, ls.m_vS_CEOItems_Value[0]);
@@ -320,7 +301,8 @@ public class GameSceneTests
 	[Fact]
 	public void AWindowShowsTheTabWhoseButtonIsClicked()
 	{
-		LS(StartPlaying()).m_S_Tutorial_Seq = (short)eTutorialSeq.END;
+		Game.StartPlaying();
+		Game.Data.m_S_Tutorial_Seq = (short)eTutorialSeq.END;
 		Game.Run("send Panel_MainControl Clicked_Global_Inventory", "wait 1", "send Tab_Specialist OnClick");
 		Assert.True(Commands.Find("Content_Ability").activeInHierarchy);
 		Assert.False(Commands.Find("Content_Specialist").activeInHierarchy);
@@ -332,7 +314,8 @@ public class GameSceneTests
 	[Fact]
 	public void TheTopPanelShowsTheCompanyNameOnceTyped()
 	{
-		LS(StartPlaying()).m_S_Tutorial_Seq = (short)eTutorialSeq.END;
+		Game.StartPlaying();
+		Game.Data.m_S_Tutorial_Seq = (short)eTutorialSeq.END;
 		Assert.Equal("My Company", Label("Panel_Company/Company_Label_Default"));
 		Game.Run("send Panel_Company Clicked_Panel_Company", "wait 1", "type Input_CompanyName Acme Tobacco", "send Window_Company OnClick_CLOSE", "wait 1");
 		Assert.Equal("Acme Tobacco", Label("Panel_Company/Company_Label"));
@@ -343,10 +326,10 @@ public class GameSceneTests
 	[Fact]
 	public void AnOpenBoxOrXWindowShowsOnlyItself()
 	{
-		GameObject logic = Game.StartGame();
+		Game.StartGame();
 		Assert.DoesNotContain("m_Y_MessageBox_Label_OK_Desc", Game.Run("screen Y_Window_Root"));
 		Game.Run("send Y_Window_Root OnClick_OK");
-		LS(logic).m_S_Tutorial_Seq = (short)eTutorialSeq.END;
+		Game.Data.m_S_Tutorial_Seq = (short)eTutorialSeq.END;
 		string store = Game.Run("send Panel_Status Clicked_Panel_Status", "wait 1", "screen X_Window_Root");
 		Assert.Contains("X_Window_CashStore", store);
 		Assert.DoesNotContain("X_Window_Product_Setup", store);

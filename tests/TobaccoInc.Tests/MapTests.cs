@@ -6,25 +6,13 @@ using Xunit;
 
 public class MapTests
 {
-	static GameObject s_Logic;
-	static GameLogicData_LoadSave Data { get { return s_Logic.GetComponent<GameLogicData_LoadSave>(); } }
 	static Camera MainCamera { get { return Commands.Find("MainCamera").GetComponent<Camera>(); } }
 	static WorldViewControl View { get { return Commands.Find("GameWorld").GetComponent<WorldViewControl>(); } }
-
-	// A game past its tutorial (no region lock on the map), continued from its save.
-	static void StartPastTutorial()
-	{
-		s_Logic = Game.StartGame();
-		Data.m_S_Tutorial_Seq = (short)eTutorialSeq.Tutorial_End;
-		s_Logic.GetComponent<GameLogicData>().GameSaveFile();
-		s_Logic = Game.Reload();
-		if (s_Logic.GetComponent<GameOnOffManager>().IsVisible_Y_MessageBox()) Game.Run("send GAMELOGIC On_Y_MessageBox_Click_CLOSE");
-	}
 
 	[Fact]
 	public void DragScrollsTheMapAndTheSpotsFollow()
 	{
-		StartPastTutorial();
+		Game.ContinuePastTutorial();
 		GameObject spot = Game.Field<System.Collections.Generic.List<GameObject>>(Commands.Find("Spot").GetComponent<SpotManager>(), "m_pList_Regions").First(s => s != null);
 		Vector3 spotAt = spot.transform.position;
 		float y = MainCamera.transform.position.y;
@@ -34,13 +22,13 @@ public class MapTests
 		Assert.Equal(View.m_uvOffset, Commands.Find("WorldLayer2_Land").GetComponent<MeshRenderer>().material.mainTextureOffset);
 		Assert.True(MainCamera.transform.position.y < y);
 		Assert.NotEqual(spotAt, spot.transform.position);
-		Assert.Equal(-1, Data.m_S_CurrentFocus_Region);
+		Assert.Equal(-1, Game.Data.m_S_CurrentFocus_Region);
 	}
 
 	[Fact]
 	public void TheCameraStopsAtTheMapsEdge()
 	{
-		StartPastTutorial();
+		Game.ContinuePastTutorial();
 		Game.Run("drag 400 100 400 700", "drag 400 100 400 700", "wait 1");
 		Assert.Equal(StaticDataSingleton.MAXIMUM_SCROLL_Y_BOTTOM, MainCamera.transform.position.y - MainCamera.orthographicSize, 2);
 		Game.Run("drag 400 700 400 100", "drag 400 700 400 100", "wait 1");
@@ -50,7 +38,7 @@ public class MapTests
 	[Fact]
 	public void PinchZoomsWithinItsLimits()
 	{
-		StartPastTutorial();
+		Game.ContinuePastTutorial();
 		float size = MainCamera.orthographicSize;
 		Game.Run("pinch 100 300");
 		Assert.Equal(size - 200, MainCamera.orthographicSize, 1);
@@ -63,12 +51,12 @@ public class MapTests
 	[Fact]
 	public void ATapReachesTheBorderMaskButTheBlankMaskSelectsNoRegion()
 	{
-		StartPastTutorial();
+		Game.ContinuePastTutorial();
 		Game.Run("tap 640 360 Panel_Status OnPress_UIArea", "wait 0.5");
-		Assert.Equal(-1, Data.m_S_CurrentFocus_Region);
+		Assert.Equal(-1, Game.Data.m_S_CurrentFocus_Region);
 
 		Game.Run("tap 640 360", "wait 0.5");
-		Assert.Equal(0, Data.m_S_CurrentFocus_Region);
+		Assert.Equal(0, Game.Data.m_S_CurrentFocus_Region);
 		Vector3 touched = MainCamera.ScreenToWorldPoint(new Vector3(640, 360, 0));
 		Assert.Equal(new Vector2(touched.x + 4, touched.y + 4), View.Get_CheckArea_WorldPositions()[0]);
 		Assert.All(View.Get_CheckArea_IDs(), id => Assert.Equal(0, id));
@@ -78,24 +66,24 @@ public class MapTests
 	[Fact]
 	public void TheExitBoxHidesTheTestToolsYetTheyRunWhenSent()
 	{
-		StartPastTutorial();
-		Data.Add_Market(105);
-		Data.m_S_BuyDiamond2_Value = 2;
-		s_Logic.GetComponent<GameLogicData>().GameSaveFile();
-		s_Logic.GetComponent<GameLogicData>().GameSaveFile(true);
+		GameObject logic = Game.ContinuePastTutorial();
+		Game.Data.Add_Market(105);
+		Game.Data.m_S_BuyDiamond2_Value = 2;
+		logic.GetComponent<GameLogicData>().GameSaveFile();
+		logic.GetComponent<GameLogicData>().GameSaveFile(true);
 		var z = Commands.Find("Z_Window_Root").GetComponent<Z_Window_Logic>();
 		Game.Run("key Escape");
-		Assert.True(s_Logic.GetComponent<GameOnOffManager>().IsVisible_Z_MessageBox());
+		Assert.True(logic.GetComponent<GameOnOffManager>().IsVisible_Z_MessageBox());
 		Assert.False(Game.Field<GameObject>(z, "m_TEST_DeleteAllCashInfo_Btn").activeSelf);
 		Assert.False(Game.Field<GameObject>(z, "m_TEST_DeleteSaveFile_Btn").activeSelf);
 		Assert.False(Game.Field<GameObject>(z, "m_TEST_StatusLog_Btn").activeSelf);
 
 		Game.Run("send Z_Window_Root OnClick_StatusLog");
-		Assert.StartsWith("RegionID: 105, Rank Limit: ", Game.Field<System.Text.StringBuilder>(s_Logic.GetComponent<GameOnOffManager>(), "sbTemp").ToString());
+		Assert.StartsWith("RegionID: 105, Rank Limit: ", Game.Field<System.Text.StringBuilder>(logic.GetComponent<GameOnOffManager>(), "sbTemp").ToString());
 
 		Game.Run("send Z_Window_Root OnClick_DeleteAllCashInfo");
-		Assert.Equal((0L, 0L, 0L), (Data.Get_Money_UIValue(), Data.Get_ResearchPower_UIValue(), Data.Get_Diamond_UIValue()));
-		Assert.Equal(0, Data.m_S_BuyDiamond2_Value);
+		Assert.Equal((0L, 0L, 0L), (Game.Data.Get_Money_UIValue(), Game.Data.Get_ResearchPower_UIValue(), Game.Data.Get_Diamond_UIValue()));
+		Assert.Equal(0, Game.Data.m_S_BuyDiamond2_Value);
 
 		Game.Run("send Z_Window_Root OnClick_DeleteSaveFile");
 		Assert.False(File.Exists(Path.Combine(Game.DataDir, "TC_SaveFile_Main.dat")));

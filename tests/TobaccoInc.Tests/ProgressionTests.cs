@@ -7,14 +7,6 @@ using Xunit;
 
 public class ProgressionTests
 {
-	// A new game past the GameStart box.
-	static GameObject Playing()
-	{
-		GameObject logic = Game.StartGame();
-		Game.Run("wait 1", "send Y_Window_Root OnClick_OK");
-		return logic;
-	}
-
 	static string Board() { return Game.Run("screen Panel_Task"); }
 	const string ShowBoard = "send Panel_Task OnClick_Show_Btn", SlideIn = "send Task_Move ShowTarget";
 	const string HideBoard = "send Panel_Task OnClick_Hide_Btn", SlideOut = "send Task_Move HideTarget";
@@ -22,7 +14,7 @@ public class ProgressionTests
 	[Fact]
 	public void TaskBoardShowsTheTaskAndPaysItsRewardOnce()
 	{
-		GameObject logic = Playing();
+		GameObject logic = Game.StartPlaying(readFor: 1);
 		var ls = logic.GetComponent<GameLogicData_LoadSave>();
 		ls.m_S_Tutorial_Seq = (short)eTutorialSeq.END;
 		ls.m_S_Task_CurrentIndex = 2;                    // hire 5 factory workers in region 105, 10 diamonds
@@ -53,7 +45,7 @@ public class ProgressionTests
 	[Fact]
 	public void TutorialLeadsThroughRegion105ToTheFreeResearchBox()
 	{
-		GameObject logic = Playing();
+		GameObject logic = Game.StartPlaying(readFor: 1);
 		var ls = logic.GetComponent<GameLogicData_LoadSave>();
 		var tutorial = logic.GetComponent<InGame_Tutorial>();
 		var onoff = logic.GetComponent<GameOnOffManager>();
@@ -83,7 +75,7 @@ public class ProgressionTests
 		Game.Run("send Panel_MainControl Clicked_Local_Region", "wait 1");
 		Assert.True(tutorial.m_Local_Advance.activeSelf);
 		Game.Run("send Window_Local_Status OnSummary_MarketAdvance", "wait 2");
-		Game.Run(Wish);
+		Game.Run(Game.Wish);
 		Assert.True(ls.m_lstRegions[105].IsLocalStart());
 		Assert.Equal(eTutorialSeq.Click_ProductTab_Btn, step());
 
@@ -95,7 +87,7 @@ public class ProgressionTests
 		{
 			Game.Run(Develop, "wait 2");
 			if (ls.Get_Zoltar_Travel_Count_Days() > 0) Game.Run("send UI_Event_Zoltar OnClick_Call_Zoltar");
-			Game.Run(Wish);
+			Game.Run(Game.Wish);
 		}
 		Assert.Equal(eHaveStatus.Have, ls.m_vS_Product_Value[0]);
 		Assert.Equal(eTutorialSeq.Click_AddProductLine_Btn, step());
@@ -131,8 +123,6 @@ public class ProgressionTests
 		Array.Fill(mask.m_RegionMask, (byte)region);
 	}
 
-	// A wish at Zoltar: the fee paid, the draw, the result tapped away, back to the game scene.
-	static readonly string[] Wish = { "send UI_Event_Zoltar OnClick_Q1_Yes", "wait 1", "send UI_Event_Zoltar OnClick_Q2_Execute", "wait 5", "tap 640 360", "wait 4" };
 	const string PressProduct = "send Window_Local_Status OnItem_Press_Product Window_Local_Status/m_ItemContainer/Products Item 00";
 	const string Develop = "send Window_Local_Status OnItem_Click_DevelopeOrAddProductLine";
 
@@ -152,7 +142,7 @@ public class ProgressionTests
 	[Fact]
 	public void NewsTickerShowsQueuedNewsWithTheNamesPutIn()
 	{
-		GameObject logic = Playing();
+		GameObject logic = Game.StartPlaying(readFor: 1);
 		var ls = logic.GetComponent<GameLogicData_LoadSave>();
 		var news = logic.GetComponent<InGame_NewsManager>();
 		while (ls.GetNum_News() > 0) ls.Remove_News();
@@ -188,7 +178,7 @@ public class ProgressionTests
 	[Fact]
 	public void EndingBoxUnlocksTheSpecialProductAndSaves()
 	{
-		GameObject logic = Playing();
+		GameObject logic = Game.StartPlaying(readFor: 1);
 		Game.Run("wait 0.4");                            // past the midnight calculation
 		var ls = logic.GetComponent<GameLogicData_LoadSave>();
 		var calc = GameConstData.Instance.m_Const_Calculate_Total[0];

@@ -15,28 +15,15 @@ public class RegionTests
 		Game.Run("send UI_Event_Handler SelectWorldMapRegion " + region, "send GAMELOGIC OnSelected_Region_WorldMap " + region);
 	}
 
-	static string Label(string path)
-	{
-		return Commands.Find(path).GetComponent<UILabel>().text;
-	}
-
 	static GameObject Part(string owner, string component, string field)
 	{
 		return Game.Field<GameObject>(Commands.Find(owner).GetComponent(component), field);
 	}
 
-	// A new game with its GameStart box answered, as the player leaves it.
-	static GameObject NewGame()
-	{
-		GameObject logic = Game.StartGame();
-		Game.Run("send Y_Window_Root OnClick_OK");
-		return logic;
-	}
-
 	// A game past its tutorial, with a branch in the region, the region's window open on the given tab.
 	static GameLogicData_LoadSave OpenBranch(int region, string tab, uint rank = 1)
 	{
-		var ls = NewGame().GetComponent<GameLogicData_LoadSave>();
+		var ls = Game.StartPlaying().GetComponent<GameLogicData_LoadSave>();
 		ls.m_S_Tutorial_Seq = (short)eTutorialSeq.END;
 		ls.m_S_Rank = rank;
 		ls.Add_Market(region);
@@ -54,21 +41,21 @@ public class RegionTests
 		Select(Alaska);
 		Assert.Equal(Alaska, ls.m_S_CurrentFocus_Region);
 		Assert.True(Part("Panel_MainControl", "Panel_MainControl", "m_Local").activeSelf);
-		Assert.Equal("Alaska\n [000000]" + UI_Common_String.Local_AdvanceBranch + "[-]", Label(board));
+		Assert.Equal("Alaska\n [000000]" + UI_Common_String.Local_AdvanceBranch + "[-]", Game.Label(board));
 		Assert.NotEqual("", Commands.Find("Panel_MainControl/m_Local/m_Local_Region/Region icon Show1/_icon").GetComponent<UISprite>().spriteName);
 
 		ls.Add_Market(USA);
 		Game.Run("wait 12");
 		Select(USA);
 		GameLogicData_LoadSave_Part___Region usa = ls.m_lstRegions[USA];
-		Assert.Contains(UI_Common_String.Local_Profit + string.Format(" {0:f4} %", usa.GetMyCompany_MarketShare()), Label(board));
-		Assert.EndsWith(UI_Common_String.Local_EarnProfit + string.Format(" [ff0000]{0:n0} $[-]", usa.Get_Profit_Per_Day()), Label(board));
+		Assert.Contains(UI_Common_String.Local_Profit + string.Format(" {0:f4} %", usa.GetMyCompany_MarketShare()), Game.Label(board));
+		Assert.EndsWith(UI_Common_String.Local_EarnProfit + string.Format(" [ff0000]{0:n0} $[-]", usa.Get_Profit_Per_Day()), Game.Label(board));
 		Assert.True(Part("Panel_MainControl", "Panel_MainControl", "m_Local_ExistBranch_Icon").activeSelf);
 
 		Game.Run("send Panel_MainControl Clicked_Local_Exit");
 		Assert.Equal(0, ls.m_S_CurrentFocus_Region);
 		Assert.True(Part("Panel_MainControl", "Panel_MainControl", "m_Global").activeSelf);
-		string world = Label("Panel_MainControl/m_Global/m_Global_Region_Summary_label");
+		string world = Game.Label("Panel_MainControl/m_Global/m_Global_Region_Summary_label");
 		Assert.StartsWith(UI_Common_String.Global_SmokingRate_Title + string.Format("{0:n0}", GameConstData.Instance.m_Const_Calculate_Total[0].m_iTotalSmokerCount), world);
 		Assert.True(GameConstData.Instance.m_Const_Calculate_Total[0].m_iTotalSmokerCount > 0);
 	}
@@ -83,7 +70,7 @@ public class RegionTests
 		int outside = Array.FindIndex(ls.m_lstRegions.ToArray(), r => !r.IsUseRegion());
 
 		Game.Run("send Panel_MainControl Refresh_UI", "send Panel_MainControl Clicked_Statistics", "send Panel_MainControl Clicked_Statistics_SmokingRate");
-		Assert.Equal(UI_Common_String.SmokingRate, Label("Panel_MainControl/m_Global/m_Global_VisualStatistics/m_Global_VisualStatistics_Label"));
+		Assert.Equal(UI_Common_String.SmokingRate, Game.Label("Panel_MainControl/m_Global/m_Global_VisualStatistics/m_Global_VisualStatistics_Label"));
 		Assert.Equal(113, Array.FindAll(hud.m_FullAreaColor_For_Statistics, c => c.a == 1f && c.r == 1f).Length);
 		Assert.Equal(0f, hud.m_FullAreaColor_For_Statistics[outside].a);
 		Assert.True(Part("Panel_MainControl", "Panel_MainControl", "m_Global_VisualStatistics_Type_PR_Lock").activeSelf);
@@ -122,7 +109,7 @@ public class RegionTests
 		Assert.True(Commands.Find("Window_Local_Status").activeSelf);
 		Assert.True(Commands.Find("Window_Local_Status/Content_Information").activeSelf);
 		Assert.False(Commands.Find("Window_Local_Status/Content_Branch").activeSelf);
-		string summary = Label("Window_Local_Status/m_Summary_Contents_Label");
+		string summary = Game.Label("Window_Local_Status/m_Summary_Contents_Label");
 		Assert.StartsWith("Alaska\n", summary);
 		Assert.Contains(UI_Common_String.m_str_Summary_AdultPopulation + string.Format(" {0:n0}", GameConstData.Instance.m_Const_lstRegions[Alaska].fAdultPopulation / 20u), summary);
 		Assert.Contains(UI_Common_String.m_str_Summary_MoneyTax, summary);
@@ -138,7 +125,7 @@ public class RegionTests
 		Game.Run("send Window_Local_Status OnClick_CLOSE", "send Panel_MainControl Clicked_Local_Region", "wait 0.2");
 		Assert.False(Part("Window_Local_Status", "Window_Local_Status_Information", "m_SubTab_Statistics_LockIcon").activeSelf);
 		Assert.False(Part("Window_Local_Status", "Window_Local_Status_Information", "m_SubTab_Ranking_LockIcon").activeSelf);
-		Assert.Contains(UI_Common_String.m_str_Summary_ProfitPerDay, Label("Window_Local_Status/m_Summary_Contents_Label"));
+		Assert.Contains(UI_Common_String.m_str_Summary_ProfitPerDay, Game.Label("Window_Local_Status/m_Summary_Contents_Label"));
 
 		// A row of the ranking opens that company's detail.
 		Game.Run("send Window_Local_Status OnClick_SubTab3", "send Window_Local_Status OnItem_Click_ShowDetail Window_Local_Status/m_ItemContainer_Ranking/Local Rank Item 01/Item/_Show Detail");
@@ -149,7 +136,7 @@ public class RegionTests
 	[Fact]
 	public void OpeningABranchWithoutTheMoneyShowsTheInsufficientBox()
 	{
-		GameObject logic = NewGame();
+		GameObject logic = Game.StartPlaying();
 		var ls = logic.GetComponent<GameLogicData_LoadSave>();
 		var on = logic.GetComponent<GameOnOffManager>();
 		ls.AddSub_Money(1000 - ls.Get_Money_UIValue());
@@ -245,7 +232,7 @@ public class RegionTests
 		usa.m_FactoryFailCount = 3;
 		Game.Run("send Window_Local_Status OnItem_Click_Branch_Upgrade");
 		Assert.Equal(2, usa.m_LOCATIONLEVEL);
-		Assert.Equal("Branch Lv. 2", Label("Window_Local_Status/m_Branch_Lv"));
+		Assert.Equal("Branch Lv. 2", Game.Label("Window_Local_Status/m_Branch_Lv"));
 
 		ls.AddSub_Money(GameConstData.Instance.m_Const_lstRegions[USA].m_COST_VALUE[2] - 1 - ls.Get_Money_UIValue());
 		Game.Run("send Window_Local_Status OnItem_Click_Branch_Upgrade");
@@ -268,7 +255,7 @@ public class RegionTests
 		float protect = GameConstData.Instance.m_Const_Calculate_Total[0].ExpertProtection_protect_costs;
 		Func<int, long> month = day => 30 * day - (int)((float)(30 * day) * protect);
 		Assert.Equal(money - month(alaska.Get_WO_OnePerson_Payment_Day()) - month(alaska.Get_MA_OnePerson_Payment_Day()) - month(alaska.Get_LO_OnePerson_Payment_Day()), ls.Get_Money_UIValue());
-		Assert.Equal("1/" + data.Get_Const_WO_MAX_Person(1), Label("Window_Local_Status/m_Branch_FactoryWorker_Persons_Label"));
+		Assert.Equal("1/" + data.Get_Const_WO_MAX_Person(1), Game.Label("Window_Local_Status/m_Branch_FactoryWorker_Persons_Label"));
 
 		// At level 2 a double tap hires ten at once; none beyond the level's cap.
 		alaska.m_LOCATIONLEVEL = 2;
@@ -316,14 +303,6 @@ public class RegionTests
 		Assert.Equal(profit / 3, alaska.Get_Profit_Per_Day());
 	}
 
-	// Runs the clock until it next strikes the hour.
-	static void WaitForHour(GameLogicData_LoadSave ls, int hour)
-	{
-		ulong start = ls.m_S_TurnCnt_Acc;
-		for (int i = 0; i < 24 * 30 && (ls.m_S_TurnCnt_Acc == start || ls.m_S_Time24 != hour); i++) Commands.Wait(Commands.Frame);
-		Assert.Equal(hour, ls.m_S_Time24);
-	}
-
 	[Fact]
 	public void ABranchWithAProductLineAndAFewStaffEarnsADayThatReachesTheMoneyAtMidnight()
 	{
@@ -338,13 +317,13 @@ public class RegionTests
 		Assert.Equal((10, 2), (alaska.Get_Department_WO_People_UIValue(), alaska.Get_Department_MA_People_UIValue()));
 
 		// A whole day: at the region's hour the branch books more sales than tax and pay; at midnight that reaches the money, less the upkeep.
-		WaitForHour(ls, 0);
-		WaitForHour(ls, 23);
+		Game.WaitForHour(ls, 0);
+		Game.WaitForHour(ls, 23);
 		long profit = ls.Get_Day_Profit_UIValue();
 		Assert.True(profit > 0);
 		Assert.Equal(alaska.m_Last_OneDay_Profit, profit);
 		long money = ls.Get_Money_UIValue();
-		WaitForHour(ls, 0);
+		Game.WaitForHour(ls, 0);
 		GameConstData_Calculate_Total calc = GameConstData.Instance.m_Const_Calculate_Total[0];
 		Assert.Equal(money + profit - calc.nFarm_Maintenance_Cost - calc.nLab_Maintenance_Cost, ls.Get_Money_UIValue());
 		Assert.Equal(0, ls.Get_Day_Profit_UIValue());

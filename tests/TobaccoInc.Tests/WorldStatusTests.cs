@@ -10,24 +10,18 @@ public class WorldStatusTests
 
 	static GameLogicData_LoadSave OpenWorldStatus()
 	{
-		var ls = Game.StartGame().GetComponent<GameLogicData_LoadSave>();
-		ls.m_S_Tutorial_Seq = (short)eTutorialSeq.END;
+		var ls = Game.StartPastTutorial();
 		Game.Run("send Panel_MainControl Clicked_Global_Region", "wait 1");
 		return ls;
-	}
-
-	static string Label(string path)
-	{
-		return Commands.Find(path).GetComponent<UILabel>().text;
 	}
 
 	[Fact]
 	public void StatisticsShowTheWorldSummaryAndTheSmokingRateGraph()
 	{
 		var ls = OpenWorldStatus();
-		Assert.Contains("Smoking rate: ", Label("Window_Global_Status/m_Summary_Contents"));
+		Assert.Contains("Smoking rate: ", Game.Label("Window_Global_Status/m_Summary_Contents"));
 		Game.Run("send Window_Global_Status OnSelectCategory_SmokingRate");
-		Assert.Equal(string.Format("{0:F2} %", ls.m_vS_Latest_GlobalStatistics_SmokingRate[0]), Label("Window_Global_Status/m_Graph_BG/C00/Label"));
+		Assert.Equal(string.Format("{0:F2} %", ls.m_vS_Latest_GlobalStatistics_SmokingRate[0]), Game.Label("Window_Global_Status/m_Graph_BG/C00/Label"));
 		Assert.True(ls.m_vS_Latest_GlobalStatistics_SmokingRate[0] > 0);
 	}
 
@@ -36,12 +30,12 @@ public class WorldStatusTests
 	{
 		OpenWorldStatus();
 		Game.Run("send Window_Global_Status/Tab_Ranking OnClick");
-		long[] sales = Enumerable.Range(0, 17).Select(i => long.Parse(Label(Rank + i.ToString("D2") + "/Item/UILabel_1Sales").Replace(",", "").Replace(" $", ""))).ToArray();
+		long[] sales = Enumerable.Range(0, 17).Select(i => long.Parse(Game.Label(Rank + i.ToString("D2") + "/Item/UILabel_1Sales").Replace(",", "").Replace(" $", ""))).ToArray();
 		for (int i = 1; i < sales.Length; i++) Assert.True(sales[i - 1] >= sales[i]);
-		Assert.Equal("1.", Label(Rank + "00/Item/UILabel_Rank"));
+		Assert.Equal("1.", Game.Label(Rank + "00/Item/UILabel_Rank"));
 		// A new company sells nothing: it is shown at the tail, 71st, in its colour.
-		Assert.Equal("[00ff00]71.[-]", Label(Rank + "19/Item/UILabel_Rank"));
-		Assert.Equal("[00ff00]0 $[-]", Label(Rank + "19/Item/UILabel_1Sales"));
+		Assert.Equal("[00ff00]71.[-]", Game.Label(Rank + "19/Item/UILabel_Rank"));
+		Assert.Equal("[00ff00]0 $[-]", Game.Label(Rank + "19/Item/UILabel_1Sales"));
 	}
 
 	[Fact]
@@ -77,16 +71,16 @@ public class WorldStatusTests
 
 		Game.Run("send Window_Global_Status OnItem_Click_ShowCompanyDetail " + Rank + "19/Item/_Show Detail", "wait 1");
 		Assert.Equal(70, ls.m_CurrentFocus_Company);
-		Assert.StartsWith("Regions : 25\n", Label("X_Window_Root/X_Window_Company_Detail/m_CompanyDesc_Label"));
+		Assert.StartsWith("Regions : 25\n", Game.Label("X_Window_Root/X_Window_Company_Detail/m_CompanyDesc_Label"));
 		var detail = Commands.Find("X_Window_Company_Detail");
-		Assert.Equal("1", Label(detail.transform.GetPath() + "/m_ItemContainer/Company Detail Region List Item 00/Item/0_Number_UILabel"));
+		Assert.Equal("1", Game.Label(detail.transform.GetPath() + "/m_ItemContainer/Company Detail Region List Item 00/Item/0_Number_UILabel"));
 
 		// 25 regions are three pages: next stops at the third, previous at the first.
 		Game.Run("send X_Window_Company_Detail OnNextBtn_Click", "send X_Window_Company_Detail OnNextBtn_Click", "send X_Window_Company_Detail OnNextBtn_Click");
-		Assert.Equal("21", Label(detail.transform.GetPath() + "/m_ItemContainer/Company Detail Region List Item 00/Item/0_Number_UILabel"));
+		Assert.Equal("21", Game.Label(detail.transform.GetPath() + "/m_ItemContainer/Company Detail Region List Item 00/Item/0_Number_UILabel"));
 		Assert.False(detail.GetComponent<X_Window_Company_Detail>().m_NextBtn_Button.activeSelf);
 		Game.Run("send X_Window_Company_Detail OnPrevBtn_Click", "send X_Window_Company_Detail OnPrevBtn_Click", "send X_Window_Company_Detail OnPrevBtn_Click");
-		Assert.Equal("1", Label(detail.transform.GetPath() + "/m_ItemContainer/Company Detail Region List Item 00/Item/0_Number_UILabel"));
+		Assert.Equal("1", Game.Label(detail.transform.GetPath() + "/m_ItemContainer/Company Detail Region List Item 00/Item/0_Number_UILabel"));
 		Assert.False(detail.GetComponent<X_Window_Company_Detail>().m_PrevBtn_Button.activeSelf);
 
 		// Closing returns to the ranking; a rival's row opens that rival.
