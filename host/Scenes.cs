@@ -47,9 +47,12 @@ public static class Scenes
 		("Panel_Task/Task_ShowBtn", new string[0]),
 		("Task_Move/Task_HideBtn", new string[0]),
 		("Panel_Task/Task_BG", new[] { "UISprite" }),
-		// The windows; a window's tabs are shown by the game (SetTabIndex) or by its tab buttons, NGUI toggles: Tab_X shows Content_X.
+		// The windows; a window's tabs are shown by the game (SetTabIndex) or by its tab buttons, NGUI toggles: Tab_X shows Content_X
+		// (the company's and the local status's tab buttons call the window instead: no toggle). A tab's widgets sit under its Content_X.
 		("UI_Show_Windows", new string[0]),
 		("UI_Show_Windows/Window_Company", new[] { "Window_Company", "Window_Company_Achievements", "Window_Company_Setup" }),
+		("Window_Company/Tab_Achievements", new[] { "BoxCollider" }),
+		("Window_Company/Tab_Setup", new[] { "BoxCollider" }),
 		("Window_Company/Content_Achievements", new[] { "Atlas_Resource_Achievements" }),
 		("Window_Company/Content_Setup", new string[0]),
 		("Window_Company/InputComanyName", new[] { "InputComanyName" }),
@@ -78,6 +81,9 @@ public static class Scenes
 		("Window_Global_Status/Content_Ranking", new[] { "Atlas_Resource_Global_Status_Ranking" }),
 		("Window_Global_Status/Content_ProductAll", new[] { "Atlas_Resource_Global_Status_ProductAll" }),
 		("UI_Show_Windows/Window_Local_Status", new[] { "Window_Local_Status", "Window_Local_Status_Information", "Window_Local_Status_Branch", "Window_Local_Status_Product" }),
+		("Window_Local_Status/Tab_Information", new[] { "BoxCollider" }),
+		("Window_Local_Status/Tab_Branch", new[] { "BoxCollider" }),
+		("Window_Local_Status/Tab_Product", new[] { "BoxCollider" }),
 		("Window_Local_Status/Content_Information", new[] { "Atlas_Resource_Local_Status_Info" }),
 		("Window_Local_Status/Content_Branch", new[] { "Atlas_Resource_Local_Status_Branch" }),
 		("Window_Local_Status/Content_Product", new[] { "Atlas_Resource_Local_Status_Product" }),
@@ -192,7 +198,7 @@ public static class Scenes
 		if (table == s_Game) MakePrefabs();
 		foreach (GameObject go in made)
 			foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
-				Placeholder.FillFields(mb, (field, type) => Lookup(go, field, type, mb.GetType().Name));
+				Placeholder.FillFields(mb, (field, type) => Lookup(go, field, type, mb.GetType().Name), Lookup(go, "m_Tab_Content", typeof(Transform), mb.GetType().Name) as Transform);
 		if (table == s_Game)
 			foreach (var (name, component, field, value) in s_Values)
 				Placeholder.FindType(component).GetField(field).SetValue(Get(name).GetComponent(Placeholder.FindType(component)), value);

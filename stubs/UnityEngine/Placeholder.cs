@@ -35,10 +35,10 @@ namespace UnityEngine
 		}
 
 		// Fills each unassigned inspector field (public or [SerializeField]) of the behaviour: a field whose
-		// name `lookup` knows points at that scene object; any other gets a placeholder under the owner
+		// name `lookup` knows points at that scene object; any other gets a placeholder under the owner, or `under` if given (a tab's content)
 		// (nested under the placeholder of the longest other field name it extends, e.g. m_Btn_Label under m_Btn,
 		// m_Title_Btn under m_Panel_Title, and m_Y_MessageBox_Label_OK_Desc under m_Y_MessageBox_OK).
-		public static void FillFields(MonoBehaviour owner, Func<string, Type, Object> lookup)
+		public static void FillFields(MonoBehaviour owner, Func<string, Type, Object> lookup, Transform under = null)
 		{
 			var fields = new List<FieldInfo>();
 			for (Type t = owner.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
@@ -62,7 +62,7 @@ namespace UnityEngine
 				Object value = lookup?.Invoke(f.Name, f.FieldType);
 				if (value == null)
 				{
-					Transform parent = owner.transform;
+					Transform parent = under ?? owner.transform;
 					string best = null;
 					foreach (string n in made.Keys)
 						if (Extends(f.Name, n) && (best == null || n.Length > best.Length)) best = n;

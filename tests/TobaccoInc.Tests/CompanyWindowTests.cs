@@ -17,15 +17,15 @@ public class CompanyWindowTests
 
 		string screen = Game.Run("send Panel_Company Clicked_Panel_Company", "wait 1", "screen Window_Company");
 		Assert.Equal(55, screen.Split("/Achievement_").Length - 1);
-		Assert.Equal("Reach rank 2 : Achieved (New)", Game.Label("Window_Company/m_ItemContainer/Achievement_00"));
-		Assert.Equal("Own 2 branches : Not achieved", Game.Label("Window_Company/m_ItemContainer/Achievement_01"));
-		Assert.Equal("Produce 55000 tobacco leaves : Not achieved", Game.Label("Window_Company/m_ItemContainer/Achievement_54"));
+		Assert.Equal("Reach rank 2 : Achieved (New)", Game.Label("Window_Company/Content_Achievements/m_ItemContainer/Achievement_00"));
+		Assert.Equal("Own 2 branches : Not achieved", Game.Label("Window_Company/Content_Achievements/m_ItemContainer/Achievement_01"));
+		Assert.Equal("Produce 55000 tobacco leaves : Not achieved", Game.Label("Window_Company/Content_Achievements/m_ItemContainer/Achievement_54"));
 		Assert.Equal(eNewNotify.Confirm, ls.m_vS_Achievements_NewNotify[0]);
 		Assert.False(panel.GetVisible_New());
 
 		// Seen once: the next opening shows it without the badge.
 		Game.Run("send Window_Company OnClick_CLOSE", "wait 1", "send Panel_Company Clicked_Panel_Company", "wait 1");
-		Assert.Equal("Reach rank 2 : Achieved", Game.Label("Window_Company/m_ItemContainer/Achievement_00"));
+		Assert.Equal("Reach rank 2 : Achieved", Game.Label("Window_Company/Content_Achievements/m_ItemContainer/Achievement_00"));
 	}
 
 	[Fact]

@@ -23,8 +23,8 @@ public class FarmLabTests
 	{
 		for (int i = 0; i < 30; i++)
 		{
-			GameObject label = Commands.Find($"{Lab}/m_ItemContainer/{kind} Item {i:D2}/Item/Contents/UILabel_Title");
-			if (label != null && label.activeInHierarchy && Game.Label(label) == title) return $"{Lab}/m_ItemContainer/{kind} Item {i:D2}";
+			GameObject label = Commands.Find($"{Lab}/Content_{kind}/m_ItemContainer/{kind} Item {i:D2}/Item/Contents/UILabel_Title");
+			if (label != null && label.activeInHierarchy && Game.Label(label) == title) return $"{Lab}/Content_{kind}/m_ItemContainer/{kind} Item {i:D2}";
 		}
 		return null;
 	}
@@ -178,8 +178,8 @@ public class FarmLabTests
 	{
 		var ls = NewGame();
 		var additives = Commands.Find(Lab).GetComponent<Window_Global_Laboratory_Additives>();
-		Game.Run("send Panel_MainControl Clicked_Global_Lab", "wait 1", $"send {Lab} OnSelectCategory_2");
-		Assert.Contains("Additive No. 2", Game.Run($"screen {Lab}/m_ItemContainer"));
+		Game.Run("send Panel_MainControl Clicked_Global_Lab", "wait 1", $"send {Lab}/Tab_Additives OnClick", $"send {Lab} OnSelectCategory_2");
+		Assert.Contains("Additive No. 2", Game.Run($"screen {Lab}/Content_Additives/m_ItemContainer"));
 		Game.Run($"send {Lab} OnSelectCategory_1");
 		Assert.Equal("0 / 2", Game.Label(additives.m_Record_Num_Label));
 

@@ -123,7 +123,7 @@ public class ProgressionTests
 		Array.Fill(mask.m_RegionMask, (byte)region);
 	}
 
-	const string PressProduct = "send Window_Local_Status OnItem_Press_Product Window_Local_Status/m_ItemContainer/Products Item 00";
+	const string PressProduct = "send Window_Local_Status OnItem_Press_Product Window_Local_Status/Content_Product/m_ItemContainer/Products Item 00";
 	const string Develop = "send Window_Local_Status OnItem_Click_DevelopeOrAddProductLine";
 
 	[Fact]

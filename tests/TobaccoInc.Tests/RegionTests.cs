@@ -109,7 +109,7 @@ public class RegionTests
 		Assert.True(Commands.Find("Window_Local_Status").activeSelf);
 		Assert.True(Commands.Find("Window_Local_Status/Content_Information").activeSelf);
 		Assert.False(Commands.Find("Window_Local_Status/Content_Branch").activeSelf);
-		string summary = Game.Label("Window_Local_Status/m_Summary_Contents_Label");
+		string summary = Game.Label("Window_Local_Status/Content_Information/m_Summary_Contents_Label");
 		Assert.StartsWith("Alaska\n", summary);
 		Assert.Contains(UI_Common_String.m_str_Summary_AdultPopulation + string.Format(" {0:n0}", GameConstData.Instance.m_Const_lstRegions[Alaska].fAdultPopulation / 20u), summary);
 		Assert.Contains(UI_Common_String.m_str_Summary_MoneyTax, summary);
@@ -125,10 +125,10 @@ public class RegionTests
 		Game.Run("send Window_Local_Status OnClick_CLOSE", "send Panel_MainControl Clicked_Local_Region", "wait 0.2");
 		Assert.False(Part("Window_Local_Status", "Window_Local_Status_Information", "m_SubTab_Statistics_LockIcon").activeSelf);
 		Assert.False(Part("Window_Local_Status", "Window_Local_Status_Information", "m_SubTab_Ranking_LockIcon").activeSelf);
-		Assert.Contains(UI_Common_String.m_str_Summary_ProfitPerDay, Game.Label("Window_Local_Status/m_Summary_Contents_Label"));
+		Assert.Contains(UI_Common_String.m_str_Summary_ProfitPerDay, Game.Label("Window_Local_Status/Content_Information/m_Summary_Contents_Label"));
 
 		// A row of the ranking opens that company's detail.
-		Game.Run("send Window_Local_Status OnClick_SubTab3", "send Window_Local_Status OnItem_Click_ShowDetail Window_Local_Status/m_ItemContainer_Ranking/Local Rank Item 01/Item/_Show Detail");
+		Game.Run("send Window_Local_Status OnClick_SubTab3", "send Window_Local_Status OnItem_Click_ShowDetail Window_Local_Status/Content_Information/m_ItemContainer_Ranking/Local Rank Item 01/Item/_Show Detail");
 		var on = Commands.Find("GAMELOGIC").GetComponent<GameOnOffManager>();
 		Assert.Equal(eUIWindowType_X.Company_Detail, on.m_CurrentWindowType_X);
 	}
@@ -186,7 +186,7 @@ public class RegionTests
 		long othersPower = 0;
 		for (int i = 0; i < GameConst.GCONST_8_OtherCompanyNum; i++) othersPower += usa.m_OtherCompany_MarketPower[i];
 
-		Game.Run("send Window_Local_Status OnClick_Tab3", "send Window_Local_Status OnItem_Press_Product Window_Local_Status/m_ItemContainer/Products Item 00",
+		Game.Run("send Window_Local_Status OnClick_Tab3", "send Window_Local_Status OnItem_Press_Product Window_Local_Status/Content_Product/m_ItemContainer/Products Item 00",
 			"send Window_Local_Status OnItem_Click_DevelopeOrAddProductLine");
 		Assert.Equal(eHaveStatus.Have, usa.m_lst_eHaveStatus[0]);
 		Assert.Equal(money - GameConstData.Instance.m_Const_lstProducts[0].m_BaseCost / 10, ls.Get_Money_UIValue());
@@ -202,7 +202,7 @@ public class RegionTests
 		var ls = OpenBranch(USA, "OnClick_Tab3");
 		var on = Commands.Find("GAMELOGIC").GetComponent<GameOnOffManager>();
 		long money = ls.Get_Money_UIValue();
-		Game.Run("send Window_Local_Status OnItem_Press_Product Window_Local_Status/m_ItemContainer/Products Item 01",
+		Game.Run("send Window_Local_Status OnItem_Press_Product Window_Local_Status/Content_Product/m_ItemContainer/Products Item 01",
 			"send Window_Local_Status OnItem_Click_DevelopeOrAddProductLine", "wait 1");
 		Assert.True(on.IsEventStatus());
 		Assert.Equal(1, ls.m_S_LastFocus_Product);
@@ -232,7 +232,7 @@ public class RegionTests
 		usa.m_FactoryFailCount = 3;
 		Game.Run("send Window_Local_Status OnItem_Click_Branch_Upgrade");
 		Assert.Equal(2, usa.m_LOCATIONLEVEL);
-		Assert.Equal("Branch Lv. 2", Game.Label("Window_Local_Status/m_Branch_Lv"));
+		Assert.Equal("Branch Lv. 2", Game.Label("Window_Local_Status/Content_Branch/m_Branch_Lv"));
 
 		ls.AddSub_Money(GameConstData.Instance.m_Const_lstRegions[USA].m_COST_VALUE[2] - 1 - ls.Get_Money_UIValue());
 		Game.Run("send Window_Local_Status OnItem_Click_Branch_Upgrade");
@@ -255,7 +255,7 @@ public class RegionTests
 		float protect = GameConstData.Instance.m_Const_Calculate_Total[0].ExpertProtection_protect_costs;
 		Func<int, long> month = day => 30 * day - (int)((float)(30 * day) * protect);
 		Assert.Equal(money - month(alaska.Get_WO_OnePerson_Payment_Day()) - month(alaska.Get_MA_OnePerson_Payment_Day()) - month(alaska.Get_LO_OnePerson_Payment_Day()), ls.Get_Money_UIValue());
-		Assert.Equal("1/" + data.Get_Const_WO_MAX_Person(1), Game.Label("Window_Local_Status/m_Branch_FactoryWorker_Persons_Label"));
+		Assert.Equal("1/" + data.Get_Const_WO_MAX_Person(1), Game.Label("Window_Local_Status/Content_Branch/m_Branch_FactoryWorker_Persons_Label"));
 
 		// At level 2 a double tap hires ten at once; none beyond the level's cap.
 		alaska.m_LOCATIONLEVEL = 2;
@@ -309,7 +309,7 @@ public class RegionTests
 		var ls = OpenBranch(Alaska, "OnClick_Tab3");
 		GameLogicData_LoadSave_Part___Region alaska = ls.m_lstRegions[Alaska];
 		ls.m_vS_Product_Value[GameConstData.Instance.m_Const_lstRegions[Alaska].m_Products[0]] = eHaveStatus.Have;
-		Game.Run("send Window_Local_Status OnItem_Press_Product Window_Local_Status/m_ItemContainer/Products Item 00",
+		Game.Run("send Window_Local_Status OnItem_Press_Product Window_Local_Status/Content_Product/m_ItemContainer/Products Item 00",
 			"send Window_Local_Status OnItem_Click_DevelopeOrAddProductLine", "send Window_Local_Status OnClick_Tab2");
 		for (int i = 0; i < 10; i++) Game.Run("send Window_Local_Status OnItem_Click_WO_Add");
 		Game.Run("send Window_Local_Status OnItem_Click_MA_Add", "send Window_Local_Status OnItem_Click_MA_Add", "send Window_Local_Status OnClick_CLOSE");

@@ -6,7 +6,7 @@ using Xunit;
 // The world status window (statistics, world ranking, product catalogue) and its detail pop-ups.
 public class WorldStatusTests
 {
-	const string Rank = "Window_Global_Status/m_ItemContainer/Global Rank Item ";
+	const string Rank = "Window_Global_Status/Content_Ranking/m_ItemContainer/Global Rank Item ";
 
 	static GameLogicData_LoadSave OpenWorldStatus()
 	{
@@ -19,9 +19,9 @@ public class WorldStatusTests
 	public void StatisticsShowTheWorldSummaryAndTheSmokingRateGraph()
 	{
 		var ls = OpenWorldStatus();
-		Assert.Contains("Smoking rate: ", Game.Label("Window_Global_Status/m_Summary_Contents"));
+		Assert.Contains("Smoking rate: ", Game.Label("Window_Global_Status/Content_Statistics/m_Summary_Contents"));
 		Game.Run("send Window_Global_Status OnSelectCategory_SmokingRate");
-		Assert.Equal(string.Format("{0:F2} %", ls.m_vS_Latest_GlobalStatistics_SmokingRate[0]), Game.Label("Window_Global_Status/m_Graph_BG/C00/Label"));
+		Assert.Equal(string.Format("{0:F2} %", ls.m_vS_Latest_GlobalStatistics_SmokingRate[0]), Game.Label("Window_Global_Status/Content_Statistics/m_Graph_BG/C00/Label"));
 		Assert.True(ls.m_vS_Latest_GlobalStatistics_SmokingRate[0] > 0);
 	}
 
@@ -42,17 +42,17 @@ public class WorldStatusTests
 	public void CatalogueSelectsAProductAndOpensItsSalesDetail()
 	{
 		var ls = OpenWorldStatus();
-		Game.Run("send Window_Global_Status OnSelectCategoryChange");
+		Game.Run("send Window_Global_Status/Tab_ProductAll OnClick", "send Window_Global_Status OnSelectCategoryChange");
 		string category = Commands.Find("Window_Global_Status").GetComponent<Window_Global_Status_ProductAll>().m_Category_Change_Label.GetComponent<UILabel>().text;
 		Assert.NotEqual("", category);
 		Game.Run("send Window_Global_Status OnSelectCategoryChange");
 		Assert.NotEqual(category, Commands.Find("Window_Global_Status").GetComponent<Window_Global_Status_ProductAll>().m_Category_Change_Label.GetComponent<UILabel>().text);
-		Game.Run("send Window_Global_Status OnSelectCategoryChange Window_Global_Status/m_Category_Change_Btn");
+		Game.Run("send Window_Global_Status OnSelectCategoryChange Window_Global_Status/Content_ProductAll/m_Category_Change_Btn");
 
-		Game.Run("send Window_Global_Status OnItem_Press_Product Window_Global_Status/m_ItemContainer/Products Item 00", "wait 1");
+		Game.Run("send Window_Global_Status OnItem_Press_Product Window_Global_Status/Content_ProductAll/m_ItemContainer/Products Item 00", "wait 1");
 		int product = ls.m_S_LastFocus_Product;
 		Assert.InRange(product, 0, 230);
-		Assert.True(Commands.Find("Window_Global_Status/m_ProductItem_Info_Panel").activeSelf);
+		Assert.True(Commands.Find("Window_Global_Status/Content_ProductAll/m_ProductItem_Info_Panel").activeSelf);
 
 		string screen = Game.Run("send Window_Global_Status OnItem_Click_ShowProductDetail", "wait 1", "screen X_Window_Root");
 		Assert.Contains("X_Window_Product_Sales_Detail", screen);
