@@ -51,6 +51,8 @@ public class EventTests
 		Game.Run("send UI_Event_Zoltar OnClick_Q1_Yes");
 		Assert.Equal(money - Cost, ls.Get_Money_UIValue());
 		Assert.Equal(3, ls.Get_Zoltar_Travel_Count_Days());
+		Assert.Equal(string.Format("Extra bet: {0:F0}% chance to raise your odds by {1:F1}%", ls.m_Zoltar_Add_Batting_1_Arg1, ls.m_Zoltar_Add_Batting_1_Arg2),
+			Game.Label(Game.Field<GameObject>(zoltar, "m_Q2_Add1_Text")));
 
 		// The first extra bet, sure to land: its price is paid and its chance joins the shown odds.
 		ls.m_Zoltar_Add_Batting_1_Arg1 = 100f;

@@ -20,7 +20,7 @@ public class ProgressionTests
 		ls.m_S_Task_CurrentIndex = 2;                    // hire 5 factory workers in region 105, 10 diamonds
 		ls.m_S_Task_Value = eTask_Value.NotSee;
 		Game.Run("wait 1", ShowBoard, SlideIn, "wait 1.1");
-		Assert.Contains("Task_Content_Label: Task 3:", Board());
+		Assert.Contains("Task_Content_Label: Hire 5 factory workers in India", Board());
 		Assert.True(Commands.Find("Panel_Task").GetComponent<Panel_Task>().m_Task_icon_Region.activeSelf);
 
 		// Not done yet: the reward button pays nothing.
@@ -38,7 +38,7 @@ public class ProgressionTests
 
 		Game.Run("wait 1.1", "wait 1", ShowBoard, SlideIn, "wait 1.1");
 		Assert.Equal(3, (int)ls.m_S_Task_CurrentIndex);
-		Assert.Contains("Task_Content_Label: Task 4:", Board());
+		Assert.Contains("Task_Content_Label: Hire 3 marketers in India", Board());
 		Assert.Equal(diamonds + 10, ls.Get_Diamond_UIValue());
 	}
 

@@ -41,10 +41,14 @@ public class StringsTests
 	[Fact]
 	public void NewsTextCarriesTheCompanyName()
 	{
-		Game.StartGame().GetComponent<GameLogicData_LoadSave>().m_S_CompnayName = "Nicot Tobacco";
+		var ls = Game.StartGame().GetComponent<GameLogicData_LoadSave>();
 		Custom_UILocalize localize = UI_Common_String.UI_STRING_OBJECT_LOCALIZE;
 		localize.key = "News_0001";
 		string text = "";
+		// No name given yet: the default name.
+		localize.GetLocalizeString(ref text);
+		Assert.StartsWith("My Company is founded!", text);
+		ls.m_S_CompnayName = "Nicot Tobacco";
 		localize.GetLocalizeString(ref text);
 		Assert.StartsWith("Nicot Tobacco is founded!", text);
 	}

@@ -74,6 +74,7 @@ namespace GameLogic
 				case 100:
 				{
 					m_pLogicValue = GameplayStringDataSingleton.s_GameLogicLinkRoot.GetComponent<GameLogicData_LoadSave>().m_S_CompnayName;
+					if(string.IsNullOrEmpty((string)m_pLogicValue)) m_pLogicValue = UI_Common_String.Default_MyCompanyName;
 
 					return m_pLogicValue;
 				}
