@@ -126,7 +126,8 @@ public static class Commands
 			foreach (UILabel label in go.GetComponents<UILabel>())
 				if (label.enabled && label.text.Length > 0) output.WriteLine(go.transform.GetPath() + ": " + label.text.Replace("\n", "\\n"));
 			string n = go.name;
-			if (n.Contains("Panel") || n.Contains("Window") || n.Contains("MessageBox") || n.EndsWith("Btn")) shown.Add(n);
+			if (n.Contains("Panel") || n.Contains("Window") || n.Contains("MessageBox") || n.EndsWith("Btn"))
+				shown.Add(n.EndsWith("Btn") && go.GetComponents<Collider>().Any(c => !c.enabled) ? n + " (off)" : n);	// a button that takes no tap
 		}
 		output.WriteLine("visible: " + string.Join(", ", shown));
 	}

@@ -36,6 +36,7 @@ public static class Scenes
 		("UI_Show_MainPanels/Panel_Company", new[] { "Panel_Company" }),
 		("Panel_Company/Company_Label", new[] { "UILabel", "Custom_UILocalize" }),
 		("Panel_Company/Company_Label_Default", new[] { "UILabel", "Custom_UILocalize" }),
+		("Panel_Company/Rank_Label", new[] { "UILabel", "Custom_UILocalize" }),
 		("UI_Show_MainPanels/Panel_MainControl", new[] { "Panel_MainControl" }),
 		("UI_Show_MainPanels/Panel_News", new[] { "Panel_News" }),
 		("Panel_News/NewsLabel", new[] { "UILabel", "Custom_UILocalize" }),
@@ -80,6 +81,7 @@ public static class Scenes
 		("Window_Global_Status/Content_Statistics", new[] { "Atlas_Resource_Global_Status_Statistics" }),
 		("Window_Global_Status/Content_Ranking", new[] { "Atlas_Resource_Global_Status_Ranking" }),
 		("Window_Global_Status/Content_ProductAll", new[] { "Atlas_Resource_Global_Status_ProductAll" }),
+		("Content_ProductAll/Category_Change_Label", new[] { "UILabel", "Custom_UILocalize" }),
 		("UI_Show_Windows/Window_Local_Status", new[] { "Window_Local_Status", "Window_Local_Status_Information", "Window_Local_Status_Branch", "Window_Local_Status_Product" }),
 		("Window_Local_Status/Tab_Information", new[] { "BoxCollider" }),
 		("Window_Local_Status/Tab_Branch", new[] { "BoxCollider" }),
@@ -96,8 +98,17 @@ public static class Scenes
 		("Y_Window_Root/Y_MessageBox", new string[0]),
 		("Y_MessageBox/Y_MessageBox_Rank_Up_Congratulation", new[] { "Y_MessageBox_RankUp" }),
 		("Y_MessageBox/Y_MessageBox_Welcome_Back", new[] { "Y_MessageBox_WelcomeBack" }),
+		// The boxes whose text is their own label's, not set by the code.
+		("Y_MessageBox/Y_MessageBox_GameStart", new string[0]),
+		("Y_MessageBox_GameStart/GameStart_Desc", new[] { "UILabel", "Custom_UILocalize" }),
+		("Y_MessageBox/Y_MessageBox_GameEnd", new string[0]),
+		("Y_MessageBox_GameEnd/GameEnd_Desc", new[] { "UILabel", "Custom_UILocalize" }),
+		("Y_MessageBox/Y_MessageBox_Indie_Game_Developer", new string[0]),
+		("Y_MessageBox_Indie_Game_Developer/Indie_Game_Developer_Desc", new[] { "UILabel", "Custom_UILocalize" }),
 		("Z_Window_Root", new[] { "Z_Window_Logic" }),
 		("Z_Window_Root/Z_MessageBox", new string[0]),
+		("Z_MessageBox/Z_MessageBox_Exit", new string[0]),
+		("Z_MessageBox_Exit/Exit_Desc", new[] { "UILabel", "Custom_UILocalize" }),
 		("UI_Show_Spot", new string[0]),
 		("UI_Show_Spot/Spot", new[] { "SpotManager" }),
 		("Hud_Manager", new[] { "HudManager" }),
@@ -113,9 +124,9 @@ public static class Scenes
 		"Window_Company", "Window_Global_Farm", "Window_Global_Lab", "Window_Global_Inventory", "Window_Global_Status", "Window_Local_Status",
 		"X_Window_Root", "Y_Window_Root", "Z_Window_Root", "UI_Event_Zoltar", "UI_Event_Rotary", "Task_BG", "UI_Fade_Curtain",
 		"Y_MessageBox_Rank_Up_Congratulation", "Y_MessageBox_Welcome_Back", "m_Y_MessageBox_Help", "m_Y_MessageBox_OK", "m_Y_MessageBox_Yes_Or_No",
-		"m_Y_MessageBox_GameStart", "m_Y_MessageBox_GameEnd", "m_Y_MessageBox_Event_Rotary_Result", "m_Y_MessageBox_Event_Zoltar_Result",
+		"Y_MessageBox_GameStart", "Y_MessageBox_GameEnd", "m_Y_MessageBox_Event_Rotary_Result", "m_Y_MessageBox_Event_Zoltar_Result",
 		"m_Y_MessageBox_Market_Overseas_Expansion", "m_Y_MessageBox_Purchase", "m_Y_MessageBox_Global_Farm_OutputStatus",
-		"m_Y_MessageBox_Indie_Game_Developer", "m_Z_MessageBox_Exit",
+		"Y_MessageBox_Indie_Game_Developer", "Z_MessageBox_Exit",
 		"X_Window_Company_Detail", "X_Window_Product_Sales_Detail", "X_Window_Product_Setup",
 		"Content_Additives", "Content_Species", "Content_CEOItem", "Content_Specialist", "Content_Ranking", "Content_ProductAll",
 	};
@@ -139,11 +150,20 @@ public static class Scenes
 		{ "Input", "Input_CompanyName" }, { "EventRecv", "Window_Company" }, { "eventReceiver", "InputComanyName" },
 	};
 
-	// Values that the scene saved in its components' fields: the company-name labels' localisation keys.
+	// Values that the scene saved in its components' fields: the labels' localisation keys (the catalogue's category starts at its first),
+	// the languages the setup tab offers (those the table holds whole).
 	static readonly (string name, string component, string field, object value)[] s_Values =
 	{
 		("Company_Label", "Custom_UILocalize", "key", "UI_MyCompanyName"),
 		("Company_Label_Default", "Custom_UILocalize", "key", "UI_MyCompanyName_NotSet"),
+		("Rank_Label", "Custom_UILocalize", "key", "UI_MyCompanyRank"),
+		("Category_Change_Label", "Custom_UILocalize", "key", "ProductCategoryType_Name_Animal"),
+		("GameStart_Desc", "Custom_UILocalize", "key", "UI_YWIN_GAMESTART_DESC"),
+		("GameEnd_Desc", "Custom_UILocalize", "key", "UI_YWIN_GAMEEND_DESC"),
+		("Indie_Game_Developer_Desc", "Custom_UILocalize", "key", "UI_YWIN_INDIE_GAME_DEVELOPER_DESC"),
+		("Exit_Desc", "Custom_UILocalize", "key", "UI_ZWIN_EXIT_DESC"),
+		("Window_Company", "Window_Company_Setup", "m_bEnable_English", true),
+		("Window_Company", "Window_Company_Setup", "m_bEnable_Korean", true),
 	};
 
 	// The game scene's prefabs (EventWorldManager.m_Prefab_Zoltar, m_Prefab_Rotary, HudManager.m_HudText_Prefab): inactive assets outside the scene with the

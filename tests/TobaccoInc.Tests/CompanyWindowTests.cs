@@ -82,6 +82,11 @@ public class CompanyWindowTests
 		Assert.Contains("Window_Company", screen);
 		Assert.True(Commands.Find("Window_Company/Content_Setup").activeInHierarchy);
 		Assert.False(Commands.Find("Window_Company/Content_Achievements").activeInHierarchy);
+		// Only the languages the table holds whole take a tap: English and Korean; the other four are greyed.
+		Assert.Contains("m_Lang_English_Btn", screen);
+		foreach (string lang in new[] { "English", "Japanese", "Chinese_Traditional", "Chinese_Simplified", "Korean", "Spanish" })
+			Assert.Equal(lang != "English" && lang != "Korean", screen.Contains("m_Lang_" + lang + "_Btn (off)"));
+		Assert.Equal(GameCommonStruct.DeactiveButtonColor, Commands.Find("m_Lang_Spanish_Btn").GetComponent<UISprite>().color);
 
 		var setup = Commands.Find("Window_Company").GetComponent<Window_Company_Setup>();
 		bool music = ls.m_S_UseBGMSound;

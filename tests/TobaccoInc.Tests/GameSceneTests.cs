@@ -35,7 +35,7 @@ public class GameSceneTests
 		Assert.Equal("900", Label("Panel_Status/m_Diamond_Label"));
 		Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), Label("Panel_Company/m_Date_Label"));
 		Assert.Equal(eUIMessageBox_Y.GameStart, Game.OnOff.m_CurrentMessageBox_Y);
-		Assert.Contains("m_Y_MessageBox_GameStart", Game.Run("screen Y_Window_Root"));
+		Assert.StartsWith("Your tobacco company opens today.", Label("Y_MessageBox_GameStart/GameStart_Desc"));
 
 		Game.Run("send Y_Window_Root OnClick_OK", "wait 1");
 		Assert.Equal((byte)eGameState.MessageBox_Close, ls.m_S_Game_Status);
@@ -115,6 +115,7 @@ public class GameSceneTests
 		ls.m_S_Global_TotalSoldPackage_Acc = GameConstData.instance.m_Const_lstRank[1].m_InUse_NeedPackage;
 		Game.WaitForHour(ls, 0);
 		Assert.Equal(1u, ls.m_S_Rank);
+		Assert.Equal("Rank 1", Label("Panel_Company/Rank_Label"));
 		Assert.Equal(eUIMessageBox_Y.None, Game.OnOff.m_CurrentMessageBox_Y);
 
 		ls.m_S_Global_TotalSoldPackage_Acc++;
@@ -124,6 +125,7 @@ public class GameSceneTests
 		Assert.Equal(2u, ls.m_S_Rank);
 		Assert.Equal(eUIMessageBox_Y.Rank_Up_Congratulation, Game.OnOff.m_CurrentMessageBox_Y);
 		Assert.Equal("[ffffff]2[-]", Label("Y_Window_Root/Y_MessageBox/Y_MessageBox_Rank_Up_Congratulation/m_RankValue_Label"));
+		Assert.Equal("Rank 2", Label("Panel_Company/Rank_Label"));
 	}
 
 	// The refused box closed, a game day still lasts twelve seconds (normal speed).
@@ -229,9 +231,9 @@ public class GameSceneTests
 	public void BackKeyOpensTheExitBoxWhoseOkSavesAndQuits()
 	{
 		Game.StartPlaying();
-		Game.Run("key Escape");
+		Game.Run("key Escape", "wait 0.1");
 		Assert.Equal(eUIMessageBox_Z.Exit, Game.OnOff.m_CurrentMessageBox_Z);
-		Assert.Contains("m_Z_MessageBox_Exit", Game.Run("screen Z_Window_Root"));
+		Assert.Equal("Quit the game? Your progress is saved.", Label("Z_MessageBox_Exit/Exit_Desc"));
 
 		Game.Run("send Z_Window_Root OnClick_OK");
 		Assert.True(File.Exists(Path.Combine(Game.DataDir, "TC_SaveFile_Main.dat")));

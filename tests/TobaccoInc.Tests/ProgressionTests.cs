@@ -191,6 +191,7 @@ public class ProgressionTests
 		File.Delete(main);
 		Game.Run("wait 1.5");
 		Assert.Equal(eUIMessageBox_Y.GameEnd, logic.GetComponent<GameOnOffManager>().m_CurrentMessageBox_Y);
+		Assert.EndsWith("Your reward: the special edition product.", Game.Label("Y_MessageBox_GameEnd/GameEnd_Desc"));
 		Game.Run("send Y_Window_Root OnClick_OK");
 		Assert.Equal((byte)eGameState.MessageBox_Ending, ls.m_S_Game_Status);
 		Assert.Equal(eHaveStatus.Have, ls.m_vS_Product_Value[230]);

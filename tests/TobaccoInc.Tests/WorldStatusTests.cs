@@ -42,7 +42,9 @@ public class WorldStatusTests
 	public void CatalogueSelectsAProductAndOpensItsSalesDetail()
 	{
 		var ls = OpenWorldStatus();
-		Game.Run("send Window_Global_Status/Tab_ProductAll OnClick", "send Window_Global_Status OnSelectCategoryChange");
+		Game.Run("send Window_Global_Status/Tab_ProductAll OnClick");
+		Assert.Equal("Animal", Game.Label("Content_ProductAll/Category_Change_Label"));	// the first category's, before any change
+		Game.Run("send Window_Global_Status OnSelectCategoryChange");
 		string category = Commands.Find("Window_Global_Status").GetComponent<Window_Global_Status_ProductAll>().m_Category_Change_Label.GetComponent<UILabel>().text;
 		Assert.NotEqual("", category);
 		Game.Run("send Window_Global_Status OnSelectCategoryChange");

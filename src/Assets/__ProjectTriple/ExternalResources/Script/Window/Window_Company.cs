@@ -90,6 +90,7 @@ namespace GameLogic
 		public void	OnGameInit()
 		{
 			GetComponent<Window_Company_Achievements>().OnGameInit();
+			GetComponent<Window_Company_Setup>().OnGameInit();
 		}
 
 		public void	OnGameLoaded()
