@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using GameLogic;
 using UnityEngine;
 using Xunit;
@@ -49,6 +50,10 @@ public class RegionTests
 		Select(USA);
 		GameLogicData_LoadSave_Part___Region usa = ls.m_lstRegions[USA];
 		Assert.Contains(UI_Common_String.Local_Profit + string.Format(" {0:f4} %", usa.GetMyCompany_MarketShare()), Game.Label(board));
+		// Its weight in the world's smokers: the weights of all regions make the whole.
+		ulong usaSmokers = (ulong)(usa.Total_Population_Number * (usa.m_Present_Smoker_Percent / 100.0));
+		Assert.Contains(UI_Common_String.Local_MarketShare + string.Format(" {0:f8} %", (float)(usaSmokers * 100d / Game.Calc.m_iTotalSmokerCount)), Game.Label(board));
+		Assert.Equal(100d, ls.m_lstRegions.Sum(r => (double)r.m_Population_Weight), 3);
 		Assert.EndsWith(UI_Common_String.Local_EarnProfit + string.Format(" [ff0000]{0:n0} $[-]", usa.Get_Profit_Per_Day()), Game.Label(board));
 		Assert.True(Part("Panel_MainControl", "Panel_MainControl", "m_Local_ExistBranch_Icon").activeSelf);
 
@@ -111,7 +116,12 @@ public class RegionTests
 		Assert.False(Commands.Find("Window_Local_Status/Content_Branch").activeSelf);
 		string summary = Game.Label("Window_Local_Status/Content_Information/m_Summary_Contents_Label");
 		Assert.StartsWith("Alaska\n", summary);
-		Assert.Contains(UI_Common_String.m_str_Summary_AdultPopulation + string.Format(" {0:n0}", GameConstData.Instance.m_Const_lstRegions[Alaska].fAdultPopulation / 20u), summary);
+		// Adults, their smokers as the world total counts them, the market they make at the region's price; the branch's cost.
+		GameConstData_Region data = GameConstData.Instance.m_Const_lstRegions[Alaska];
+		long smokers = (long)(ulong)(data.fAdultPopulation * (ls.m_lstRegions[Alaska].m_Present_Smoker_Percent / 100.0));
+		Assert.Contains(string.Format("{0} {1:n0}\n{2} {3:n0}\n{4} {5:n0} $", UI_Common_String.m_str_Summary_AdultPopulation, data.fAdultPopulation,
+			UI_Common_String.m_str_Summary_SmokerPopulation, smokers, UI_Common_String.m_str_Summary_MarketSize, smokers * ls.m_lstRegions[Alaska].m_Present_Sales), summary);
+		Assert.Contains(UI_Common_String.m_str_Country_StartMoney + string.Format(" {0:n0} $", data.iMarketAdvanceCostValue[0]), summary);
 		Assert.Contains(UI_Common_String.m_str_Summary_MoneyTax, summary);
 		Assert.DoesNotContain(UI_Common_String.m_str_Summary_ProfitPerDay, summary);
 		Assert.True(Part("Window_Local_Status", "Window_Local_Status_Information", "m_SubTab_Statistics_LockIcon").activeSelf);
@@ -287,8 +297,10 @@ public class RegionTests
 		alaska.AddSub_Department_MA_People(20);
 		alaska.AddSub_Department_LO_People(1);
 
+		ls.m_CurrentGameTime = new DateTime(2030, 1, 8);     // a day that records the week
 		long profit = alaska.OneDay_Run();
 		long sales = alaska.GetMyCompany_Sales();
+		float share = alaska.GetMyCompany_MarketShare();
 		Assert.True(sales > 0);
 		Assert.Equal(20 * GameConstData.Instance.m_Const_lstRegions[Alaska].Get_Const_MA_Power_Per_Person(3), alaska.m_MarketingPowerValue);
 		Assert.Equal((long)(sales * (double)(alaska.m_TaxTarif / 100)), alaska.GetMyCompany_Sales_Tax());
@@ -296,6 +308,10 @@ public class RegionTests
 		Assert.Equal(sales - alaska.GetMyCompany_Sales_Tax() - alaska.Get_Total_Payment_Day(), profit);
 		Assert.True(profit > 0);
 		Assert.Equal(profit, alaska.m_Last_OneDay_Profit);
+		// The summary's change of market share over the week: from none to the day's share.
+		Game.Run("send Window_Local_Status OnClick_Tab1");
+		Assert.Contains(UI_Common_String.m_str_Country_Evolution + string.Format(" {0:F1} %", share), Game.Label("Window_Local_Status/Content_Information/m_Summary_Contents_Label"));
+		Assert.True(share > 0.05f);
 
 		// The farms cannot supply the leaf the branches need: a positive day earns a third.
 		GameConstData_Calculate_Total calc = GameConstData.Instance.m_Const_Calculate_Total[0];
@@ -327,5 +343,20 @@ public class RegionTests
 		GameConstData_Calculate_Total calc = GameConstData.Instance.m_Const_Calculate_Total[0];
 		Assert.Equal(money + profit - calc.nFarm_Maintenance_Cost - calc.nLab_Maintenance_Cost, ls.Get_Money_UIValue());
 		Assert.Equal(0, ls.Get_Day_Profit_UIValue());
+
+		// What it sold today: in the world's daily production and in the product's sales detail.
+		Assert.Equal(alaska.Get_TodaySoldOut_Total(), calc.m_ProduceCigaretteNumAll);
+		Game.Run("send Panel_MainControl Clicked_Local_Region", "send Window_Local_Status OnClick_Tab3", "send Window_Local_Status OnItem_DoubleClick_Product Window_Local_Status/Content_Product/m_ItemContainer/Products Item 00", "wait 1");
+		Assert.Contains(string.Format("Sold per day : {0:n0}\nSold in total\n[0000ff]{1:n0}M[-] + [aaaaaa]{2:n0}[-]", alaska.m_TodaySoldOutCigarettes[0], alaska.m_LifeTime_SoldOutCigarettes_x100[0], alaska.m_LifeTime_SoldOutCigarettes[0]),
+			Game.Label("X_Window_Product_Sales_Detail/m_Contents_Label"));
+		Assert.True(alaska.m_LifeTime_SoldOutCigarettes[0] > alaska.m_TodaySoldOutCigarettes[0] && alaska.m_TodaySoldOutCigarettes[0] > 0);
+
+		// The branch tab shows the factory's output: red below the demand, and all of it, white, over a demand too small for it.
+		string output = string.Format("Production\n{0:f2} K[-]", alaska.m_WorkOfficePowerValue / 1000.0f);
+		Game.Run("send Window_Local_Status OnClick_Tab2", "wait 0.2");
+		Assert.Equal("[ff0000]" + output, Game.Label("Window_Local_Status/Content_Branch/m_Branch_FactoryWorker_Output_Label"));
+		alaska.m_MarketShare_Value = 1;
+		Game.Run("send Window_Local_Status OnClick_Tab2", "wait 0.2");
+		Assert.Equal("[ffffff]" + output, Game.Label("Window_Local_Status/Content_Branch/m_Branch_FactoryWorker_Output_Enough_Label"));
 	}
 }

@@ -1399,7 +1399,7 @@ namespace GameLogic
         public float m_fSmokingRate { get { return (float)m_CigProfitMagin_1DayValue; } }
         public double m_Present_Smoker_Percent { get { return m_CigProfitMagin_1DayValue; } }
         public double m_Additional_SmokingRate_EN { get { return m_CigProfitMagin_1DayValue; } }
-        public float m_Population_Weight { get { return (float)m_CigProfitMagin_1DayValue; } }
+        public float m_Population_Weight { get { return (float)( m_Present_Research * 100d / m_ConstData_GameData.m_iTotalSmokerCount ); } }    // % of the world's smokers.
         public float m_EXPECTEDVANDALISM { get { return (float)m_CigProfitMagin_1DayValue; } }
         public double nLPValue { get { return m_CigProfitMagin_1DayValue; } }
         public float m_CurrentInfluenceRate { get { return (float)m_CigProfitMagin_1DayValue; } }
@@ -1417,8 +1417,8 @@ namespace GameLogic
         public int m_EXPECTEDLOBBY { get { return m_LobbyingPowerValue; } }
         public long nWOValue { get { return m_WorkOfficePowerValue; } }
         public long m_UIValue_RegionSci { get { return m_WorkOfficePowerValue; } }
-        public long ManufacturingCost_Day { get { return GetMyCompnay_NeedProductValue_Per_Day(); } }
-        public long m_COMPANYPRODUCTION { get { return Get_TodaySoldOut_Total(); } }
+        public long ManufacturingCost_Day { get { return Get_TodaySoldOut_Total(); } }
+        public long m_COMPANYPRODUCTION { get { return m_WorkOfficePowerValue; } }                           // the factory's output.
         public long m_ProduceCigType { get { return Get_TodaySoldOut_Total(); } }
         public long m_iCaptured_EarnProfit { get { return m_Last_OneDay_Profit; } }
         public long m_Present_Money { get { return m_Last_OneDay_Profit; } }
@@ -1462,12 +1462,13 @@ namespace GameLogic
         public eNewNotify BranchLevel2_NewNotify;
         public eNewNotify BranchLevel3_NewNotify;
 
-        // Values shown in the region summary and the product sales detail that no rule computes yet.
-        public float m_Past_Local_evolution;
-        public double m_Present_Research;
-        public long[] m_vlProductDevelopDefaultCost = new long[ 20 ];
-        public long[] m_vlProductDevelopInvestmentforTheWholly = new long[ 20 ];
-        public long[] m_vlProductCostCarry = new long[ 20 ];
+        // Region summary: my market share's change over the last week, and the smokers (adults × smoking rate, as the world total counts them).
+        public float m_Past_Local_evolution { get { return m_12Turn_Week_Power[ 0 ] - m_12Turn_Week_Power[ 1 ]; } }
+        public double m_Present_Research { get { return (ulong)( Total_Population_Number * ( m_Additional_SmokingRate_EN / 100.0 ) ); } }
+        // Product sales detail, per product of the region: sold in total (millions + the rest) and sold today.
+        public long[] m_vlProductDevelopDefaultCost { get { return m_LifeTime_SoldOutCigarettes; } }
+        public long[] m_vlProductDevelopInvestmentforTheWholly { get { return m_LifeTime_SoldOutCigarettes_x100; } }
+        public long[] m_vlProductCostCarry { get { return m_TodaySoldOutCigarettes; } }
 
     }
 }

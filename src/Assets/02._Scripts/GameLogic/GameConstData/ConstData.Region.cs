@@ -232,8 +232,8 @@ namespace GameLogic
         public int s1_RequestTaxRate { get { return m_dwAddPartyPer; } }
         public double m_ConsumeRate { get { return m_dwMassMediaUpgradeRate; } }
         public double m_IndexRate { get { return m_dwMassMediaExpansionRate; } }
-        public long fStart_Money { get { return m_RightCastMarketValue; } }
-        public uint fStart_Research { get { return m_dwMassMediaUpgradeNeedValue; } }
+        public long fStart_Money { get { return m_CostInfo_Cost_Value[0]; } }               // the branch's cost.
+        public uint fStart_Research { get { return m_dwMassMediaUpgradeNeedValue; } }       // income per person (no research is kept per region).
         public int m_fObservationTime { get { return m_dwCamPower; } }
         public byte m_FACTORYBGINDEX { get { return m_SectorRatio_Work; } }
         public byte m_MARKETERBGINDEX { get { return m_SectorRatio_Others; } }

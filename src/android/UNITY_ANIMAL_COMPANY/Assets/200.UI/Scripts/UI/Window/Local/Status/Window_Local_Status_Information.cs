@@ -344,14 +344,14 @@ namespace GameLogic
 
 					m_str_Build = UI_Common_String.m_str_Summary_AdultPopulation;
 					m_iStr_Summary.Append(m_str_Build);
-					m_str_Build = string.Format(" {0:n0}", GameConstData.Instance.m_Const_lstRegions[RegionID].fAdultPopulation / 20u);
+					m_str_Build = string.Format(" {0:n0}", GameConstData.Instance.m_Const_lstRegions[RegionID].fAdultPopulation);
 					m_iStr_Summary.Append(m_str_Build);
 					m_iStr_Summary.Append("\n");
 
 					m_str_Build = UI_Common_String.m_str_Summary_SmokerPopulation;
 					m_iStr_Summary.Append(m_str_Build);
 					long tmpValue = 0;
-					tmpValue = GameConstData.Instance.m_Const_lstRegions[RegionID].fAdultPopulation / 20u * (long)(api.m_lstRegions[RegionID].m_Present_Research * (api.m_lstRegions[RegionID].m_Present_Smoker_Percent / 100d));
+					tmpValue = (long)api.m_lstRegions[RegionID].m_Present_Research;
 					m_str_Build = string.Format(" {0:n0}", tmpValue);
 					m_iStr_Summary.Append(m_str_Build);
 					m_iStr_Summary.Append("\n");
@@ -581,14 +581,14 @@ namespace GameLogic
 
 				m_str_Build = UI_Common_String.m_str_Summary_AdultPopulation;
 				m_iStr_Summary.Append(m_str_Build);
-				m_str_Build = string.Format(" {0:n0}", GameConstData.Instance.m_Const_lstRegions[RegionID].fAdultPopulation / 20u);
+				m_str_Build = string.Format(" {0:n0}", GameConstData.Instance.m_Const_lstRegions[RegionID].fAdultPopulation);
 				m_iStr_Summary.Append(m_str_Build);
 				m_iStr_Summary.Append("\n");
 
 				m_str_Build = UI_Common_String.m_str_Summary_SmokerPopulation;
 				m_iStr_Summary.Append(m_str_Build);
 				long tmpValue = 0;
-				tmpValue = GameConstData.Instance.m_Const_lstRegions[RegionID].fAdultPopulation / 20u * (long)(api.m_lstRegions[RegionID].m_Present_Research * (api.m_lstRegions[RegionID].m_Present_Smoker_Percent / 100d));
+				tmpValue = (long)api.m_lstRegions[RegionID].m_Present_Research;
 				m_str_Build = string.Format(" {0:n0}", tmpValue);
 				m_iStr_Summary.Append(m_str_Build);
 				m_iStr_Summary.Append("\n");
