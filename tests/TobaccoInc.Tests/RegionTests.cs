@@ -312,6 +312,11 @@ public class RegionTests
 		Game.Run("send Window_Local_Status OnClick_Tab1");
 		Assert.Contains(UI_Common_String.m_str_Country_Evolution + string.Format(" {0:F1} %", share), Game.Label("Window_Local_Status/Content_Information/m_Summary_Contents_Label"));
 		Assert.True(share > 0.05f);
+		// The next week's record moves this one back by one week; the weeks before it stay empty.
+		ls.m_CurrentGameTime = new DateTime(2030, 1, 15);
+		alaska.OneDay_Run();
+		Assert.Equal(share, alaska.m_12Turn_Week_Power[1]);
+		Assert.Equal(0f, alaska.m_12Turn_Week_Power[2]);
 
 		// The farms cannot supply the leaf the branches need: a positive day earns a third.
 		GameConstData_Calculate_Total calc = GameConstData.Instance.m_Const_Calculate_Total[0];

@@ -125,7 +125,7 @@ namespace GameLogic
         private void Add_12Turn_Week_Data( ulong _cigarette, float _power
                         , float _margin )
         {
-            for( int i = 0; i < (12 - 1); i++ )
+            for( int i = (12 - 2); i >= 0; i-- )
             {
                 m_12Turn_Week_Cigarette[ i + 1 ] = m_12Turn_Week_Cigarette[ i ];
                 m_12Turn_Week_Power[ i + 1 ] = m_12Turn_Week_Power[ i ];
