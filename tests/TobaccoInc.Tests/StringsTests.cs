@@ -38,6 +38,22 @@ public class StringsTests
 		Assert.Equal(english, CommonStrings());
 	}
 
+	// A game switched to Korean from the setup tab reads Korean everywhere: the panels, news and tasks, a region's window,
+	// the product catalogue and the additives (markup, "CEO" and "Lv." aside).
+	[Fact]
+	public void AGameSwitchedToKoreanShowsNoEnglish()
+	{
+		Game.ContinuePastTutorial();
+		string screen = Game.Run("send Panel_Company Clicked_Panel_SetupIcon", "wait 1", "send Window_Company OnChangeLocalization_Korean", "key Escape", "screen", "wait 30", "screen",
+			"send UI_Event_Handler SelectWorldMapRegion 105", "send GAMELOGIC OnSelected_Region_WorldMap 105", "screen Panel_MainControl",
+			"send Panel_MainControl Clicked_Local_Region", "wait 1", "screen Window_Local_Status", "key Escape",
+			"send Panel_MainControl Clicked_Global_Region", "wait 1", "send Window_Global_Status/Tab_ProductAll OnClick", "screen Window_Global_Status", "key Escape",
+			"send Panel_MainControl Clicked_Global_Lab", "wait 1", "send Window_Global_Lab/Tab_Additives OnClick", "screen Window_Global_Lab");
+		string[] texts = screen.Split('\n').Where(l => l.Contains(": ") && !l.StartsWith("visible")).Select(l => l.Substring(l.IndexOf(": ") + 2)).ToArray();
+		Assert.Contains(texts, t => t.Contains("인도"));
+		Assert.All(texts, t => Assert.DoesNotMatch("[A-Za-z]{2,}", Regex.Replace(t, @"\[[0-9a-fA-F]{6}\]|\[-\]|\\n|CEO|Lv\.", "")));
+	}
+
 	[Fact]
 	public void NewsTextCarriesTheCompanyName()
 	{

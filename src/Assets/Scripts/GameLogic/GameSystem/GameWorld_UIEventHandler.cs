@@ -66,6 +66,7 @@ namespace GameLogic
             this.m_Panel_News.GetComponent<Panel_News>().OnLocalize();
             this.m_Panel_Task.GetComponent<Panel_Task>().OnLocalize();
             UI_Common_String.Changed_Localize();
+            this.m_Panel_MainControl.GetComponent<Panel_MainControl>().Refresh_UI();
         }
 
         public void ChangeLocalization_Spanish()
