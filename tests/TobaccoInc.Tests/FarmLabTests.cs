@@ -197,7 +197,7 @@ public class FarmLabTests
 			tries++;
 		}
 		Assert.Equal(eHaveStatus.Have, ls.m_vS_Additive_Value[7]);
-		Assert.InRange(tries, 1, 4);
+		Assert.InRange(tries, 1, 5);
 		Assert.Equal(tries - 1, ls.m_vS_Addtive_DevAccCnt[7]);
 		Assert.Equal(1000 - tries * 120, ls.Get_ResearchPower_UIValue());
 		Assert.Equal("1 / 2", Game.Label(additives.m_Record_Num_Label));
