@@ -1,6 +1,7 @@
 // Stand-in for Unity's player loop and its static services: frames (Start, Update, LateUpdate), Time,
-// Input set by the host for one frame, Application (scene loading through a builder the host registers,
-// persistentDataPath from TOBACCOINC_DATA), Resources (TextAssets from Resources/, blank placeholders otherwise), Debug.
+// Input set by the host for one frame, Application (platform Android, the phone the game is made for; scene loading through a
+// builder the host registers; persistentDataPath from TOBACCOINC_DATA), Resources (TextAssets from Resources/, blank placeholders
+// otherwise), Debug.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -119,7 +120,7 @@ namespace UnityEngine
 		static readonly Dictionary<int, Action> s_SceneBuilders = new Dictionary<int, Action>();
 		static int s_PendingLevel = -1;
 
-		public static RuntimePlatform platform = RuntimePlatform.WindowsEditor;
+		public static RuntimePlatform platform = RuntimePlatform.Android;
 		public static SystemLanguage systemLanguage = SystemLanguage.English;
 		public static int targetFrameRate;
 		public static bool runInBackground;

@@ -1,4 +1,3 @@
-using System;
 using GameLogic;
 using UnityEngine;
 using Xunit;
@@ -8,19 +7,6 @@ public class CashStoreTests
 	static X_Window_Cash_Store Store { get { return Commands.Find("X_Window_CashStore").GetComponent<X_Window_Cash_Store>(); } }
 	static bool Shown(string field) { return Game.Field<GameObject>(Store, field).activeInHierarchy; }
 	static bool Locked(string item) { return Game.Field<GameObject>(Store, item).transform.Find("UISprite_Lock").gameObject.activeSelf; }
-
-	// The store as on a phone: the game's editor path answers every purchase as failed before asking the store.
-	static void OnPhone(Action run)
-	{
-		Application.platform = RuntimePlatform.Android;
-		try { run(); }
-		finally { Application.platform = RuntimePlatform.WindowsEditor; }
-	}
-
-	static string BoxText()
-	{
-		return Game.OnOff.IsVisible_Y_MessageBox() ? Game.Field<GameObject>(Game.OnOff, "m_Y_MessageBox_Label_OK_Desc").GetComponent<UILabel>().text : null;
-	}
 
 	[Fact]
 	public void StoreOpensOnTheTabLastShortIgnoresTheBackKeyAndCloses()
@@ -82,12 +68,10 @@ public class CashStoreTests
 	public void BuyingDiamondsIsAnsweredUnpaidAndFastSpeedStaysRefused()
 	{
 		Game.ContinuePastTutorial();
-		Game.Run("send Panel_Status Clicked_Panel_Status", "send X_Window_CashStore OnClick_UIArea_BuyDiamond_1");
-		Assert.Equal("The purchase failed.", BoxText());
-		Game.Run("send GAMELOGIC On_Y_MessageBox_Click_OK");
-
-		OnPhone(() => Game.Run("send X_Window_CashStore OnClick_UIArea_BuyDiamond_3", "wait 1"));
+		Game.Run("send Panel_Status Clicked_Panel_Status", "send X_Window_CashStore OnClick_UIArea_BuyDiamond_3", "wait 1");
+		Assert.Equal(6, Store.GetComponent<My_GoogleIABEventListener>().m_nPurchase);
 		Assert.False(Shown("m_Operation_Waiting_Block"));
+		Assert.False(Game.OnOff.IsVisible_Y_MessageBox());
 		Assert.Equal(900, Game.Data.Get_Diamond_UIValue());
 		Assert.Equal(0, Game.Data.m_S_BuyDiamond_Bak);
 		Assert.Equal(0, Game.Data.m_S_BuyDiamond3_Value);
@@ -102,7 +86,7 @@ public class CashStoreTests
 	{
 		Game.ContinuePastTutorial();
 		GoogleIABManager.TestMarkPaid("com.seltetia.tobaccoinc.c.1");
-		OnPhone(() => Game.Run("send Panel_Status Clicked_Panel_Status", "send X_Window_CashStore OnClick_UIArea_BuyDiamond_3", "wait 0.5"));
+		Game.Run("send Panel_Status Clicked_Panel_Status", "send X_Window_CashStore OnClick_UIArea_BuyDiamond_3", "wait 0.5");
 		Assert.Equal(900 + 2200, Game.Data.Get_Diamond_UIValue());
 		Assert.Equal(1, Game.Data.m_S_BuyDiamond3_Value);
 		Assert.True(Game.Data.m_vS_Buy_1_6_ItemArrary[6]);
@@ -124,13 +108,13 @@ public class CashStoreTests
 		{
 			Assert.False(Locked("m_Diamond_For_B_Item"));
 			GoogleIABManager.TestMarkPaid("com.seltetia.tobaccoinc.b." + i);
-			OnPhone(() => Game.Run("send X_Window_CashStore OnClick_UIArea_BuyDiamond_2", "wait 0.5", "send GAMELOGIC On_Y_MessageBox_Click_OK"));
+			Game.Run("send X_Window_CashStore OnClick_UIArea_BuyDiamond_2", "wait 0.5", "send GAMELOGIC On_Y_MessageBox_Click_OK");
 		}
 		Assert.Equal(900 + 5 * 1000, Game.Data.Get_Diamond_UIValue());
 		Assert.Equal(5, Game.Data.m_S_BuyDiamond2_Value);
 		Assert.True(Locked("m_Diamond_For_B_Item"));
 
-		OnPhone(() => Game.Run("send X_Window_CashStore OnClick_UIArea_BuyDiamond_2", "wait 0.5"));
+		Game.Run("send X_Window_CashStore OnClick_UIArea_BuyDiamond_2", "wait 0.5");
 		Assert.Equal(eUIMessageBox_Y_TypeValue.OK_IAP_Purchase_Fail, Game.OnOff.m_CurrentMessageBox_Y_Value);
 		Assert.Equal(900 + 5 * 1000, Game.Data.Get_Diamond_UIValue());
 	}
@@ -139,7 +123,7 @@ public class CashStoreTests
 	public void RestoreWithNoPurchasesSaysSo()
 	{
 		Game.ContinuePastTutorial();
-		OnPhone(() => Game.Run("send Panel_Status Clicked_Panel_Status", "send X_Window_CashStore OnClick_UIArea_BuyDiamond_Restore", "wait 0.5"));
+		Game.Run("send Panel_Status Clicked_Panel_Status", "send X_Window_CashStore OnClick_UIArea_BuyDiamond_Restore", "wait 0.5");
 		Assert.Equal(eUIMessageBox_Y_TypeValue.OK_RestorePurchase_NoRecord, Game.OnOff.m_CurrentMessageBox_Y_Value);
 		Assert.Equal(900, Game.Data.Get_Diamond_UIValue());
 	}

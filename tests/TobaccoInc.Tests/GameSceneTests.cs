@@ -193,10 +193,11 @@ public class GameSceneTests
 	}
 
 	[Fact]
-	public void PauseKeepsTheTimeAndTwoHoursAwayShowTheWelcomeBackBoxWithBonusPoints()
+	public void PauseSavesTheTimeAndTwoHoursAwayShowTheWelcomeBackBoxWithBonusPoints()
 	{
 		Game.StartPlaying();
 		Game.Run("pause");
+		Game.Reload();
 		Assert.InRange(Game.Data.Get_Diff_Seconds_For_WelcomeBack(), 0, 2);
 
 		ResumeAfter(TimeSpan.FromHours(2));
