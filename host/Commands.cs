@@ -52,6 +52,7 @@ public static class Commands
 	{
 		GameObject go = w.Length > 1 ? Find(w[1]) : null;
 		if (go == null) { output.WriteLine("no object: " + (w.Length > 1 ? w[1] : "")); return; }
+		if (!go.activeInHierarchy) { output.WriteLine("not shown: " + w[1]); return; }
 		string method = w.Length > 2 ? w[2] : "";
 		MethodInfo m = go.GetComponents<MonoBehaviour>()
 			.SelectMany(c => c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
@@ -59,14 +60,17 @@ public static class Commands
 			.FirstOrDefault(x => x.Name == method && x.GetParameters().Count(p => !p.IsOptional) <= 1);
 		if (m == null) { output.WriteLine("no method " + method + " on " + w[1]); return; }
 		ParameterInfo[] ps = m.GetParameters();
+		// A call with several values (the map's tap names the tapped region to the tutorial): one word each, the rest their defaults.
+		// An object named as an argument must exist.
+		string[] values = w.Length < 4 ? new string[0] : ps.Length > 1 ? w[3].Split(' ', StringSplitOptions.RemoveEmptyEntries) : new[] { w[3] };
+		string missing = values.Where((v, i) => i < ps.Length && ps[i].ParameterType == typeof(GameObject) && Find(v) == null).FirstOrDefault();
+		if (missing != null) { output.WriteLine("no object: " + missing); return; }
 		if (ps.Length > 1)
 		{
-			// A call with several values (the map's tap names the tapped region to the tutorial): one word each, the rest their defaults.
-			string[] values = w.Length > 3 ? w[3].Split(' ', StringSplitOptions.RemoveEmptyEntries) : new string[0];
 			object[] args = ps.Select((p, i) => i < values.Length ? Argument(values[i], p.ParameterType) : p.IsOptional ? p.DefaultValue : Argument(null, p.ParameterType)).ToArray();
 			m.Invoke(go.GetComponent(m.DeclaringType), args);
 		}
-		else go.SendMessage(method, ps.Length == 0 ? null : Argument(w.Length > 3 ? w[3] : null, ps[0].ParameterType), SendMessageOptions.DontRequireReceiver);
+		else go.SendMessage(method, ps.Length == 0 ? null : Argument(values.FirstOrDefault(), ps[0].ParameterType), SendMessageOptions.DontRequireReceiver);
 		PlayerLoop.Step(Frame);
 	}
 

@@ -112,7 +112,7 @@ public class CompanyWindowTests
 		ls = Game.Reload().GetComponent<GameLogicData_LoadSave>();
 		Assert.Equal((int)eGameLanguage.Korean, ls.m_S_Language);
 		Assert.Equal(!scroll, ls.m_S_UseScrollSpeed);
-		Game.Run("send Window_Company OnChangeLocalization_English", "wait 1");
+		Game.Run("send Panel_Company Clicked_Panel_SetupIcon", "wait 1", "send Window_Company OnChangeLocalization_English", "wait 1");
 		Assert.Equal("Lang_English", Localization.instance.language);
 	}
 }

@@ -42,6 +42,7 @@ public class EventTests
 		var on = logic.GetComponent<GameOnOffManager>();
 		long money = ls.Get_Money_UIValue();
 		int news = ls.GetNum_News();
+		Assert.Contains("not shown: UI_Event_Zoltar", Game.Run("send UI_Event_Zoltar OnClick_Q1_Yes"));
 
 		UI_Event_Zoltar zoltar = Zoltar(logic, 90f);
 		Assert.True(on.IsEventStatus());

@@ -18,6 +18,8 @@ public class TitleTests
 		Assert.False(Shown("m_2Title_StoryBtn"));
 		Assert.Contains("m_2Title_App_Version: v1.1.0", screen);
 
+		Assert.Contains("no object: Nowhere", Game.Run("send GameStartScene OnClick_HomepageBtn Nowhere"));
+		Assert.Null(Application.lastOpenedURL);
 		Game.Run("send GameStartScene OnClick_CreditBtn");
 		Assert.True(Shown("m_Panel_3Credit"));
 		Game.Run("send GameStartScene OnClick_BackBtn", "send GameStartScene OnClick_HomepageBtn");
