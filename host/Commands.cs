@@ -118,7 +118,8 @@ public static class Commands
 		PlayerLoop.Step(Frame);
 	}
 
-	// What the player would see: each active label as path: text, then the visible windows and panels.
+	// What the player would see: each active label as path: text (under an object, also every other object seen there, a bar with
+	// its value), then the visible windows and panels.
 	public static void Screen(string root, TextWriter output)
 	{
 		GameObject top = root == null ? null : Find(root);
@@ -127,12 +128,21 @@ public static class Commands
 		foreach (GameObject go in PlayerLoop.SceneObjects())
 		{
 			if (!go.activeInHierarchy || (top != null && !go.transform.IsChildOf(top.transform))) continue;
-			foreach (UILabel label in go.GetComponents<UILabel>())
-				if (label.enabled && label.text.Length > 0) output.WriteLine(go.transform.GetPath() + ": " + label.text.Replace("\n", "\\n"));
+			UILabel[] labels = go.GetComponents<UILabel>().Where(label => label.enabled && label.text.Length > 0).ToArray();
+			foreach (UILabel label in labels) output.WriteLine(go.transform.GetPath() + ": " + label.text.Replace("\n", "\\n"));
+			UIProgressBar bar = go.GetComponents<UIProgressBar>().FirstOrDefault();
+			if (top != null && labels.Length == 0 && !Transparent(go))
+				output.WriteLine(go.transform.GetPath() + (bar != null ? ": " + Mathf.RoundToInt(bar.value * 100) + "%" : ""));
 			string n = go.name;
 			if (n.Contains("Panel") || n.Contains("Window") || n.Contains("MessageBox") || n.EndsWith("Btn"))
 				shown.Add(n.EndsWith("Btn") && go.GetComponents<Collider>().Any(c => !c.enabled) ? n + " (off)" : n);	// a button that takes no tap
 		}
 		output.WriteLine("visible: " + string.Join(", ", shown));
+	}
+
+	// A widget at alpha 0, or under one, is not seen (NGUI multiplies a widget's alpha by its parents').
+	static bool Transparent(GameObject go)
+	{
+		return go.GetComponents<UIRect>().Any(r => r.alpha < 0.001f) || (go.transform.parent != null && Transparent(go.transform.parent.gameObject));
 	}
 }

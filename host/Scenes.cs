@@ -225,7 +225,16 @@ public static class Scenes
 		// Placeholders that the scene saved switched off (the message boxes under the Y and Z roots) start off too.
 		foreach (GameObject go in PlayerLoop.SceneObjects()) if (!made.Contains(go) && s_StartInactive.Contains(go.name)) go.SetActive(false);
 		foreach (GameObject go in made) go.SetActive(!s_StartInactive.Contains(go.name));
-		if (table == s_Game) { WireEvents(); WireTabs(); }
+		if (table == s_Game) { WireEvents(); WireTabs(); WireStore(); }
+	}
+
+	// The cash store's packs and their containers sit under the content of their tab, which the store's SetTabIndex shows one at a time.
+	static void WireStore()
+	{
+		Transform store = Get("X_Window_CashStore").transform;
+		foreach (Transform pack in store)
+			foreach (string tab in new[] { "Money", "Research", "Diamond" })
+				if (pack.name.StartsWith(tab == "Money" ? "m_GameMoney" : "m_" + tab)) pack.parent = store.Find("m_Content_" + tab);
 	}
 
 	// A window's tab buttons are one toggle group; Tab_X shows Content_X, and the tab whose content the scene saved switched on starts on.

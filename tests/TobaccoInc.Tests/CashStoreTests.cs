@@ -16,12 +16,11 @@ public class CashStoreTests
 		Assert.False(Game.OnOff.IsVisible_X_Window());
 
 		Game.ContinuePastTutorial();
-		string screen = Game.Run("send Panel_Status Clicked_Panel_Status", "screen");
-		Assert.Contains("X_Window_CashStore", screen);
-		Assert.True(Shown("m_Content_Diamond"));
-		Assert.False(Shown("m_Content_Money"));
-		Assert.True(Locked("m_GameMoneyItem_3"));
-		Assert.False(Locked("m_Diamond_For_Newbie_Item"));
+		string screen = Game.Run("send Panel_Status Clicked_Panel_Status", "screen X_Window_CashStore");
+		Assert.Contains("X_Window_CashStore/m_Content_Diamond/m_Diamond_For_Newbie_Item", screen);
+		Assert.DoesNotContain("m_Diamond_For_Newbie_Item/UISprite_Lock", screen);
+		Assert.DoesNotContain("m_Content_Money", screen);
+		Assert.Contains("m_Content_Money/m_GameMoneyItem_3/UISprite_Lock", Game.Run("send X_Window_CashStore OnClick_Tab1", "screen X_Window_CashStore"));
 		Game.Run("key Escape");
 		Assert.True(Game.OnOff.IsVisible_X_Window());
 		Game.Run("send X_Window_CashStore OnClick_CLOSE");

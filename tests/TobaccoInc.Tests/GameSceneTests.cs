@@ -117,6 +117,7 @@ public class GameSceneTests
 		Assert.Equal(1u, ls.m_S_Rank);
 		Assert.Equal("Rank 1", Label("Panel_Company/Rank_Label"));
 		Assert.Equal(eUIMessageBox_Y.None, Game.OnOff.m_CurrentMessageBox_Y);
+		Assert.Contains("Panel_Company/m_Exp_ScrollBar: 100%", Game.Run("screen Panel_Company"));
 
 		ls.m_S_Global_TotalSoldPackage_Acc++;
 		Game.WaitForHour(ls, 23);
