@@ -52,6 +52,7 @@ public static class Commands
 	{
 		GameObject go = w.Length > 1 ? Find(w[1]) : null;
 		if (go == null) { output.WriteLine("no object: " + (w.Length > 1 ? w[1] : "")); return; }
+		if (!go.activeInHierarchy) { output.WriteLine("not shown: " + w[1]); return; }
 		string method = w.Length > 2 ? w[2] : "";
 		MethodInfo m = go.GetComponents<MonoBehaviour>()
 			.SelectMany(c => c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
@@ -59,14 +60,17 @@ public static class Commands
 			.FirstOrDefault(x => x.Name == method && x.GetParameters().Count(p => !p.IsOptional) <= 1);
 		if (m == null) { output.WriteLine("no method " + method + " on " + w[1]); return; }
 		ParameterInfo[] ps = m.GetParameters();
+		// A call with several values (the map's tap names the tapped region to the tutorial): one word each, the rest their defaults.
+		// An object named as an argument must exist.
+		string[] values = w.Length < 4 ? new string[0] : ps.Length > 1 ? w[3].Split(' ', StringSplitOptions.RemoveEmptyEntries) : new[] { w[3] };
+		string missing = values.Where((v, i) => i < ps.Length && ps[i].ParameterType == typeof(GameObject) && Find(v) == null).FirstOrDefault();
+		if (missing != null) { output.WriteLine("no object: " + missing); return; }
 		if (ps.Length > 1)
 		{
-			// A call with several values (the map's tap names the tapped region to the tutorial): one word each, the rest their defaults.
-			string[] values = w.Length > 3 ? w[3].Split(' ', StringSplitOptions.RemoveEmptyEntries) : new string[0];
 			object[] args = ps.Select((p, i) => i < values.Length ? Argument(values[i], p.ParameterType) : p.IsOptional ? p.DefaultValue : Argument(null, p.ParameterType)).ToArray();
 			m.Invoke(go.GetComponent(m.DeclaringType), args);
 		}
-		else go.SendMessage(method, ps.Length == 0 ? null : Argument(w.Length > 3 ? w[3] : null, ps[0].ParameterType), SendMessageOptions.DontRequireReceiver);
+		else go.SendMessage(method, ps.Length == 0 ? null : Argument(values.FirstOrDefault(), ps[0].ParameterType), SendMessageOptions.DontRequireReceiver);
 		PlayerLoop.Step(Frame);
 	}
 
@@ -114,7 +118,8 @@ public static class Commands
 		PlayerLoop.Step(Frame);
 	}
 
-	// What the player would see: each active label as path: text, then the visible windows and panels.
+	// What the player would see: each active label as path: text (under an object, also every other object seen there, a bar with
+	// its value), then the visible windows and panels.
 	public static void Screen(string root, TextWriter output)
 	{
 		GameObject top = root == null ? null : Find(root);
@@ -123,12 +128,21 @@ public static class Commands
 		foreach (GameObject go in PlayerLoop.SceneObjects())
 		{
 			if (!go.activeInHierarchy || (top != null && !go.transform.IsChildOf(top.transform))) continue;
-			foreach (UILabel label in go.GetComponents<UILabel>())
-				if (label.enabled && label.text.Length > 0) output.WriteLine(go.transform.GetPath() + ": " + label.text.Replace("\n", "\\n"));
+			UILabel[] labels = go.GetComponents<UILabel>().Where(label => label.enabled && label.text.Length > 0).ToArray();
+			foreach (UILabel label in labels) output.WriteLine(go.transform.GetPath() + ": " + label.text.Replace("\n", "\\n"));
+			UIProgressBar bar = go.GetComponents<UIProgressBar>().FirstOrDefault();
+			if (top != null && labels.Length == 0 && !Transparent(go))
+				output.WriteLine(go.transform.GetPath() + (bar != null ? ": " + Mathf.RoundToInt(bar.value * 100) + "%" : ""));
 			string n = go.name;
 			if (n.Contains("Panel") || n.Contains("Window") || n.Contains("MessageBox") || n.EndsWith("Btn"))
 				shown.Add(n.EndsWith("Btn") && go.GetComponents<Collider>().Any(c => !c.enabled) ? n + " (off)" : n);	// a button that takes no tap
 		}
 		output.WriteLine("visible: " + string.Join(", ", shown));
+	}
+
+	// A widget at alpha 0, or under one, is not seen (NGUI multiplies a widget's alpha by its parents').
+	static bool Transparent(GameObject go)
+	{
+		return go.GetComponents<UIRect>().Any(r => r.alpha < 0.001f) || (go.transform.parent != null && Transparent(go.transform.parent.gameObject));
 	}
 }

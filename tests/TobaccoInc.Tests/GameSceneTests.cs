@@ -117,6 +117,7 @@ public class GameSceneTests
 		Assert.Equal(1u, ls.m_S_Rank);
 		Assert.Equal("Rank 1", Label("Panel_Company/Rank_Label"));
 		Assert.Equal(eUIMessageBox_Y.None, Game.OnOff.m_CurrentMessageBox_Y);
+		Assert.Contains("Panel_Company/m_Exp_ScrollBar: 100%", Game.Run("screen Panel_Company"));
 
 		ls.m_S_Global_TotalSoldPackage_Acc++;
 		Game.WaitForHour(ls, 23);
@@ -193,10 +194,11 @@ public class GameSceneTests
 	}
 
 	[Fact]
-	public void PauseKeepsTheTimeAndTwoHoursAwayShowTheWelcomeBackBoxWithBonusPoints()
+	public void PauseSavesTheTimeAndTwoHoursAwayShowTheWelcomeBackBoxWithBonusPoints()
 	{
 		Game.StartPlaying();
 		Game.Run("pause");
+		Game.Reload();
 		Assert.InRange(Game.Data.Get_Diff_Seconds_For_WelcomeBack(), 0, 2);
 
 		ResumeAfter(TimeSpan.FromHours(2));
