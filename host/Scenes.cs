@@ -127,6 +127,7 @@ public static class Scenes
 		"Y_MessageBox_GameStart", "Y_MessageBox_GameEnd", "m_Y_MessageBox_Event_Rotary_Result", "m_Y_MessageBox_Event_Zoltar_Result",
 		"m_Y_MessageBox_Market_Overseas_Expansion", "m_Y_MessageBox_Purchase", "m_Y_MessageBox_Global_Farm_OutputStatus",
 		"Y_MessageBox_Indie_Game_Developer", "Z_MessageBox_Exit",
+		"m_Y_MessageBox_Label_Event_Rotary_Desc", "m_Y_MessageBox_Label_Event_Rotary_ToolBar", "m_Y_MessageBox_Label_Rank_Up_RankValue",
 		"X_Window_Company_Detail", "X_Window_Product_Sales_Detail", "X_Window_Product_Setup",
 		"Content_Additives", "Content_Species", "Content_CEOItem", "Content_Specialist", "Content_Ranking", "Content_ProductAll",
 	};
