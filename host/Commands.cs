@@ -129,5 +129,6 @@ public static class Commands
 			if (n.Contains("Panel") || n.Contains("Window") || n.Contains("MessageBox") || n.EndsWith("Btn")) shown.Add(n);
 		}
 		output.WriteLine("visible: " + string.Join(", ", shown));
+		if (top == null && Camera.main is Camera cam) output.WriteLine(string.Format(CultureInfo.InvariantCulture, "camera: centre {0:0}, {1:0}; view {2:0} x {3:0}", cam.transform.position.x, cam.transform.position.y, cam.orthographicSize * 2 * cam.aspect, cam.orthographicSize * 2));
 	}
 }

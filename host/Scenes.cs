@@ -185,7 +185,8 @@ public static class Scenes
 			var go = new GameObject(path[path.Length - 1]);
 			go.SetActive(false);
 			if (path.Length > 1) go.transform.parent = s_Objects[path[path.Length - 2]].transform;
-			if (go.name == "MainCamera") go.tag = "MainCamera";
+			// The main camera over the map's horizontal centre (the map's columns start at x 0); WorldSetup puts its top at the map's top.
+			if (go.name == "MainCamera") { go.tag = "MainCamera"; go.transform.position = Vector3.right * (StaticDataSingleton._textureWidth_MapLayer2 / 2); }
 			foreach (string c in components)
 			{
 				Type t = Placeholder.FindType(c);

@@ -24,10 +24,10 @@ public class StaticDataSingleton : MonoBehaviour
 
 	public static bool _itsbRemoveBorderMask;
 
-	// 월드 카메라 스크롤/줌 한계 (orthographicSize 기준, 지도 높이 1240)
+	// 월드 카메라 스크롤/줌 한계 (orthographicSize 기준, 지도 높이 1240: 위는 지도의 위 끝 2048, 아래는 그 1240 아래 808)
 	public const int MAXIMUM_SCROLL_Y = _RenderTextureHeight_MapLayer1;
-	public static float MAXIMUM_SCROLL_Y_TOP = MAXIMUM_SCROLL_Y / 2.0f;
-	public static float MAXIMUM_SCROLL_Y_BOTTOM = -MAXIMUM_SCROLL_Y / 2.0f;
+	public static float MAXIMUM_SCROLL_Y_TOP = _textureHeight_MapLayer2;
+	public static float MAXIMUM_SCROLL_Y_BOTTOM = _textureHeight_MapLayer2 - MAXIMUM_SCROLL_Y;
 	public static float MAXIMUM_ZOOM_IN = 620.0f;
 	public static float MAXIMUM_ZOOM_OUT = 150.0f;
 	public static bool m_UseScrollSpeed = false;

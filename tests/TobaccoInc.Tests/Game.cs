@@ -105,6 +105,24 @@ public static class Game
 		Assert.Equal(hour, ls.m_S_Time24);
 	}
 
+	// The map's mask art is not here: the mask painted at its size (2048 x 1024, as its name gives), a square of it as the region,
+	// whose point (where its spot and bonus point sit) is the square's centre, mid-map. Gives the tap at the region's spot.
+	public static string PaintMap(int region)
+	{
+		const int x = 1024, y = 512;
+		var mask = Commands.Find("WorldLayer1_Hud").GetComponent<BorderMask>();
+		foreach (var (size, value) in new[] { ("m_nTexWidth", 2048), ("m_nTexHeight", 1024) })
+			typeof(BorderMask).GetField(size, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(mask, value);
+		mask.m_RegionMask = new byte[2048 * 1024];
+		for (int j = y - 16; j < y + 16; j++) Array.Fill(mask.m_RegionMask, (byte)region, j * 2048 + x - 16, 32);
+		mask.m_vRegionPoint = new Vector2[256];
+		mask.m_vRegionPoint[region] = new Vector2(x, y);
+		var spots = Commands.Find("Spot").GetComponent<SpotManager>();
+		spots.Update_SpotPostion(true);
+		Vector3 at = Field<Camera>(spots, "m_UI_Camera").WorldToScreenPoint(Field<System.Collections.Generic.List<GameObject>>(spots, "m_pList_Regions")[region].transform.position);
+		return FormattableString.Invariant($"tap {at.x} {at.y}");
+	}
+
 	public static string Run(params string[] lines)
 	{
 		var output = new StringWriter();

@@ -26,13 +26,14 @@ public class MapTests
 	}
 
 	[Fact]
-	public void TheCameraStopsAtTheMapsEdge()
+	public void TheCameraStartsAtTheMapsTopCentreAndStopsAtItsEdges()
 	{
 		Game.ContinuePastTutorial();
+		Assert.Contains("camera: centre 1024, 1473; view 2044 x 1150", Game.Run("screen"));
 		Game.Run("drag 400 100 400 700", "drag 400 100 400 700", "wait 1");
-		Assert.Equal(StaticDataSingleton.MAXIMUM_SCROLL_Y_BOTTOM, MainCamera.transform.position.y - MainCamera.orthographicSize, 2);
+		Assert.Equal(808, MainCamera.transform.position.y - MainCamera.orthographicSize, 2);
 		Game.Run("drag 400 700 400 100", "drag 400 700 400 100", "wait 1");
-		Assert.Equal(StaticDataSingleton.MAXIMUM_SCROLL_Y_TOP, MainCamera.transform.position.y + MainCamera.orthographicSize, 2);
+		Assert.Equal(2048, MainCamera.transform.position.y + MainCamera.orthographicSize, 2);
 	}
 
 	[Fact]
@@ -46,10 +47,11 @@ public class MapTests
 		Assert.Equal(StaticDataSingleton.MAXIMUM_ZOOM_OUT, MainCamera.orthographicSize);
 		Game.Run("pinch 900 100", "pinch 900 100");
 		Assert.Equal(StaticDataSingleton.MAXIMUM_ZOOM_IN, MainCamera.orthographicSize);
+		Assert.Equal(2048 - 620, MainCamera.transform.position.y, 2);
 	}
 
 	[Fact]
-	public void ATapReachesTheBorderMaskButTheBlankMaskSelectsNoRegion()
+	public void ATapSelectsTheRegionTheMaskNamesThere()
 	{
 		Game.ContinuePastTutorial();
 		Game.Run("tap 640 360 Panel_Status OnPress_UIArea", "wait 0.5");
@@ -61,6 +63,10 @@ public class MapTests
 		Assert.Equal(new Vector2(touched.x + 4, touched.y + 4), View.Get_CheckArea_WorldPositions()[0]);
 		Assert.All(View.Get_CheckArea_IDs(), id => Assert.Equal(0, id));
 		Assert.False(Commands.Find("WorldLayer1_Hud").GetComponent<MeshRenderer>().enabled);
+
+		// Painted, the mask names the region at its spot: a tap there selects it.
+		Game.Run(Game.PaintMap(105), "wait 0.5");
+		Assert.Equal(105, Game.Data.m_S_CurrentFocus_Region);
 	}
 
 	[Fact]

@@ -63,11 +63,9 @@ public class ProgressionTests
 		Assert.Equal(eTutorialSeq.Select_Region, step());
 
 		// The map is locked to India: a tap on Alaska selects nothing, a tap on India selects it.
-		PaintMap(254);
-		Game.Run("tap 640 360", "wait 0.5");
+		Game.Run(Game.PaintMap(254), "wait 0.5");
 		Assert.Equal(-1, ls.m_S_CurrentFocus_Region);
-		PaintMap(105);
-		Game.Run("tap 640 360", "wait 0.5");
+		Game.Run(Game.PaintMap(105), "wait 0.5");
 		Assert.Equal(105, ls.m_S_CurrentFocus_Region);
 		Assert.Equal(eTutorialSeq.Click_Local_Btn, step());
 
@@ -111,16 +109,6 @@ public class ProgressionTests
 		Assert.Equal(eUIMessageBox_Y.None, onoff.m_CurrentMessageBox_Y);
 		Assert.False(main.m_Global_Region_Lock.activeSelf);
 		Assert.True(main.m_Global_Region_Btn.GetComponent<BoxCollider>().enabled);
-	}
-
-	// A tap on the map names its region from the border mask, whose art is not here: the whole mask painted as one region.
-	static void PaintMap(int region)
-	{
-		var mask = Commands.Find("WorldLayer1_Hud").GetComponent<BorderMask>();
-		foreach (string size in new[] { "m_nTexWidth", "m_nTexHeight" })
-			typeof(BorderMask).GetField(size, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(mask, 2048);
-		mask.m_RegionMask = new byte[2048 * 2048];
-		Array.Fill(mask.m_RegionMask, (byte)region);
 	}
 
 	const string PressProduct = "send Window_Local_Status OnItem_Press_Product Window_Local_Status/Content_Product/m_ItemContainer/Products Item 00";
