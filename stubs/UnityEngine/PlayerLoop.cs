@@ -119,7 +119,7 @@ namespace UnityEngine
 		static readonly Dictionary<int, Action> s_SceneBuilders = new Dictionary<int, Action>();
 		static int s_PendingLevel = -1;
 
-		public static RuntimePlatform platform = RuntimePlatform.WindowsEditor;
+		public static RuntimePlatform platform = RuntimePlatform.Android;
 		public static SystemLanguage systemLanguage = SystemLanguage.English;
 		public static int targetFrameRate;
 		public static bool runInBackground;
@@ -162,7 +162,7 @@ namespace UnityEngine
 
 		public static void Quit() { quitRequested = true; Debug.Log("Application.Quit"); }
 		public static void OpenURL(string url) { lastOpenedURL = url; openedURLs.Add(url); Debug.Log("OpenURL " + url); }
-		public static void ResetForTests() { quitRequested = false; lastOpenedURL = null; openedURLs.Clear(); s_PendingLevel = -1; Time.timeScale = 1f; }
+		public static void ResetForTests() { platform = RuntimePlatform.Android; quitRequested = false; lastOpenedURL = null; openedURLs.Clear(); s_PendingLevel = -1; Time.timeScale = 1f; }
 	}
 
 	public class TextAsset : Object

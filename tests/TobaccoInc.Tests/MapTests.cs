@@ -51,9 +51,9 @@ public class MapTests
 	}
 
 	[Fact]
-	public void ATapSelectsTheRegionTheMaskNamesThere()
+	public void ATapSelectsTheRegionTheMaskNamesThereAndCollectsItsBonusPoint()
 	{
-		Game.ContinuePastTutorial();
+		GameObject logic = Game.ContinuePastTutorial();
 		Game.Run("tap 640 360 Panel_Status OnPress_UIArea", "wait 0.5");
 		Assert.Equal(-1, Game.Data.m_S_CurrentFocus_Region);
 
@@ -64,9 +64,14 @@ public class MapTests
 		Assert.All(View.Get_CheckArea_IDs(), id => Assert.Equal(0, id));
 		Assert.False(Commands.Find("WorldLayer1_Hud").GetComponent<MeshRenderer>().enabled);
 
-		// Painted, the mask names the region at its spot: a tap there selects it.
-		Game.Run(Game.PaintMap(105), "wait 0.5");
-		Assert.Equal(105, Game.Data.m_S_CurrentFocus_Region);
+		// Painted, the mask names the region at its spot: a tap there selects it and collects the money point on it.
+		logic.GetComponent<GameOnOffManager>().Spawn_WorldPoint(10800);
+		int pick = Enumerable.Range(0, 256).First(r => Game.Data.m_lstRegions[r].nIconType == (short)eGameLocalEventType.Money);
+		long money = Game.Data.Get_Money_UIValue() + Game.Data.m_lstRegions[pick].nIconVal;
+		Game.Run(Game.PaintMap(pick), "wait 0.5");
+		Assert.Equal(pick, Game.Data.m_S_CurrentFocus_Region);
+		Assert.Equal(money, Game.Data.Get_Money_UIValue());
+		Assert.Equal(0, Game.Data.m_lstRegions[pick].nIconType);
 	}
 
 	[Fact]
