@@ -138,6 +138,7 @@ public static class Commands
 				shown.Add(n.EndsWith("Btn") && go.GetComponents<Collider>().Any(c => !c.enabled) ? n + " (off)" : n);	// a button that takes no tap
 		}
 		output.WriteLine("visible: " + string.Join(", ", shown));
+		if (top == null && Camera.main is Camera cam) output.WriteLine(string.Format(CultureInfo.InvariantCulture, "camera: centre {0:0}, {1:0}; view {2:0} x {3:0}", cam.transform.position.x, cam.transform.position.y, cam.orthographicSize * 2 * cam.aspect, cam.orthographicSize * 2));
 	}
 
 	// A widget at alpha 0, or under one, is not seen (NGUI multiplies a widget's alpha by its parents').
