@@ -163,7 +163,7 @@ namespace UnityEngine
 
 		public static void Quit() { quitRequested = true; Debug.Log("Application.Quit"); }
 		public static void OpenURL(string url) { lastOpenedURL = url; openedURLs.Add(url); Debug.Log("OpenURL " + url); }
-		public static void ResetForTests() { platform = RuntimePlatform.Android; quitRequested = false; lastOpenedURL = null; openedURLs.Clear(); s_PendingLevel = -1; Time.timeScale = 1f; }
+		public static void ResetForTests() { quitRequested = false; lastOpenedURL = null; openedURLs.Clear(); s_PendingLevel = -1; Time.timeScale = 1f; }
 	}
 
 	public class TextAsset : Object

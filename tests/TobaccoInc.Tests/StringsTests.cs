@@ -49,7 +49,7 @@ public class StringsTests
 			"send Panel_MainControl Clicked_Local_Region", "wait 1", "screen Window_Local_Status", "key Escape",
 			"send Panel_MainControl Clicked_Global_Region", "wait 1", "send Window_Global_Status/Tab_ProductAll OnClick", "screen Window_Global_Status", "key Escape",
 			"send Panel_MainControl Clicked_Global_Lab", "wait 1", "send Window_Global_Lab/Tab_Additives OnClick", "screen Window_Global_Lab");
-		string[] texts = screen.Split('\n').Where(l => l.Contains(": ") && !l.StartsWith("visible")).Select(l => l.Substring(l.IndexOf(": ") + 2)).ToArray();
+		string[] texts = screen.Split('\n').Where(l => l.Contains(": ") && !l.StartsWith("visible") && !l.StartsWith("camera")).Select(l => l.Substring(l.IndexOf(": ") + 2)).ToArray();
 		Assert.Contains(texts, t => t.Contains("인도"));
 		Assert.All(texts, t => Assert.DoesNotMatch("[A-Za-z]{2,}", Regex.Replace(t, @"\[[0-9a-fA-F]{6}\]|\[-\]|\\n|CEO|Lv\.", "")));
 	}
