@@ -19,8 +19,11 @@ public class CashStoreTests
 		string screen = Game.Run("send Panel_Status Clicked_Panel_Status", "screen X_Window_CashStore");
 		Assert.Contains("X_Window_CashStore/m_Content_Diamond/m_Diamond_For_Newbie_Item", screen);
 		Assert.DoesNotContain("m_Diamond_For_Newbie_Item/UISprite_Lock", screen);
+		Assert.Contains("m_Diamond_For_C_Item/Diamond_For_C_Item_Desc: 2,200 diamonds", screen);
 		Assert.DoesNotContain("m_Content_Money", screen);
-		Assert.Contains("m_Content_Money/m_GameMoneyItem_3/UISprite_Lock", Game.Run("send X_Window_CashStore OnClick_Tab1", "screen X_Window_CashStore"));
+		screen = Game.Run("send X_Window_CashStore OnClick_Tab1", "screen X_Window_CashStore");
+		Assert.Contains("m_Content_Money/m_GameMoneyItem_3/UISprite_Lock", screen);
+		Assert.Contains("m_GameMoneyItem_3/GameMoneyItem_3_Desc: 30,000,000,000 $ for 250 diamonds", screen);
 		Game.Run("key Escape");
 		Assert.True(Game.OnOff.IsVisible_X_Window());
 		Game.Run("send X_Window_CashStore OnClick_CLOSE");
