@@ -94,20 +94,6 @@ public static class Scenes
 		("X_Window_Root/X_Window_Product_Sales_Detail", new[] { "X_Window_Product_Sales_Detail" }),
 		("X_Window_Root/X_Window_Product_Setup", new[] { "X_Window_Product_Setup" }),
 		("X_Window_Root/X_Window_CashStore", new[] { "X_Window_Cash_Store", "My_GoogleIABEventListener", "My_StoreKitEventListener" }),
-		// Each pack's own label (what it gives for what), moved under its pack (m_GameMoneyItem_3…) by WireStore.
-		("X_Window_CashStore/GameMoneyItem_3_Desc", new[] { "UILabel", "Custom_UILocalize" }),
-		("X_Window_CashStore/GameMoneyItem_4_Desc", new[] { "UILabel", "Custom_UILocalize" }),
-		("X_Window_CashStore/GameMoneyItem_5_Desc", new[] { "UILabel", "Custom_UILocalize" }),
-		("X_Window_CashStore/ResearchItem_3_Desc", new[] { "UILabel", "Custom_UILocalize" }),
-		("X_Window_CashStore/ResearchItem_4_Desc", new[] { "UILabel", "Custom_UILocalize" }),
-		("X_Window_CashStore/ResearchItem_5_Desc", new[] { "UILabel", "Custom_UILocalize" }),
-		("X_Window_CashStore/Diamond_For_Newbie_Item_Desc", new[] { "UILabel", "Custom_UILocalize" }),
-		("X_Window_CashStore/Diamond_For_B_Item_Desc", new[] { "UILabel", "Custom_UILocalize" }),
-		("X_Window_CashStore/Diamond_For_C_Item_Desc", new[] { "UILabel", "Custom_UILocalize" }),
-		("X_Window_CashStore/Diamond_For_D_Item_Desc", new[] { "UILabel", "Custom_UILocalize" }),
-		("X_Window_CashStore/Diamond_For_E_Item_Desc", new[] { "UILabel", "Custom_UILocalize" }),
-		("X_Window_CashStore/Diamond_For_F_Item_Desc", new[] { "UILabel", "Custom_UILocalize" }),
-		("X_Window_CashStore/Diamond_Restore_Item_Desc", new[] { "UILabel", "Custom_UILocalize" }),
 		("Y_Window_Root", new[] { "Y_Window_Logic" }),
 		("Y_Window_Root/Y_MessageBox", new string[0]),
 		("Y_MessageBox/Y_MessageBox_Rank_Up_Congratulation", new[] { "Y_MessageBox_RankUp" }),
@@ -177,19 +163,6 @@ public static class Scenes
 		("GameEnd_Desc", "Custom_UILocalize", "key", "UI_YWIN_GAMEEND_DESC"),
 		("Indie_Game_Developer_Desc", "Custom_UILocalize", "key", "UI_YWIN_INDIE_GAME_DEVELOPER_DESC"),
 		("Exit_Desc", "Custom_UILocalize", "key", "UI_ZWIN_EXIT_DESC"),
-		("GameMoneyItem_3_Desc", "Custom_UILocalize", "key", "UI_XWIN_STORE_MONEY_3"),
-		("GameMoneyItem_4_Desc", "Custom_UILocalize", "key", "UI_XWIN_STORE_MONEY_4"),
-		("GameMoneyItem_5_Desc", "Custom_UILocalize", "key", "UI_XWIN_STORE_MONEY_5"),
-		("ResearchItem_3_Desc", "Custom_UILocalize", "key", "UI_XWIN_STORE_RESEARCH_3"),
-		("ResearchItem_4_Desc", "Custom_UILocalize", "key", "UI_XWIN_STORE_RESEARCH_4"),
-		("ResearchItem_5_Desc", "Custom_UILocalize", "key", "UI_XWIN_STORE_RESEARCH_5"),
-		("Diamond_For_Newbie_Item_Desc", "Custom_UILocalize", "key", "UI_XWIN_STORE_DIAMOND_NEWBIE"),
-		("Diamond_For_B_Item_Desc", "Custom_UILocalize", "key", "UI_XWIN_STORE_DIAMOND_B"),
-		("Diamond_For_C_Item_Desc", "Custom_UILocalize", "key", "UI_XWIN_STORE_DIAMOND_C"),
-		("Diamond_For_D_Item_Desc", "Custom_UILocalize", "key", "UI_XWIN_STORE_DIAMOND_D"),
-		("Diamond_For_E_Item_Desc", "Custom_UILocalize", "key", "UI_XWIN_STORE_DIAMOND_E"),
-		("Diamond_For_F_Item_Desc", "Custom_UILocalize", "key", "UI_XWIN_STORE_DIAMOND_F"),
-		("Diamond_Restore_Item_Desc", "Custom_UILocalize", "key", "UI_XWIN_STORE_RESTORE"),
 		("Window_Company", "Window_Company_Setup", "m_bEnable_English", true),
 		("Window_Company", "Window_Company_Setup", "m_bEnable_Korean", true),
 	};
@@ -261,10 +234,18 @@ public static class Scenes
 	static void WireStore()
 	{
 		Transform store = Get("X_Window_CashStore").transform;
-		foreach (Transform desc in store) if (desc.name.EndsWith("_Desc")) desc.parent = store.Find("m_" + desc.name.Substring(0, desc.name.Length - 5));
 		foreach (Transform pack in store)
+		{
+			if (pack.name.Contains("Item"))	// a pack's own label (what it gives for what): m_GameMoneyItem_3/GameMoneyItem_3_Desc, key UI_XWIN_STORE_GameMoneyItem_3
+			{
+				var desc = new GameObject(pack.name.Substring(2) + "_Desc");
+				desc.transform.parent = pack;
+				desc.AddComponent<UILabel>();
+				desc.AddComponent<Custom_UILocalize>().key = "UI_XWIN_STORE_" + pack.name.Substring(2);
+			}
 			foreach (string tab in new[] { "Money", "Research", "Diamond" })
 				if (pack.name.StartsWith(tab == "Money" ? "m_GameMoney" : "m_" + tab)) pack.parent = store.Find("m_Content_" + tab);
+		}
 	}
 
 	// A window's tab buttons are one toggle group; Tab_X shows Content_X, and the tab whose content the scene saved switched on starts on.
