@@ -220,7 +220,10 @@ public static class Scenes
 		if (table == s_Game) MakePrefabs();
 		foreach (GameObject go in made)
 			foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
+			{
 				Placeholder.FillFields(mb, (field, type) => Lookup(go, field, type, mb.GetType().Name), Lookup(go, "m_Tab_Content", typeof(Transform), mb.GetType().Name) as Transform);
+				WireItemInfo(mb);
+			}
 		if (table == s_Game)
 			foreach (var (name, component, field, value) in s_Values)
 				Placeholder.FindType(component).GetField(field).SetValue(Get(name).GetComponent(Placeholder.FindType(component)), value);
@@ -228,6 +231,20 @@ public static class Scenes
 		foreach (GameObject go in PlayerLoop.SceneObjects()) if (!made.Contains(go) && s_StartInactive.Contains(go.name)) go.SetActive(false);
 		foreach (GameObject go in made) go.SetActive(!s_StartInactive.Contains(go.name));
 		if (table == s_Game) { WireEvents(); WireTabs(); WireStore(); }
+	}
+
+	// A list window's detail of the focused item (its picture, name, description, points and buttons) sits in the item info panel
+	// (m_ProductItem_Info_Panel, m_AdditiveItem_Info_Panel…) that the window shows when an item is pressed and hides otherwise.
+	static readonly string[] s_ItemDetail = { "m_BG_Icon", "m_Text_Label", "m_Desc_Label", "m_New_Sprite", "m_PointTotal_Value_Label",
+		"m_Detail_Btn", "m_Buy_Btn", "m_Upgrade_Btn", "m_UpgradeAccomplished_Btn", "m_AddProductLine_Btn" };
+
+	static void WireItemInfo(MonoBehaviour window)
+	{
+		System.Reflection.FieldInfo[] fields = window.GetType().GetFields();
+		var panel = Array.Find(fields, f => f.Name.EndsWith("Item_Info_Panel"))?.GetValue(window) as GameObject;
+		if (panel == null) return;
+		foreach (System.Reflection.FieldInfo f in fields)
+			if (Array.IndexOf(s_ItemDetail, f.Name) >= 0 && f.GetValue(window) is GameObject detail) detail.transform.parent = panel.transform;
 	}
 
 	// The cash store's packs (with their labels) and their containers sit under the content of their tab, which the store's SetTabIndex shows one at a time.

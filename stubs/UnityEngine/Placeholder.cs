@@ -37,7 +37,8 @@ namespace UnityEngine
 		// Fills each unassigned inspector field (public or [SerializeField]) of the behaviour: a field whose
 		// name `lookup` knows points at that scene object; any other gets a placeholder under the owner, or `under` if given (a tab's content)
 		// (nested under the placeholder of the longest other field name it extends, e.g. m_Btn_Label under m_Btn,
-		// m_Title_Btn under m_Panel_Title, and m_Y_MessageBox_Label_OK_Desc under m_Y_MessageBox_OK).
+		// m_Title_Btn under m_Panel_Title, m_Y_MessageBox_Label_OK_Desc under m_Y_MessageBox_OK, and a button's own labels
+		// and icons under it: m_BuyValue_Label and m_BuyType_Icon under m_Buy_Btn).
 		public static void FillFields(MonoBehaviour owner, Func<string, Type, Object> lookup, Transform under = null)
 		{
 			var fields = new List<FieldInfo>();
@@ -79,7 +80,8 @@ namespace UnityEngine
 		{
 			return field.StartsWith(name + "_")
 				|| (name.StartsWith("m_Panel_") && field.StartsWith("m_" + name.Substring(8) + "_"))
-				|| System.Text.RegularExpressions.Regex.Replace(field, "_(Label|Icon|Btn)_", "_").StartsWith(name + "_");
+				|| System.Text.RegularExpressions.Regex.Replace(field, "_(Label|Icon|Btn)_", "_").StartsWith(name + "_")
+				|| (name.EndsWith("_Btn") && System.Text.RegularExpressions.Regex.IsMatch(field, "^" + name.Substring(0, name.Length - 4) + "([A-Z_]\\w*)?_(Label|Icon|Sprite)$"));
 		}
 
 		static bool IsFillable(Type t)

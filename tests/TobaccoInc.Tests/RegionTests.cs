@@ -206,6 +206,32 @@ public class RegionTests
 		Assert.True(usa.GetOtherCompany_MarketShare(0) < others);
 	}
 
+	// The screen prints the pressed product's detail with only the button it offers (its line, or its development) and that price,
+	// and no detail once the tab opens again with no product pressed.
+	[Fact]
+	public void TheProductTabPrintsThePressedProductWithOnlyTheButtonItOffers()
+	{
+		var ls = OpenBranch(USA, "OnClick_Tab3");
+		ls.m_vS_Product_Value[0] = eHaveStatus.Have;
+		const string Press = "send Window_Local_Status OnItem_Press_Product Window_Local_Status/Content_Product/m_ItemContainer/Products Item ";
+		string line = Game.Run(Press + "00", "screen Window_Local_Status");
+		Assert.Contains("m_AddProductLine_Label: Add product line", line);
+		Assert.Contains("m_AddProductLineValue_Label: 100,000", line);
+		Assert.DoesNotContain("Develop", line);
+		string owned = Game.Run("send Window_Local_Status OnItem_Click_DevelopeOrAddProductLine", Press + "00", "screen Window_Local_Status");
+		Assert.Contains("m_Text_Label: Cigarette No. 1", owned);
+		Assert.DoesNotContain("Add product line", owned);
+		Assert.DoesNotContain("Value_Label:", owned);
+		string undeveloped = Game.Run(Press + "01", "screen Window_Local_Status");
+		Assert.Contains("m_Text_Label: Cigarette No. 2", undeveloped);
+		Assert.Contains("m_Buy_Label: Develop", undeveloped);
+		Assert.Contains("m_BuyValue_Label: 1,500,000", undeveloped);
+		string reopened = Game.Run("send Window_Local_Status OnClick_CLOSE", "wait 1", "send Panel_MainControl Clicked_Local_Region",
+			"send Window_Local_Status OnClick_Tab3", "wait 0.2", "screen Window_Local_Status");
+		Assert.DoesNotContain("Cigarette", reopened);
+		Assert.DoesNotContain("Develop", reopened);
+	}
+
 	[Fact]
 	public void AProductNotYetDevelopedGoesToZoltarWithoutPayingHere()
 	{
